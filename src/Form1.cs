@@ -1,0 +1,909 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace ZALRANIX
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Redraws one port's panel onto that port's backdrop bitmap, then hands the bitmap to its
+        /// picture box. data holds the button bytes [1..3], stick axes [4],[5],[7],[8], analog
+        /// values [6],[9],[10],[11] and the dial position [12]. A null data array leaves the panel
+        /// untouched.
+        /// </summary>
+        private void fpgbDraw(int player, byte[] data, byte[] info)
+        {
+            if (data == null)
+                return;
+            PictureBox pb = null;
+            Bitmap backDrop = null;
+            SolidBrush redBrush = new SolidBrush(Color.Red);
+            SolidBrush whiteBrush = new SolidBrush(Color.White);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
+
+            Font arial8 = new Font("Arial", 7);
+            Font customFont = new Font("Birch STD Regular", 8);
+            Graphics G = null;
+            // Each port owns its own backdrop bitmap and picture box, so the player number selects
+            // both the drawing surface and the control that shows it.
+            if (player == 1)
+            {
+                G = Graphics.FromImage(backDrop = (Bitmap)backDrop1);
+                pb = pb1;
+            }
+            if (player == 2)
+            {
+                G = Graphics.FromImage(backDrop=(Bitmap)backDrop2);
+                pb = pb2;
+            }
+            if (player == 3)
+            {
+                G = Graphics.FromImage(backDrop = (Bitmap)backDrop3);
+                pb = pb3;
+            }
+            if (player == 4)
+            {
+                G = Graphics.FromImage(backDrop = (Bitmap)backDrop4);
+               pb = pb4;
+            }
+
+            // The bitmap is reused on every call, so it is wiped to white before the outlines are
+            // drawn again.
+            G.Clear(Color.White);
+            //joypstick area
+            G.DrawRectangle(Pens.Black, 5, 5, 40, 40);
+            G.DrawRectangle(Pens.Black, 50, 5, 40, 40);
+            //LCD
+            G.DrawRectangle(Pens.Black, 160, 55, 48, 32);
+            //Dial
+            G.DrawEllipse(Pens.Black, 125, 55, 30, 30);
+            //analog shoults
+            G.DrawRectangle(Pens.Black, 95, 7, 64, 5);
+            G.DrawRectangle(Pens.Black, 95, 17, 64, 5);
+            G.DrawRectangle(Pens.Black, 95, 27, 64, 5);
+            G.DrawRectangle(Pens.Black, 95, 37, 64, 5);
+            //row 1 : 5,20,35,50,65,80,95,110
+            G.DrawRectangle(Pens.Black, 5, 50, 10, 10);
+            G.DrawRectangle(Pens.Black, 20, 50, 10, 10);
+            G.DrawRectangle(Pens.Black, 35, 50, 10, 10);
+            G.DrawRectangle(Pens.Black, 50, 50, 10, 10);
+            G.DrawRectangle(Pens.Black, 65, 50, 10, 10);
+            G.DrawRectangle(Pens.Black, 80, 50, 10, 10);
+            G.DrawRectangle(Pens.Black, 95, 50, 10, 10);
+            G.DrawRectangle(Pens.Black, 110, 50, 10, 10);
+
+            //row2 
+            G.DrawRectangle(Pens.Black, 5, 65, 10, 10);
+            G.DrawRectangle(Pens.Black, 20, 65, 10, 10);
+            G.DrawRectangle(Pens.Black, 35, 65, 10, 10);
+            G.DrawRectangle(Pens.Black, 50, 65, 10, 10);
+            G.DrawRectangle(Pens.Black, 65, 65, 10, 10);
+            G.DrawRectangle(Pens.Black, 80, 65, 10, 10);
+            G.DrawRectangle(Pens.Black, 95, 65, 10, 10);
+            G.DrawRectangle(Pens.Black, 110, 65, 10, 10);
+
+            //row3 
+            G.DrawRectangle(Pens.Black, 5, 80, 10, 10);
+            G.DrawRectangle(Pens.Black, 20, 80, 10, 10);
+            G.DrawRectangle(Pens.Black, 35, 80, 10, 10);
+            G.DrawRectangle(Pens.Black, 50, 80, 10, 10);
+            G.DrawRectangle(Pens.Black, 65, 80, 10, 10);
+            G.DrawRectangle(Pens.Black, 80, 80, 10, 10);
+            G.DrawRectangle(Pens.Black, 95, 80, 10, 10);
+            G.DrawRectangle(Pens.Black, 110, 80, 10, 10);
+            // Pressure bytes come from the port's own device. Indexes 0..11 are read below, so the
+            // returned array must hold at least 12 bytes.
+            byte[] analogPackage=  new byte[12];
+            if (player == 1)
+            {
+                analogPackage = alreNia1.getPressureData();
+            
+            }
+
+            else if (player == 2)
+            {
+                analogPackage = alreNia2.getPressureData();
+             
+            }
+            else if (player == 3)
+            {
+                analogPackage = alreNia3.getPressureData();
+               
+            }
+            else if (player==4)
+            {
+                analogPackage = alreNia4.getPressureData();
+              
+            }
+             // One intensity byte per button cell, 8 cells per row over 3 rows. A pressed cell is
+             // filled in red at this intensity.
+             byte[] analogIndex = new byte[24];
+            // With the port's _30 flag set, the first four pressure bytes come in a different
+            // order, so the same cells are fed from swapped source indexes.
+            if ((player == 1 && port1_30) || (player == 2 && port2_30) || (player == 3 && port3_30) || (player==4 && port4_30))
+            {
+                // A pressure of zero is shown as 255, full red, so a pressed button whose pressure
+                // reads nothing still shows up clearly.
+                analogIndex[0] = analogPackage[6] == 0 ? (byte)255 : analogPackage[6];//X1R
+                analogIndex[1] = analogPackage[5] == 0 ? (byte)255 : analogPackage[5];//X1L
+                analogIndex[2] = analogPackage[7] == 0 ? (byte)255 : analogPackage[7];//Y1U
+                analogIndex[3] = analogPackage[4] == 0 ? (byte)255 : analogPackage[4];//Y1D
+
+            }
+            else
+            {
+                analogIndex[0] = analogPackage[7] == 0 ? (byte)255 : analogPackage[7];//X1R
+                analogIndex[1] = analogPackage[6] == 0 ? (byte)255 : analogPackage[6];//X1L
+                analogIndex[2] = analogPackage[4] == 0 ? (byte)255 : analogPackage[4];//Y1U
+                analogIndex[3] = analogPackage[5] == 0 ? (byte)255 : analogPackage[5];//Y1D
+            }
+            // Cells without a pressure source get 0xFE, near-full red, so a press of those buttons
+            // always shows up plainly.
+            analogIndex[4] = 0xFE;
+            analogIndex[5] = 0xFE;
+
+            analogIndex[6] = analogPackage[8] == 0 ? (byte)255 : analogPackage[8];//X2R
+            analogIndex[7] = analogPackage[9] == 0 ? (byte)255 : analogPackage[9];//X2L.
+            analogIndex[8] = analogPackage[10] == 0 ? (byte)255 : analogPackage[10];//Y2U
+            analogIndex[9] = analogPackage[11] == 0 ? (byte)255 : analogPackage[11];//Y2D
+
+            // Indexes 10..13 only hold 0xFE until the button rows are drawn. Further down they are
+            // overwritten with the PSX stick values, so the rows must be painted first.
+            analogIndex[10] = 0xFE;//L Analog UD.
+            analogIndex[11] = 0xFE;//L Analog LR.
+            analogIndex[12] = 0xFE;//R Analog UD.
+            analogIndex[13] = 0xFE;//R Analog LR.
+
+            // The whole third row has no pressure source and shows full red when pressed.
+            for (int i = 14; i < 24; i++)
+                analogIndex[i] = 0xFF;
+
+
+
+            // Row 1
+            int j = 1;
+            // Bit k of data[1] drives cell k+1, least significant bit first. Cell i sits at x = 6
+            // + 15*i, one pixel inside its outline. For example, bit 2 (j = 4) fills the cell at x
+            // = 36.
+            for (int i = 0; i < 8; i++)
+            {
+                Brush pressedBrush;
+                // This draws a new brush for every pressed cell, and only the shared white brush
+                // is disposed at the end.
+                if ((data[1] & j)>0)
+                            pressedBrush = new SolidBrush(Color.FromArgb(0xFF, analogIndex[i], 0,0));
+              
+                else
+                    pressedBrush = whiteBrush;
+                G.FillRectangle(pressedBrush, new Rectangle(6 + i * 15, 51, 9, 9));
+                j <<= 1;
+            }
+
+            // Row 2            
+            j = 1;
+            // The second row reads data[2] and takes its intensities from analogIndex 8..15.
+            for (int i = 0; i < 8; i++)
+            {
+               Brush pressedBrush;
+               if ((data[2] & j)>0)
+                            pressedBrush = new SolidBrush(Color.FromArgb(0xFF,analogIndex[8 + i], 0,0));
+            
+                else
+                    pressedBrush = whiteBrush;
+                G.FillRectangle(pressedBrush, new Rectangle(6 + i * 15, 66, 9, 9));
+                j <<= 1;
+            }
+
+            // Row 3            
+            j = 1;
+            // The third row reads data[3] and takes its intensities from analogIndex 16..23, all
+            // of which are 0xFF.
+            for (int i = 0; i < 8; i++)
+            {
+                Brush pressedBrush;
+                if ((data[3] & j)>0)
+                       pressedBrush = new SolidBrush(Color.FromArgb(0xFF, analogIndex[16 + i], 0,0));
+                                                              
+                else
+                    pressedBrush = whiteBrush;
+                G.FillRectangle(pressedBrush, new Rectangle(6 + i * 15, 81, 9, 9));
+                j <<= 1;
+            }
+
+            // Grid numbers
+            // Row 1
+            G.DrawString("1", arial8, blackBrush, 5, 50);
+            G.DrawString("2", arial8, blackBrush, 20, 50);
+            G.DrawString("3", arial8, blackBrush, 35, 50);
+            G.DrawString("4", arial8, blackBrush, 50, 50);
+            G.DrawString("5", arial8, blackBrush, 65, 50);
+            G.DrawString("6", arial8, blackBrush, 80, 50);
+            G.DrawString("7", arial8, blackBrush, 95, 50);
+            G.DrawString("8", arial8, blackBrush, 110, 50);
+            // Row 2
+            G.DrawString("9", arial8, blackBrush, 5, 65);
+            G.DrawString("10", arial8, blackBrush, 19, 65);
+            G.DrawString("11", arial8, blackBrush, 33, 65);
+            G.DrawString("12", arial8, blackBrush, 48, 65);
+            G.DrawString("13", arial8, blackBrush, 63, 65);
+            G.DrawString("14", arial8, blackBrush, 78, 65);
+            G.DrawString("15", arial8, blackBrush, 93, 65);
+            G.DrawString("16", arial8, blackBrush, 108, 65);
+            // Row 3
+            G.DrawString("17", arial8, blackBrush, 3, 80);
+            G.DrawString("18", arial8, blackBrush, 19, 80);
+            G.DrawString("19", arial8, blackBrush, 33, 80);
+            G.DrawString("20", arial8, blackBrush, 48, 80);
+            G.DrawString("21", arial8, blackBrush, 63, 80);
+            G.DrawString("22", arial8, blackBrush, 78, 80);
+            G.DrawString("23", arial8, blackBrush, 93, 80);
+            G.DrawString("24", arial8, blackBrush, 108, 80);
+
+            // (X,Y) axis shoults
+            int xout = (data[4] >> 3) - 13;
+            // The Y offset is 15 instead of 13, so 128 gives 16 - 15 = 1, and the cross lands at y
+            // = 19.
+            int yout = (data[5] >> 3) - 15;
+            G.DrawString("+", arial8, redBrush, 18 + xout, 18 + yout);
+
+            // The second stick uses the same mapping, but its box starts 45 pixels further right.
+            xout = (data[7] >> 3) - 13;
+            yout = (data[8] >> 3) - 15;
+            G.DrawString("+", arial8, redBrush, 63 + xout, 18 + yout);
+            // X,Y values
+            G.DrawString(data[4].ToString() + "/" + data[5].ToString(), arial8, blackBrush, 6, 32);
+            G.DrawString(data[7].ToString() + "/" + data[8].ToString(), arial8, blackBrush, 51, 32);
+
+            // Analogs L2, R2 and L and R
+            G.DrawString(" Zaxs1 " + data[6].ToString(), arial8, blackBrush, 157, 2);
+            G.DrawString(" Zaxs2 " + data[9].ToString(), arial8, blackBrush, 157, 12);
+            G.DrawString(" Slider  " + data[10].ToString(), arial8, blackBrush, 157, 22);
+            G.DrawString(" Dial    " + data[11].ToString(), arial8, blackBrush, 157, 32);
+            // Shifting right by 2 maps 0..255 onto 0..63, so a full value just fills the 64-pixel
+            // bar. For example, 200 gives a 50-pixel bar.
+            G.FillRectangle(redBrush, 96, 8, data[6] >> 2, 5);
+            G.FillRectangle(redBrush, 96, 18, data[9] >> 2, 5);
+            G.FillRectangle(redBrush, 96, 28, data[10] >> 2, 5);
+            G.FillRectangle(redBrush, 96, 38, data[11] >> 2, 5);
+
+            // PSX Analog shoults
+            analogIndex[10] = analogPackage[2];//L Analog UD
+            analogIndex[11] = analogPackage[3];//L Analog LR
+            analogIndex[12] = analogPackage[1];//R Analog UD
+            analogIndex[13] = analogPackage[0];//R Analog LR
+
+            // Only a controller identified as PSX_DS2 draws its stick as a moving cross in the
+            // dial circle. Every other type shows the 8-way dial position from data[12].
+            if ((player == 1 && controllerType[(int)p1Data[0]] == "PSX_DS2")||(player == 2 && controllerType[(int)p2Data[0]] == "PSX_DS2") || (player == 3 && controllerType[(int)p3Data[0]] == "PSX_DS2") || (player == 4 && controllerType[(int)p4Data[0]] == "PSX_DS2"))
+            {
+                int xbeg = 135;
+                int ybeg = 63;
+                // Each byte moves the cross by up to 15 pixels from (135, 63). Opposing bytes are
+                // subtracted and added. For example, UD = 160 and LR = 32 give y = 63 - 10 + 2 =
+                // 55.
+                if (analogIndex[10] > 0)
+                    ybeg = ybeg - analogIndex[10] / 16;
+                if (analogIndex[11] > 0)
+                    ybeg = ybeg + analogIndex[11] / 16;
+                if (analogIndex[12] > 0)
+                    xbeg = xbeg - analogIndex[12] / 16;
+                if (analogIndex[13] > 0)
+                    xbeg = xbeg + analogIndex[13] / 16;
+
+
+                G.DrawString("+", arial8, redBrush, xbeg, ybeg);
+                    
+
+            }
+            else
+            {
+                // Dial values 0..7 map to eight fixed spots around the circle. Any other value
+                // draws no cross.
+                if (data[12] == 7)
+                    G.DrawString("+", arial8, redBrush, 135-8, 56);
+                else if (data[12] == 3)
+                    G.DrawString("+", arial8, redBrush, 145, 73);
+                else if (data[12] == 5)
+                    G.DrawString("+", arial8, redBrush, 125, 73);
+                else if (data[12] == 1)
+                    G.DrawString("+", arial8, redBrush, 143, 56);
+                else if (data[12] == 0)
+                    G.DrawString("+", arial8, redBrush, 135, 53);
+                else if (data[12] == 4)
+                    G.DrawString("+", arial8, redBrush, 135, 73);
+                else if (data[12] == 6)
+                    G.DrawString("+", arial8, redBrush, 125, 63);
+                else if (data[12] == 2)
+                    G.DrawString("+", arial8, redBrush, 145, 63);
+       
+            }
+            // Controller LCD            
+            drawLCD(G,player);
+
+            arial8.Dispose();
+            customFont.Dispose();
+            redBrush.Dispose();
+            whiteBrush.Dispose();
+            blackBrush.Dispose();
+        
+            // The picture box is given the same bitmap object each time, not a copy, so every
+            // redraw writes into the image it is already showing.
+            pb.Image = backDrop;
+            G.Dispose();
+        }
+
+        private delegate void SetTextCallback(string text);
+        /// <summary>
+        /// Can be called from any thread. A call off the UI thread re-posts itself through Invoke
+        /// and blocks until the text is set.
+        /// </summary>
+        private void SetCDinput1Text(string text)
+        {
+            // InvokeRequired required compares the thread ID of the
+            // calling thread to the thread ID of the creating thread.
+            // If these threads are different, it returns true.
+            if (this.CDinput1.InvokeRequired)
+            {
+                SetTextCallback d = new SetTextCallback(SetCDinput1Text);
+                this.Invoke(d, new object[] { text });
+            }
+            else
+                CDinput1.Text = text;
+        }
+
+        private void SetCDinput2Text(string text)
+        {
+            // InvokeRequired required compares the thread ID of the
+            // calling thread to the thread ID of the creating thread.
+            // If these threads are different, it returns true.
+            if (this.CDinput2.InvokeRequired)
+            {
+                SetTextCallback d = new SetTextCallback(SetCDinput2Text);
+                this.Invoke(d, new object[] { text });
+            }
+            else
+                CDinput2.Text = text;
+        }
+
+        private void SetCDinput3Text(string text)
+        {
+            // InvokeRequired required compares the thread ID of the
+            // calling thread to the thread ID of the creating thread.
+            // If these threads are different, it returns true.
+            if (this.CDinput3.InvokeRequired)
+            {
+                SetTextCallback d = new SetTextCallback(SetCDinput3Text);
+                this.Invoke(d, new object[] { text });
+            }
+            else
+               CDinput3.Text = text;
+        }
+
+        private void SetCDinput4Text(string text)
+        {
+            // InvokeRequired required compares the thread ID of the
+            // calling thread to the thread ID of the creating thread.
+            // If these threads are different, it returns true.
+            if (this.CDinput4.InvokeRequired)
+            {
+                SetTextCallback d = new SetTextCallback(SetCDinput4Text);
+                this.Invoke(d, new object[] { text });
+            }
+            else
+                CDinput4.Text = text;
+        }
+
+
+        /// <summary>
+        /// Invoke always marshals the change onto the button's owning thread and waits for it. This
+        /// needs the button's window handle to exist already.
+        /// </summary>
+        public static void setButtonEnabledFromThread(Button button, bool enabled)
+        {
+            button.Invoke(new MethodInvoker(delegate {
+                    button.Enabled = enabled;
+                }));
+        }
+        /// <summary>
+        /// Shows the detected controller type and mode flags for one port, based on that port's
+        /// data bytes. Byte 0 indexes controllerType, and byte 1 holds the status bits. If the port
+        /// has no data yet, nothing changes.
+        /// </summary>
+        public void populateInfo(int player)
+        {
+            // Get Information about connected controllers
+            if (player==1 && p1Data!=null)
+            {
+                // The Length check guards Substring, which throws when a type name is shorter than
+                // 3 characters. The PSX button is enabled only for types whose names start with
+                // "PSX".
+                if (controllerType[p1Data[0]].Length > 2 && controllerType[p1Data[0]].Substring(0, 3) == "PSX")
+                    setButtonEnabledFromThread(psx1, true);
+                else setButtonEnabledFromThread(psx1, false);
+
+                // Bit 0 of byte 1 means the device is still looking for a controller, so the text
+                // shows a search message in place of the type.
+                if ((p1Data[1] & 1) == 1)
+                    SetCDinput1Text("Searching..");
+                else
+                    SetCDinput1Text(controllerType[p1Data[0]]);
+
+                // The mode bits are 3..7, so any set bit gives a masked value of at least 8, and
+                // "> 1" works as "is set". A label shows black when its bit is set and gray when
+                // it is clear.
+                udlrtxt1.ForeColor = ((p1Data[1] & (0x01 << 4)) > 1) ? Color.Black : Color.Gray;
+                a2dtxt1.ForeColor = ((p1Data[1] & (0x01 << 5)) > 1) ? Color.Black : Color.Gray;
+                apdtxt1.ForeColor = ((p1Data[1] & (0x01 << 6)) > 1) ? Color.Black : Color.Gray;
+                dpadtxt1.ForeColor = ((p1Data[1] & (0x01 << 7)) > 1) ? Color.Black : Color.Gray;
+                hsdtxt1.ForeColor = ((p1Data[1] & (0x01 << 3)) > 1) ? Color.Black : Color.Gray;
+
+            }
+            if (player == 2 && p2Data != null)
+            {
+                if (controllerType[p2Data[0]].Length > 2 && controllerType[p2Data[0]].Substring(0, 3) == "PSX")
+                    setButtonEnabledFromThread(psx2, true);
+                else setButtonEnabledFromThread(psx2, false);
+
+                    SetCDinput2Text(controllerType[p2Data[0]]);
+
+                    if ((p2Data[1] & 1) == 1)
+                        SetCDinput2Text("Searching..");
+                    else
+                        SetCDinput2Text(controllerType[p2Data[0]]);
+
+
+                udlrtxt2.ForeColor = ((p2Data[1] & (0x01 << 4)) > 1) ? Color.Black : Color.Gray;
+                a2dtxt2.ForeColor = ((p2Data[1] & (0x01 << 5)) > 1) ? Color.Black : Color.Gray;
+                apdtxt2.ForeColor = ((p2Data[1] & (0x01 << 6)) > 1) ? Color.Black : Color.Gray;
+                dpadtxt2.ForeColor = ((p2Data[1] & (0x01 << 7)) > 1) ? Color.Black : Color.Gray;
+                hsdtxt2.ForeColor = ((p2Data[1] & (0x01 << 3)) > 1) ? Color.Black : Color.Gray;
+                
+            }
+            if (player == 3 && p3Data != null)
+            {
+                if (controllerType[p3Data[0]].Length > 2 && controllerType[p3Data[0]].Substring(0, 3) == "PSX")
+                    setButtonEnabledFromThread(psx3, true);
+                else setButtonEnabledFromThread(psx3, false);
+                SetCDinput3Text(controllerType[p3Data[0]]);
+                if ((p3Data[1] & 1) == 1)
+                    SetCDinput3Text("Searching..");
+                else
+                    SetCDinput3Text(controllerType[p3Data[0]]);
+
+               udlrtxt3.ForeColor = ((p3Data[1] & (0x01 << 4)) > 1) ? Color.Black : Color.Gray;
+                a2dtxt3.ForeColor = ((p3Data[1] & (0x01 << 5)) > 1) ? Color.Black : Color.Gray;
+                apdtxt3.ForeColor = ((p3Data[1] & (0x01 << 6)) > 1) ? Color.Black : Color.Gray;
+                dpadtxt3.ForeColor = ((p3Data[1] & (0x01 << 7)) > 1) ? Color.Black : Color.Gray;
+                hsdtxt3.ForeColor = ((p3Data[1] & (0x01 << 3)) > 1) ? Color.Black : Color.Gray;
+                
+            }
+            if (player == 4 && p4Data != null)
+            {
+                if (controllerType[p4Data[0]].Length > 2 && controllerType[p4Data[0]].Substring(0, 3) == "PSX")
+                    setButtonEnabledFromThread(psx4, true);
+                else setButtonEnabledFromThread(psx4, false);
+
+                SetCDinput4Text(controllerType[p4Data[0]]);
+                if ((p4Data[1] & 1) == 1)
+                    SetCDinput4Text("Searching..");
+                else
+                    SetCDinput4Text(controllerType[p4Data[0]]);
+
+               udlrtxt4.ForeColor = ((p4Data[1] & (0x01 << 4)) > 1) ? Color.Black : Color.Gray;
+                a2dtxt4.ForeColor = ((p4Data[1] & (0x01 << 5)) > 1) ? Color.Black : Color.Gray;
+                apdtxt4.ForeColor = ((p4Data[1] & (0x01 << 6)) > 1) ? Color.Black : Color.Gray;
+                dpadtxt4.ForeColor = ((p4Data[1] & (0x01 << 7)) > 1) ? Color.Black : Color.Gray;
+                hsdtxt4.ForeColor = ((p4Data[1] & (0x01 << 3)) > 1) ? Color.Black : Color.Gray;
+                
+            }
+        }
+
+        /// <summary>
+        /// A port whose status box is already red or light yellow is skipped, so the error window
+        /// is not fed again for that port. Nothing happens until an error window exists.
+        /// </summary>
+        public void send_error(int player)
+        {
+            // Set in-progress, and and dont need package
+            if (player== 1)
+                if (fpgb1.BackColor == System.Drawing.Color.Red || fpgb1.BackColor == System.Drawing.Color.LightYellow)
+                    return;
+            if (player == 2)
+                if (fpgb2.BackColor == System.Drawing.Color.Red || fpgb2.BackColor == System.Drawing.Color.LightYellow)
+                    return;
+            if (player == 3)
+                if (fpgb3.BackColor == System.Drawing.Color.Red || fpgb3.BackColor == System.Drawing.Color.LightYellow)
+                    return;
+            if (player == 4)
+                if (fpgb4.BackColor == System.Drawing.Color.Red || fpgb4.BackColor == System.Drawing.Color.LightYellow)
+                    return;
+            if (ErrorBox == null)
+                return;
+            
+            errorBox.BackColor = System.Drawing.Color.Red;
+            ErrorBox.send_error(player);
+        }
+        /// <summary>
+        /// Uses the same port filter as send_error, but reports a receive-side error to the error
+        /// window.
+        /// </summary>
+        public void get_error(int player)
+        {
+
+            if (player == 1)
+                if (fpgb1.BackColor == System.Drawing.Color.Red || fpgb1.BackColor == System.Drawing.Color.LightYellow)
+                    return;
+            if (player == 2)
+                if (fpgb2.BackColor == System.Drawing.Color.Red || fpgb2.BackColor == System.Drawing.Color.LightYellow)
+                    return;
+            if (player == 3)
+                if (fpgb3.BackColor == System.Drawing.Color.Red || fpgb3.BackColor == System.Drawing.Color.LightYellow)
+                    return;
+            if (player == 4)
+                if (fpgb4.BackColor == System.Drawing.Color.Red || fpgb4.BackColor == System.Drawing.Color.LightYellow)
+                    return;
+            if (ErrorBox == null)
+                return;
+           
+            errorBox.BackColor = System.Drawing.Color.Red;  
+            ErrorBox.get_error(player);
+
+        }
+        /// <summary>
+        /// The label colour is the on/off state. Black means bit 4 is set. The bit is flipped in
+        /// the cached status byte, and then the whole byte is sent to the device, so the other mode
+        /// bits are written back unchanged.
+        /// </summary>
+        private void udlrtxt1_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == udlrtxt1.ForeColor)
+            {
+                p1Data[1] &=  unchecked((byte)~(0x01 << 4));
+                udlrtxt1.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p1Data[1] |= (byte)(0x01 << 4);
+                udlrtxt1.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia1.setModes(p1Data[1], 0);
+        }
+
+        private void udlrtxt2_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == udlrtxt2.ForeColor)
+            {
+                p2Data[1] &= unchecked((byte)~(0x01 << 4));
+                udlrtxt2.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p2Data[1] |= (byte)(0x01 << 4);
+                udlrtxt2.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia2.setModes(p2Data[1], 0);
+        }
+        private void udlrtxt3_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == udlrtxt3.ForeColor)
+            {
+                p3Data[1] &= unchecked((byte)~(0x01 << 4));
+                udlrtxt3.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p3Data[1] |= (byte)(0x01 << 4);
+                udlrtxt3.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia3.setModes(p3Data[1], 0);
+        }
+
+        private void udlrtxt4_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == udlrtxt4.ForeColor)
+            {
+                p4Data[1] &= unchecked((byte)~(0x01 << 4));
+                udlrtxt4.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p4Data[1] |= (byte)(0x01 << 4);
+                udlrtxt4.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia4.setModes(p4Data[1], 0);
+        }
+
+
+        /// <summary>
+        /// Same toggle as the bit 4 labels, but for bit 6 of the mode byte.
+        /// </summary>
+        private void apdtxt1_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == apdtxt1.ForeColor)
+            {
+                p1Data[1] &=  unchecked((byte)~(0x01 << 6));
+                apdtxt1.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p1Data[1] |= (byte)(0x01 << 6);
+                apdtxt1.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia1.setModes(p1Data[1], 0);
+        }
+
+        private void apdtxt2_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == apdtxt2.ForeColor)
+            {
+                p2Data[1] &= unchecked((byte)~(0x01 << 6));
+                apdtxt2.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p2Data[1] |= (byte)(0x01 << 6);
+                apdtxt2.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia2.setModes(p2Data[1], 0);
+        }
+        private void apdtxt3_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == apdtxt3.ForeColor)
+            {
+                p3Data[1] &= unchecked((byte)~(0x01 << 6));
+                apdtxt3.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p3Data[1] |= (byte)(0x01 << 6);
+                apdtxt3.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia3.setModes(p3Data[1], 0);
+        }
+        private void apdtxt4_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == apdtxt4.ForeColor)
+            {
+                p4Data[1] &= unchecked((byte)~(0x01 << 6));
+                apdtxt4.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p4Data[1] |= (byte)(0x01 << 6);
+                apdtxt4.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia4.setModes(p4Data[1], 0);
+        }
+
+
+        /// <summary>
+        /// Same toggle as the bit 4 labels, but for bit 5 of the mode byte.
+        /// </summary>
+        private void a2dtxt1_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == a2dtxt1.ForeColor)
+            {
+                p1Data[1] &=  unchecked((byte)~(0x01 << 5));
+                a2dtxt1.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p1Data[1] |= (byte)(0x01 << 5);
+                a2dtxt1.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia1.setModes(p1Data[1], 0);
+        }
+        private void a2dtxt2_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == a2dtxt2.ForeColor)
+            {
+                p2Data[1] &= unchecked((byte)~(0x01 << 5));
+                a2dtxt2.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p2Data[1] |= (byte)(0x01 << 5);
+                a2dtxt2.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia2.setModes(p2Data[1], 0);
+        }
+        private void a2dtxt3_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == a2dtxt3.ForeColor)
+            {
+                p3Data[1] &= unchecked((byte)~(0x01 << 5));
+                a2dtxt3.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p3Data[1] |= (byte)(0x01 << 5);
+                a2dtxt3.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia3.setModes(p3Data[1], 0);
+        }
+        private void a2dtxt4_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black == a2dtxt4.ForeColor)
+            {
+                p4Data[1] &= unchecked((byte)~(0x01 << 5));
+                a2dtxt4.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p4Data[1] |= (byte)(0x01 << 5);
+                a2dtxt4.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia4.setModes(p4Data[1], 0);
+        }
+
+        /// <summary>
+        /// Toggles bit 3. The warning is shown only when the bit is being turned on, because the
+        /// label is not yet black.
+        /// </summary>
+        private void hsdtxt1_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black != hsdtxt1.ForeColor)
+            {
+                mssg("Using this feature may have undesirable effects. This will prevent auto searching for controllers (hotswap). To switch to another controller, a reset will be needed. ");
+            }
+
+             if (System.Drawing.Color.Black == hsdtxt1.ForeColor)
+            {
+                p1Data[1] &=  unchecked((byte)~(0x01 << 3));
+                hsdtxt1.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p1Data[1] |= (byte)(0x01 << 3);
+                hsdtxt1.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia1.setModes(p1Data[1], 0);
+        }
+
+        private void hsdtxt2_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black != hsdtxt2.ForeColor)
+            {
+                mssg("Using this feature may have undesirable effects. This will prevent auto searching for controllers (hotswap). To switch to another controller, a reset will be needed. ");
+            }
+
+           if (System.Drawing.Color.Black == hsdtxt2.ForeColor)
+            {
+                p2Data[1] &= unchecked((byte)~(0x01 << 3));
+                hsdtxt2.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p2Data[1] |= (byte)(0x01 << 3);
+                hsdtxt2.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia2.setModes(p2Data[1], 0);
+        }
+        private void hsdtxt3_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black != hsdtxt3.ForeColor)
+            {
+                mssg("Using this feature may have undesirable effects. This will prevent auto searching for controllers (hotswap). To switch to another controller, a reset will be needed. ");
+            }
+
+            if (System.Drawing.Color.Black == hsdtxt3.ForeColor)
+            {
+                p3Data[1] &= unchecked((byte)~(0x01 << 3));
+                hsdtxt3.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p3Data[1] |= (byte)(0x01 << 3);
+                hsdtxt3.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia3.setModes(p3Data[1], 0);
+        }
+        private void hsdtxt4_Click(object sender, EventArgs e)
+        {
+            if (System.Drawing.Color.Black != hsdtxt4.ForeColor)
+            {
+                mssg("Using this feature may have undesirable effects. This will prevent auto searching for controllers (hotswap). To switch to another controller, a reset will be needed. ");
+            }
+
+             if (System.Drawing.Color.Black == hsdtxt4.ForeColor)
+            {
+                p4Data[1] &= unchecked((byte)~(0x01 << 3));
+                hsdtxt4.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                p4Data[1] |= (byte)(0x01 << 3);
+                hsdtxt4.ForeColor = System.Drawing.Color.Black;
+            }
+            alreNia4.setModes(p4Data[1], 0);
+        }
+
+
+        /// <summary>
+        /// Paints the 48x32 monochrome LCD image at (160, 55), but only for a port whose controller
+        /// is DC_PAD and only while LCD data exists. Each row takes 6 bytes, so one full image is
+        /// 192 bytes.
+        /// </summary>
+        private void drawLCD(Graphics G,int player)
+        {
+            int xBeg=160;
+            int yBeg = 55;
+            int byte_ix =0;
+            if (DLCD == null)
+                return;
+            byte[] d=null;
+            if (player == 1 && ( controllerType[p1Data[0]]=="DC_PAD"))
+                  {
+                      d= DLCD.getData(1);}
+            if (player == 2 && ( controllerType[p2Data[0]]=="DC_PAD"))
+                  {
+                      d = DLCD.getData(2);
+                  }
+            if (player == 3 && ( controllerType[p3Data[0]]=="DC_PAD"))
+                  {
+                      d= DLCD.getData(3);}
+            if (player == 4 && ( controllerType[p4Data[0]]=="DC_PAD"))
+            {
+                d= DLCD.getData(4);}
+            if (d == null)
+                return;
+            // Bytes run left to right and top to bottom. Within a byte, the least significant bit
+            // is the leftmost pixel.
+            for (int y = 0; y < 32; y++)
+            {
+                for (int x=0;x<(48);x+=8)
+                {
+                    int bit_ix=0;
+                    int x_pos=0;
+                    for (int z=0; z<8;z++)
+                    {
+                        x_pos=x+z;
+                        if ((d[byte_ix] & (1 << bit_ix))>0 )
+                        {
+                            // A one-pixel diagonal line is used as a way to set a single pixel.
+                            // White pixels are drawn too, so stale content in the LCD area is
+                            // overwritten.
+                            G.DrawLine(new Pen(Color.Black), new Point(x_pos + xBeg, y + yBeg), new Point(x_pos + xBeg+1, y + yBeg+1));
+                            
+                        }
+                        else
+                        {
+                            G.DrawLine(new Pen(Color.White), new Point(x_pos + xBeg, y + yBeg), new Point(x_pos + xBeg+1, y + yBeg+1));
+                        }
+
+                        bit_ix++;
+                    }
+                    byte_ix++;
+
+                }
+
+            }
+        }
+
+        #region COMMSADOOR
+        /// <summary>
+        /// Opens a separate, non-modal window bound to this port's device. Each click opens another
+        /// window.
+        /// </summary>
+        private void talk1_Click(object sender, EventArgs e)
+        {
+            talk T = new talk();
+            T.setDevice(alreNia1);
+            T.Show();
+        }
+        private void talk2_Click(object sender, EventArgs e)
+        {
+            talk T = new talk();
+            T.setDevice(alreNia2);
+            T.Show();
+        }
+        private void talk3_Click(object sender, EventArgs e)
+        {
+            talk T = new talk();
+            T.setDevice(alreNia3);
+            T.Show();
+        }
+        #endregion COMMSADOOR
+    }
+}
