@@ -9,7 +9,6 @@ using System.Text;
 
 using System.Windows.Forms;
 
-using Microsoft.DirectX;
 
 using Microsoft.DirectX.DirectInput;
 
@@ -121,10 +120,10 @@ namespace ZALRANIX{
 
 				string position =  readText[x].Substring( readText[x].IndexOf(","));
 
-				// Only the last line of the file decides the flag. A SkipCheckForBlisSTer value of
+				// Only the last line of the file decides the flag. A SkipCheckForZalroViaTer value of
 				// "1" clears it, and any other value or key sets it. The shared-ID prompt below
 				// runs only when the flag is true.
-				if(readText[x].Split(',')[0] == "SkipCheckForBlisSTer"){if(readText[x].Split(',')[1] == "1"){skipBlisSTerCheck = false;}else{skipBlisSTerCheck = true;}}
+				if(readText[x].Split(',')[0] == "SkipCheckForZalroViaTer"){if(readText[x].Split(',')[1] == "1"){skipBlisSTerCheck = false;}else{skipBlisSTerCheck = true;}}
 
 				else{skipBlisSTerCheck=true;}
 

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -6,6 +8,209 @@ namespace ZALRANIX
 {
     public partial class Form1 : Form
     {
+        // One ALRENIA per port, and the last info reply (getInfo) of each: [0] type, [1] mode flags,
+        // [2] firmware major, [4] firmware minor.
+        public ALRENIA alreNia1, alreNia2, alreNia3, alreNia4;
+        public byte[] p1Data, p2Data, p3Data, p4Data;
+        public string[] controllerType = new string[256];
+        // True while a port's panel is being filled from the device, so its handlers send nothing.
+        public bool _INIT = false;
+        private bool preventEvent = false;
+        private Bitmap backDrop1, backDrop2, backDrop3, backDrop4;
+        private bool port1_30, port2_30, port3_30, port4_30;
+        private bool port1_GPA, port2_GPA, port3_GPA, port4_GPA;
+        private byte[] mapperbuttons1 = new byte[24], mapperbuttons2 = new byte[24], mapperbuttons3 = new byte[24], mapperbuttons4 = new byte[24];
+        private int mapperPreset1, mapperPreset2, mapperPreset3, mapperPreset4;
+        // Port order wizard and single port setter: the port whose drop was seen last (Mark), the
+        // player being chosen, and whether the wizard may take the next port.
+        private ALRENIA marked = null;
+        private System.Windows.Forms.Timer ps = new System.Windows.Forms.Timer();
+        private int psPlayer = 1;
+        private bool psReady = false;
+        private ALRENIA[] psPlayerSelection = new ALRENIA[5];
+        private Form formPlayerPortSetter = new Form();
+        private int count = 0;
+        private int last_x, last_y;
+        private System.Windows.Forms.Timer destroyTextTip = new System.Windows.Forms.Timer();
+        private DLCD DLCD;
+        private ErrorBox ErrorBox;
+        private RegBox RegBox;
+
+        public Form1()
+        {
+            InitializeComponent();
+            makeControllerTable();
+            backDrop1 = new Bitmap(pb1.Width, pb1.Height);
+            backDrop2 = new Bitmap(pb2.Width, pb2.Height);
+            backDrop3 = new Bitmap(pb3.Width, pb3.Height);
+            backDrop4 = new Bitmap(pb4.Width, pb4.Height);
+            destroyTextTip.Interval = 500;
+            destroyTextTip.Tick += destroyTip;
+            DLCD = new DLCD();
+            ErrorBox = new ErrorBox();
+            RegBox = new RegBox();
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            if (File.Exists("APITOOL.cfg"))
+            {
+                foreach (string line in File.ReadAllLines("APITOOL.cfg"))
+                {
+                    string[] kv = line.Split(',');
+                    if (kv[0] == "autoCheckForUpdates") autoCheckForUpdatesToolStripMenuItem.Checked = kv[1] == "1";
+                    if (kv[0] == "SkipCheckForZalroViaTer") checkForZalroViaTerToolStripMenuItem.Checked = kv[1] == "1";
+                }
+            }
+            fpgb1.Enabled = fpgb2.Enabled = fpgb3.Enabled = fpgb4.Enabled = false;
+            int[] found = DirectInputWrapper.Initialize(this);
+            // All -1: recovery was chosen and its window is open; no port is usable.
+            if (found.All(x => x == -1))
+                return;
+            // Two ports share player 1: slot 3 = 100 asks for the renamer, slots 0 and 1 = 100
+            // keep both, the second as ALRENIA's player -1.
+            if (found[3] == 100 || (found[0] == 100 && found[1] == 100))
+            {
+                alreNia1 = new ALRENIA(this, 1);
+                alreNia2 = new ALRENIA(this, -1);
+            }
+            else
+            {
+                if (found.Contains(1)) alreNia1 = new ALRENIA(this, 1);
+                if (found.Contains(2)) alreNia2 = new ALRENIA(this, 2);
+                if (found.Contains(3)) alreNia3 = new ALRENIA(this, 3);
+                if (found.Contains(4)) alreNia4 = new ALRENIA(this, 4);
+            }
+            _INIT = true;
+            if (alreNia1 != null) init(1);
+            if (alreNia2 != null) init(2);
+            if (alreNia3 != null) init(3);
+            if (alreNia4 != null) init(4);
+            _INIT = false;
+            if (found[3] == 100)
+                setOnePlayerPort(2);
+            else if (autoCheckForUpdatesToolStripMenuItem.Checked)
+                updatesToolStripMenuItem1_Click(null, null);
+        }
+
+        private void Form1_Paint(object sender, PaintEventArgs e)
+        {
+        }
+
+        private ALRENIA port(int player)
+        {
+            return player == 1 ? alreNia1 : player == 2 ? alreNia2 : player == 3 ? alreNia3 : alreNia4;
+        }
+
+        private GroupBox panel(int player)
+        {
+            return player == 1 ? fpgb1 : player == 2 ? fpgb2 : player == 3 ? fpgb3 : fpgb4;
+        }
+
+        /// <summary>
+        /// Fills a port's panel from its device: info reply, type and modes, firmware version,
+        /// GPA and 3.0 flags, and the forced-mode list (item 0 is off).
+        /// </summary>
+        public void init(int player)
+        {
+            ALRENIA a = port(player);
+            if (a == null || a.device == null)
+                return;
+            byte[] data = (byte[])a.getInfo().Clone();
+            if (player == 1) p1Data = data;
+            if (player == 2) p2Data = data;
+            if (player == 3) p3Data = data;
+            if (player == 4) p4Data = data;
+            populateInfo(player);
+            TextBox fm = player == 1 ? FMinput1 : player == 2 ? FMinput2 : player == 3 ? FMinput3 : FMinput4;
+            fm.Text = data[2] + "." + data[4];
+            bool gpa = a.GPA, v30 = data[2] == 3 && data[4] == 0;
+            if (player == 1) { port1_GPA = gpa; port1_30 = v30; }
+            if (player == 2) { port2_GPA = gpa; port2_30 = v30; }
+            if (player == 3) { port3_GPA = gpa; port3_30 = v30; }
+            if (player == 4) { port4_GPA = gpa; port4_30 = v30; }
+            ComboBox forced = player == 1 ? forcedID1 : player == 2 ? forcedID2 : player == 3 ? forcedID3 : forcedID4;
+            preventEvent = true;
+            if (forced.Items.Count == 0)
+            {
+                forced.Items.Add("Off");
+                for (int i = 1; i < 16; i++) forced.Items.Add("Mode " + i);
+            }
+            forced.SelectedIndex = 0;
+            preventEvent = false;
+        }
+
+        /// <summary>Called by ALRENIA on the HID reader's thread: refresh the info and redraw the panel.</summary>
+        public void updateLoop(int player, ALRENIA a)
+        {
+            byte[] data = (byte[])a.getInfo().Clone();
+            if (player == 1) p1Data = data;
+            if (player == 2) p2Data = data;
+            if (player == 3) p3Data = data;
+            if (player == 4) p4Data = data;
+            if (IsDisposed || !IsHandleCreated)
+                return;
+            populateInfo(player);
+            BeginInvoke(new MethodInvoker(() => fpgbDraw(player, a.getButtonData(), data)));
+        }
+
+        public void Log(string text)
+        {
+            Console.WriteLine(text);
+        }
+
+        public void mssg(string text)
+        {
+            MessageBox.Show(text);
+        }
+
+        public void info(string text)
+        {
+            InfoBox.Text = text;
+        }
+
+        /// <summary>A small window showing text at once; the caller closes it.</summary>
+        public info setInfoBox(string text)
+        {
+            info box = new info(text);
+            box.Show(this);
+            box.Update();
+            return box;
+        }
+
+        private void onWindowThread(MethodInvoker m)
+        {
+            if (InvokeRequired) BeginInvoke(m); else m();
+        }
+
+        /// <summary>The port dropped: remember it for the wizards, panel red.</summary>
+        public void Mark(ALRENIA a)
+        {
+            marked = a;
+            onWindowThread(() => panel(a.getDevicePlayer()).BackColor = Color.Red);
+        }
+
+        /// <summary>The port is back: clear the mark, restore its panel, let the wizard go on.</summary>
+        public void UnMark(ALRENIA a)
+        {
+            marked = null;
+            psReady = true;
+            onWindowThread(() => panel(a.getDevicePlayer()).BackColor = Color.Empty);
+        }
+
+        /// <summary>The port answers as its bootloader: panel light yellow.</summary>
+        public void UpdatetMode(ALRENIA a)
+        {
+            onWindowThread(() => panel(a.getDevicePlayer()).BackColor = Color.LightYellow);
+        }
+
+        /// <summary>The product picture of a port (missing art: a blank placeholder).</summary>
+        public void SetProductImage(int player, int type)
+        {
+            PictureBox p = player == 1 ? product_image_1 : player == 2 ? product_image_2 : player == 3 ? product_image_3 : product_image_4;
+            onWindowThread(() => p.Image = new Bitmap(Math.Max(1, p.Width), Math.Max(1, p.Height)));
+        }
+
         /// <summary>
         /// Redraws one port's panel onto that port's backdrop bitmap, then hands the bitmap to its
         /// picture box. data holds the button bytes [1..3], stick axes [4],[5],[7],[8], analog

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace ZALRANIX
+{
+    public class SetPlayer : Form
+    {
+    }
+}

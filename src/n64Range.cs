@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace ZALRANIX
+{
+    public class n64Range : Form
+    {
+        public n64Range(ALRENIA a) { }
+    }
+}

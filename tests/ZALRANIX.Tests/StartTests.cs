@@ -1,0 +1,45 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZALRANIX.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartShowsTheSamplePortsAndTheirLiveReports()
+        {
+            using (var h = new Harness())
+            {
+                Assert.Equal("Player ID:1", h.Control<Label>("playerID1").Text);
+                Assert.Equal("N64", h.Control<TextBox>("CDinput1").Text);
+                Assert.Equal("4.2", h.Control<TextBox>("FMinput1").Text);
+                Assert.Equal("PSX_DS2", h.Control<TextBox>("CDinput2").Text);
+                Assert.Equal("3.1", h.Control<TextBox>("FMinput2").Text);
+                Assert.True(h.Control<GroupBox>("fpgb1").Enabled);
+                Assert.False(h.Control<GroupBox>("fpgb3").Enabled);
+                // Port 2 holds button 9 (byte 2, bit 0): its cell in the picture turns red.
+                Harness.WaitFor(() => h.Ui(() =>
+                {
+                    var img = h.Control<PictureBox>("pb2").Image as Bitmap;
+                    return img != null && img.GetPixel(13, 73).R > 100 && img.GetPixel(13, 73).G < 50;
+                }));
+            }
+        }
+
+        [Fact]
+        public void StartWithNoAdapterSaysSoBeforeItExits()
+        {
+            using (var h = new Harness("", start: false))
+            {
+                h.Start();
+                string text = null;
+                Harness.WaitFor(() => Harness.Dialog() != null);
+                text = Harness.Text(Harness.Dialog());
+                // The exit follows the box; the test stops the window's thread before it.
+                h.UiThread.Abort();
+                Assert.Equal("The API could not find any LansaVio products, will now exit.", text);
+            }
+        }
+    }
+}
