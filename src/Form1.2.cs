@@ -812,6 +812,86 @@ namespace ZALRANIX
 
 		}
 
+		// Reads an Intel HEX file into a flash image (0xFF where no data record wrote); minaddress
+		// and maxaddress bound its data records, maxaddress exclusive. readHex and recoverMenu
+		// flash what it returns.
+		public static byte[] readHexFile(string filename, out int minaddress, out int maxaddress){
+
+			StreamReader file=new StreamReader(filename, Encoding.ASCII);
+
+	
+			// Image buffer covering the 64 KiB address space plus 256 bytes of slack. It is
+			// prefilled with 0xFF, so any gap between records is sent as erased flash.
+			byte[] filedata=new byte[65536+256];
+			for (int i = 0; i < filedata.Length; i++) {
+				filedata [i] = 0xff;
+			}
+			// Starting minaddress at the buffer length and maxaddress at 0 lets the first data
+			// record set both. If the file holds no data records, min ends up greater than max.
+			minaddress=filedata.Length;
+			maxaddress=0;
+			int address=0;
+			string line="";
+			int checksum=0;
+			int count, value, lineaddress, type;
+
+			line = "init";
+
+			while (!file.EndOfStream) {
+
+				line = file.ReadLine ();
+				checksum=0;
+	
+				// Intel HEX record layout: ':' then the byte count (2 hex digits), the load
+				// address (4), the record type (2), the data bytes (2 each) and a checksum byte.
+				// The running checksum is the sum of every byte in the record, so its low 8 bits
+				// must be zero.
+				checksum+=count=Int32.Parse (line.Substring(1,2),System.Globalization.NumberStyles.HexNumber,System.Globalization.CultureInfo.InvariantCulture);
+
+				// Adding address>>8 and then the full address gives the same low 8 bits as adding
+				// the high and low address bytes, because the extra high*256 part drops out under
+				// &0xff. For address 0x1234: 0x12 + 0x1234 = 0x1246, whose low byte 0x46 equals
+				// that of 0x12 + 0x34.
+				checksum+=(lineaddress = address =Int32.Parse(line.Substring(3,4),System.Globalization.NumberStyles.HexNumber,System.Globalization.CultureInfo.InvariantCulture))>>8;
+				checksum+= lineaddress;
+
+				checksum+=     type=Int32.Parse (line.Substring(7,2),System.Globalization.NumberStyles.HexNumber,System.Globalization.CultureInfo.InvariantCulture);
+			
+				// Only data records (type 0) are written into the image. End-of-file and
+				// extended-address records are skipped, so an address can never go above 0xFFFF
+				// plus the record length.
+				if (type!=0) {
+					Console.WriteLine ("skipping");
+				} else {
+					for (int i = 0; i < count; i++)
+					{
+						checksum+=value=Int32.Parse(line.Substring(9+i*2,2),System.Globalization.NumberStyles.HexNumber,System.Globalization.CultureInfo.InvariantCulture);
+						// lineaddress moves past each stored byte, so after the loop it is one
+						// past the last byte of this record. maxaddress is therefore an exclusive
+						// upper bound.
+						filedata[lineaddress++]=(byte)value;
+					}
+					checksum+=Int32.Parse(line.Substring(9+count*2,2),System.Globalization.NumberStyles.HexNumber);
+
+					// A checksum mismatch is only logged. The record's bytes are already in
+					// filedata and the flash goes ahead anyway.
+					if ((checksum&0xff)!=0) {
+						Console.WriteLine("Warning: Checksum error between address "+address+" and "+lineaddress+"\n");
+					}
+
+
+					if (minaddress>address) {
+						minaddress=address;
+					}
+					if (maxaddress<lineaddress) {
+						maxaddress=lineaddress;
+					}
+				}
+			}
+			file.Close ();
+			return filedata;
+		}
+
 		private void readHex(int player){
 
 			if (player == 1) {
@@ -872,76 +952,8 @@ namespace ZALRANIX
 						return;
 				}
 
-			StreamReader file=new StreamReader(filename, Encoding.ASCII);
-
-	
-			// Image buffer covering the 64 KiB address space plus 256 bytes of slack. It is
-			// prefilled with 0xFF, so any gap between records is sent as erased flash.
-			byte[] filedata=new byte[65536+256];
-			for (int i = 0; i < filedata.Length; i++) {
-				filedata [i] = 0xff;
-			}
-			// Starting minaddress at the buffer length and maxaddress at 0 lets the first data
-			// record set both. If the file holds no data records, min ends up greater than max.
-			int minaddress=filedata.Length;
-			int maxaddress=0;
-			int address=0;
-			string line="";
-			int checksum=0;
-			int count, value, lineaddress, type;
-
-			line = "init";
-
-			while (!file.EndOfStream) {
-
-				line = file.ReadLine ();
-	
-				// Intel HEX record layout: ':' then the byte count (2 hex digits), the load
-				// address (4), the record type (2), the data bytes (2 each) and a checksum byte.
-				// The running checksum is the sum of every byte in the record, so its low 8 bits
-				// must be zero.
-				checksum+=count=Int32.Parse (line.Substring(1,2),System.Globalization.NumberStyles.HexNumber,System.Globalization.CultureInfo.InvariantCulture);
-
-				// Adding address>>8 and then the full address gives the same low 8 bits as adding
-				// the high and low address bytes, because the extra high*256 part drops out under
-				// &0xff. For address 0x1234: 0x12 + 0x1234 = 0x1246, whose low byte 0x46 equals
-				// that of 0x12 + 0x34.
-				checksum+=(lineaddress = address =Int32.Parse(line.Substring(3,4),System.Globalization.NumberStyles.HexNumber,System.Globalization.CultureInfo.InvariantCulture))>>8;
-				checksum+= lineaddress;
-
-				checksum+=     type=Int32.Parse (line.Substring(7,2),System.Globalization.NumberStyles.HexNumber,System.Globalization.CultureInfo.InvariantCulture);
-			
-				// Only data records (type 0) are written into the image. End-of-file and
-				// extended-address records are skipped, so an address can never go above 0xFFFF
-				// plus the record length.
-				if (type!=0) {
-					Console.WriteLine ("skipping");
-				} else {
-					for (int i = 0; i < count; i++)
-					{
-						checksum+=value=Int32.Parse(line.Substring(9+i*2,2),System.Globalization.NumberStyles.HexNumber,System.Globalization.CultureInfo.InvariantCulture);
-						// lineaddress moves past each stored byte, so after the loop it is one
-						// past the last byte of this record. maxaddress is therefore an exclusive
-						// upper bound.
-						filedata[lineaddress++]=(byte)value;
-					}
-					checksum+=Int32.Parse(line.Substring(9+count*2,2),System.Globalization.NumberStyles.HexNumber);
-
-					// A checksum mismatch is only logged. The record's bytes are already in
-					// filedata and the flash goes ahead anyway.
-					if ((checksum&0xff)!=0) {
-						Console.WriteLine("Warning: Checksum error between address "+address+" and "+lineaddress+"\n");
-					}
-
-
-					if (minaddress>address) {
-						minaddress=address;
-					}
-					if (maxaddress<lineaddress) {
-						maxaddress=lineaddress;
-					}
-				}
-			}
+			int minaddress, maxaddress;
+			byte[] filedata = readHexFile (filename, out minaddress, out maxaddress);
 					if (player == 1) {
 						// The per-port update is called again for as long as it returns true. The
 						// button caption is only restored inside that loop.
@@ -966,7 +978,6 @@ namespace ZALRANIX
 					}
 
 
-				file.Close ();
 				return;
 			}
 						MessageBox.Show ("You canceled the update, release the button now, wait for the green box to change, then hit ok.");
