@@ -29,19 +29,21 @@ namespace StandIn
         {
             byte[] image = Image(p);
             for (int i = 0; i < data.Length && address + i < Size; i++) image[address + i] = data[i];
-            if (p.Get("flash") == "") p.Set("flash", "flash-port" + p.Socket + ".bin");
+            if (p.Get("flash") == "") { p.Set("flash", "flash-port" + p.Socket + ".bin"); Adapter.Save(); }
             File.WriteAllBytes(Full(p.Get("flash")), image);
             Adapter.Log(p, "bootloader wrote " + data.Length + " bytes at 0x" + address.ToString("X4"));
         }
 
         /// <summary>
-        /// A GPA bootloader packet [0, command, address low, address high, action, action, count,
-        /// data...]: command 1 carries count - 6 data bytes; 3 and 5 erase and write a page.
+        /// A GPA bootloader packet as ALRENIA.GPA_CMD builds it: [0, 3, address low, address high,
+        /// action, 17 or 0, count, data...]. Action 1 carries count - 6 data bytes for the address;
+        /// 3 and 5 erase and write a page; [0, 5, 0xFF...] closes the update.
         /// </summary>
         public static void GpaPacket(Port p, byte[] packet)
         {
-            if (packet[1] != 1) { Adapter.Log(p, "bootloader command " + packet[1]); return; }
             int address = packet[2] | (packet[3] << 8);
+            if (packet[1] == 5) { Adapter.Log(p, "bootloader update closed"); return; }
+            if (packet[4] != 1) { Adapter.Log(p, "bootloader " + (packet[4] == 3 ? "erase" : "write") + " page at 0x" + address.ToString("X4")); return; }
             byte[] data = new byte[packet[6] - 6];
             Array.Copy(packet, 7, data, 0, data.Length);
             Store(p, address, data);
