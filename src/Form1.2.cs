@@ -98,6 +98,7 @@ namespace ZALRANIX
 			byte[] EEProm = null;
 			byte[] mapperbuttons=null;
 			mapper map=null;
+			TextBox fm = player == 1 ? FMinput1 : player == 2 ? FMinput2 : player == 3 ? FMinput3 : FMinput4;
 
 			#region GET MAP DATA
 
@@ -168,10 +169,10 @@ namespace ZALRANIX
 			
 					info ("mapper :" + i + " set to (" + EEProm [i + 16] + " )");
 					cb = (ComboBox)map.Controls.Find ("button" + i, true).FirstOrDefault ();
-					// When the version in FMinput1 starts with a digit above 2, a stored value
+					// When this port's version starts with a digit above 2, a stored value
 					// above 24 shows as the button's own index i. 255 shows as index 0. Anything
 					// else is masked to 0..31 before use as a combo index.
-					if (EEProm [i + 16] > 24 && int.Parse (FMinput1.Text.Substring (0, 1)) > 2) {
+					if (EEProm [i + 16] > 24 && int.Parse (fm.Text.Substring (0, 1)) > 2) {
 						cb.SelectedIndex = i;
 					} else if (EEProm [i + 16] == 255) {
 						cb.SelectedIndex = 0;
@@ -359,24 +360,24 @@ namespace ZALRANIX
 					// The cached per-port mapping is updated before the version checks. A rejected
 					// value leaves the cache changed even though nothing is sent to the device.
 					mapperbuttons [i - 1] = mb [i - 1] = (byte)cb.SelectedIndex;
-					// Codes 25..28 are refused when the matching FMinput version starts above 2.
+					// Codes 25..28 are refused when this port's version starts above 2.
 					// The return stops the whole save, so no partial mapping is written.
-					if (int.Parse (FMinput1.Text.Substring (0, 1)) > 2 && mb [i - 1] == 25) {
+					if (int.Parse (fm.Text.Substring (0, 1)) > 2 && mb [i - 1] == 25) {
 						mb [i - 1] = 0;
 						MessageBox.Show ("D-PAD remapping is not supported in 3.0");
 						return;
 					}
-					if (int.Parse (FMinput2.Text.Substring (0, 1)) > 2 && mb [i - 1] == 26) {
+					if (int.Parse (fm.Text.Substring (0, 1)) > 2 && mb [i - 1] == 26) {
 						mb [i - 1] = 0;
 						MessageBox.Show ("D-PAD remapping is not supported in 3.0");
 						return;
 					}
-					if (int.Parse (FMinput3.Text.Substring (0, 1)) > 2 && mb [i - 1] == 27) {
+					if (int.Parse (fm.Text.Substring (0, 1)) > 2 && mb [i - 1] == 27) {
 						mb [i - 1] = 0;
 						MessageBox.Show ("D-PAD remapping is not supported in 3.0");
 						return;
 					}
-					if (int.Parse (FMinput4.Text.Substring (0, 1)) > 2 && mb [i - 1] == 28) {
+					if (int.Parse (fm.Text.Substring (0, 1)) > 2 && mb [i - 1] == 28) {
 						mb [i - 1] = 0;
 						MessageBox.Show ("D-PAD remapping is not supported in 3.0");
 						return;
@@ -396,7 +397,7 @@ namespace ZALRANIX
 					alreNia4.setMapper (mb,ck.Checked);
 				}
 				// A preset whose name contains "android" forces ID 14 on this port, but only when
-				// device storage is checked. Otherwise the forced ID 0 is sent to port 1 only.
+				// device storage is checked. Otherwise the forced ID 0 is sent to this port.
 				if (((ComboBox)map.Controls.Find ("presets", true).FirstOrDefault ()).SelectedItem.ToString ().ToLower ().Contains ("android") && ck.Checked) {
 					
 					if (player == 1) {
@@ -413,7 +414,7 @@ namespace ZALRANIX
 					}
 
 				} else {
-					alreNia1.setForcedID (0, 1, false);
+					port (player).setForcedID (0, 1, false);
 				}
 				info ("saved");
 				return;
