@@ -271,11 +271,26 @@ namespace StandIn
             return r;
         }
 
-        /// <summary>The answer to a GetFeatureReport, by report ID; null for an unknown one.</summary>
+        /// <summary>
+        /// A loose plug ("loose = N"): the port loses contact under each of its next N transfers,
+        /// which fail as under a pulled plug, while it stays attached; the count goes down a transfer.
+        /// </summary>
+        static bool LosesContact(Port p, byte reportId)
+        {
+            int n = p.Int("loose");
+            if (n <= 0) return false;
+            p.Set("loose", (n - 1).ToString(CultureInfo.InvariantCulture));
+            Log(p, "report 0x" + reportId.ToString("X2") + " failed, loose plug");
+            Save();
+            return true;
+        }
+
+        /// <summary>The answer to a GetFeatureReport, by report ID; null for an unknown one or a failed transfer.</summary>
         public static byte[] FeatureReply(Port p, byte reportId)
         {
             lock (Sync)
             {
+                if (LosesContact(p, reportId)) return null;
                 byte player = (byte)(p.Player + 3);
                 string[] fw = p.Get("firmware").Split('.');
                 switch (reportId)
@@ -304,17 +319,18 @@ namespace StandIn
             return new[] { first }.Concat(rest).ToArray();
         }
 
-        /// <summary>A SendFeatureReport: the commands of report 0x12, the mapper (0x13), the LCD (0x14) and the bootloader's page (0x02).</summary>
-        public static void Feature(Port p, byte[] b)
+        /// <summary>A SendFeatureReport: the commands of report 0x12, the mapper (0x13), the LCD (0x14) and the bootloader's page (0x02). True when the transfer failed.</summary>
+        public static bool Feature(Port p, byte[] b)
         {
             int comeBack = -2;
             lock (Sync)
             {
+                if (LosesContact(p, b[0])) return true;
                 if (p.UpdateHeld && b[0] == 0x02)
                 {
                     int address = b[1] | (b[2] << 8);
                     Flash.Store(p, address, b.Skip(4).Take(128).ToArray());
-                    return;
+                    return false;
                 }
                 if (b[0] == 0x13)
                 {
@@ -339,6 +355,7 @@ namespace StandIn
                 Save();
             }
             if (comeBack != -2) new Thread(() => { Thread.Sleep(50); Drop(p, comeBack); }) { IsBackground = true }.Start();
+            return false;
         }
 
         /// <summary>Report 0x12; returns how long the port stays away when the command drops it, else -2.</summary>
@@ -357,7 +374,7 @@ namespace StandIn
                     else { p.Set("flags", "0x" + b[4].ToString("X2")); Log(p, "modes 0x" + b[4].ToString("X2")); }
                     break;
                 case 0x02:
-                    p.Set(b[5] == 0 ? "latency" : "extended_mode", b[4].ToString(CultureInfo.InvariantCulture));
+                    p.Set(b[5] == 0 ? "latency" : "forced_id", b[4].ToString(CultureInfo.InvariantCulture));
                     Log(p, "setExtended " + b[4] + " at " + b[5]);
                     break;
                 case 0x03:

@@ -53,8 +53,7 @@ namespace USBInterface
         public bool SendFeatureReport(byte[] buffer, int length, bool wait)
         {
             if (Gone) return true;
-            Adapter.Feature(port, buffer);
-            return false;
+            return Adapter.Feature(port, buffer);
         }
 
         /// <summary>Fills buffer from byte 0 with the device's reply to report buffer[0].</summary>
