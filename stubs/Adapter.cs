@@ -61,7 +61,7 @@ namespace StandIn
         }
 
         public int Player { get { return Int("player", 1); } }
-        public int FirmwareMajor { get { return int.Parse(Get("firmware").Split('.')[0], CultureInfo.InvariantCulture); } }
+        public int FirmwareMajor { get { return Get("firmware") == "" ? 0 : int.Parse(Get("firmware").Split('.')[0], CultureInfo.InvariantCulture); } }
         public bool Gpa { get { return FirmwareMajor == 4; } }
         public bool Plugged { get { return Int("plugged", 1) == 1; } }
         public bool UpdateHeld { get { return Int("update") == 1; } }
