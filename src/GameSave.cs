@@ -187,9 +187,6 @@ namespace ZALRANIX
             // MemoryCard holds three structure entries ahead of the saves, so the button position
             // moves down one block for each existing save.
             memMGRlink.gameSaveLinePosition += (((memMGRlink.MemoryCard.Count)-3) * memMGRlink._Block_height);    //Setup Save Buttons
-            // The new save is placed right after the last save's pages, at StartPage plus pages ×
-            // 256.
-            int StartPage =   memMGRlink.MemoryCard[memMGRlink.MemoryCard.Count - 1].StartPage + memMGRlink.MemoryCard[memMGRlink.MemoryCard.Count - 1].pages * 256;
 
             // Snapshots of the target's three structures, restored unchanged if any error is
             // flagged below.
@@ -226,10 +223,10 @@ namespace ZALRANIX
                 if (allocated == 0)
                 {
                     // The first free entry (0x0003), or any entry on a blank card, receives the
-                    // new chain; numbering continues from the entry two slots back plus one.
+                    // new chain, which starts at that entry's own page (entry j / 2).
                     if (memMGRlink.MemoryCard[1].blankData || indValue == 3)
                     {
-                        int decimalIndeValue = (memMGRlink.MemoryCard[1].data[j - 4] << 8 | memMGRlink.MemoryCard[1].data[j - 3]) + 1;
+                        int decimalIndeValue = j / 2;
                         copyPageNumber = decimalIndeValue;
                         decimalIndeValue++; //Start on first save
                         if (memMGRlink.MemoryCard[1].blankData)          //If the card is empty
@@ -352,7 +349,8 @@ namespace ZALRANIX
                 return;
             }
 
-            n64ToolLink.getN64Data("fullLoadedData", StartPage, pages, this._btn.Text, this.code, null, this.data);
+            // The new save starts at the page its note names.
+            n64ToolLink.getN64Data("fullLoadedData", copyPageNumber * 256, pages, this._btn.Text, this.code, null, this.data);
             memMGRlink.gameSaveLinePosition = (memMGRlink.Group.Top - 90);    //Setup Save Buttons
             memMGRlink.changeGroup(this.side);
         }

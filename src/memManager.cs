@@ -487,8 +487,8 @@ namespace ZALRANIX
                 Group = Group_left;
                 Title = Title_left;
                 Code = Code_left;
-                Publisher = Country_left;
-                Country = Publisher_left;
+                Publisher = Publisher_left;
+                Country = Country_left;
                 LoadFrom = LoadFrom_left;
                 Format = Format_left;
                 Load = Load_left;
