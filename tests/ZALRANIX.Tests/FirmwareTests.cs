@@ -73,7 +73,7 @@ namespace ZALRANIX.Tests
         /// Answers the open file dialog: types file into its name box and clicks Open, or Cancel
         /// when file is null. first runs on the window's thread just before.
         /// </summary>
-        static void Pick(string file, Action first = null)
+        internal static void Pick(string file, Action first = null)
         {
             Form f = null;
             Harness.WaitFor(() =>

@@ -11,7 +11,6 @@ namespace ZALRANIX.Tests
     /// <summary>The native channel: Talk, and the memory card manager on the N64 pak of port 1.</summary>
     public class NativeTests
     {
-        const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
         const string Mk = "NKTE01 MARIO KART 64", Fz = "CFZE01 FZERO X";
 
         static string State(string pak = "test.mpk", string more = "")
@@ -74,29 +73,6 @@ namespace ZALRANIX.Tests
                 .ContextMenu.MenuItems.Cast<MenuItem>().First(i => i.Text.StartsWith(item)).PerformClick());
         }
 
-        /// <summary>Picks a file in the open file dialog (Mono's own dialog form).</summary>
-        static void ChooseFile(string path)
-        {
-            Form box = null;
-            Harness.WaitFor(() =>
-            {
-                try { box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible); }
-                catch (InvalidOperationException) { }
-                return box != null;
-            });
-            object dialog = box.GetType().GetField("owner", Hidden).GetValue(box);
-            box.Invoke(new Action(() =>
-            {
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Hidden).GetValue(dialog)).Text = path;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Hidden).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            }));
-        }
-
-        static void SetPort(Harness h, string key, string value)
-        {
-            lock (Adapter.Sync) h.Port(1).Set(key, value);
-        }
-
         [Fact]
         public void TalkSendsTheTypedBytesAndShowsTheAnswer()
         {
@@ -145,7 +121,7 @@ namespace ZALRANIX.Tests
                 File.WriteAllBytes(file, Pak("NZLE01 ZELDA"));
                 h.Ui(() => Get<ComboBox>(h, m, "LoadFrom_left").SelectedIndex = 4);
                 Press(h, m, "Load_left", dialog: true);
-                ChooseFile(file);
+                FirmwareTests.Pick(file);
                 Harness.WaitFor(() => Listed(h, m, "left") == "ZELDA");
                 Assert.Equal("File:" + file, Get<Label>(h, m, "Loaded_left").Text);
             }
@@ -201,7 +177,7 @@ namespace ZALRANIX.Tests
                 memManager m = Open(h);
                 string file = Path.Combine(h.Folder, "saved.mpk");
                 Press(h, m, "SaveFile_left", dialog: true);
-                ChooseFile(file);
+                FirmwareTests.Pick(file);
                 Harness.WaitFor(() => File.Exists(file) && new FileInfo(file).Length == 32768);
                 Assert.Equal(Pak(Mk, Fz), File.ReadAllBytes(file));
             }
@@ -229,7 +205,7 @@ namespace ZALRANIX.Tests
                 foreach (var c in new[] { new[] { "pak", "none", "No card found!" }, new[] { "pak", "rumble", "Looks like a rumble pack!" },
                     new[] { "firmware", "2.0", "4.x is required for this feature!" } })
                 {
-                    SetPort(h, c[0], c[1]);
+                    PanelTests.Set(h, 1, c[0], c[1]);
                     h.Post(() => h.Click("memcard1_Click"));
                     Assert.Equal(c[2], Harness.Answer());
                 }
@@ -247,7 +223,7 @@ namespace ZALRANIX.Tests
                 foreach (var c in new[] { Tuple.Create(0, "Port : 1 is in use"), Tuple.Create(2, "This port is not active") })
                 {
                     // As the user picks it: the right list answers SelectionChangeCommitted only.
-                    h.Post(() => { right.SelectedIndex = c.Item1; typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", Hidden).Invoke(right, new object[] { EventArgs.Empty }); });
+                    h.Post(() => { right.SelectedIndex = c.Item1; typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(right, new object[] { EventArgs.Empty }); });
                     Assert.Equal(c.Item2, Harness.Answer());
                     Harness.WaitFor(() => h.Ui(() => right.SelectedIndex) == 5);
                 }
@@ -262,9 +238,9 @@ namespace ZALRANIX.Tests
                 File.WriteAllBytes(Path.Combine(h.Folder, "test.mpk"), Pak(Mk, Fz));
                 h.Post(() => h.Click("memcard1_Click"));
                 Assert.Equal("Error reading card data! Please try to reload", Harness.Answer());
-                SetPort(h, "pak_contact", "clean");
+                PanelTests.Set(h, 1, "pak_contact", "clean");
                 memManager m = Open(h);
-                SetPort(h, "pak_contact", "dirty");
+                PanelTests.Set(h, 1, "pak_contact", "dirty");
                 Press(h, m, "SavePort_left", dialog: true);
                 Harness.Answer("Yes");
                 Assert.Equal("Too many CRC errors, the card was not written completely.", Harness.Answer());

@@ -11,7 +11,7 @@ namespace ZALRANIX.Tests
     /// <summary>The port panels (jobs 2 to 13 of JOBS.md) and ALRENIA's calls with no caller (job 33).</summary>
     public class PanelTests
     {
-        static void Set(Harness h, int port, string key, string value)
+        internal static void Set(Harness h, int port, string key, string value)
         {
             lock (Adapter.Sync) h.Port(port).Set(key, value);
         }
