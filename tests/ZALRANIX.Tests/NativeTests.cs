@@ -157,6 +157,20 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
+        public void MemCardReloadsASaveFromThePak()
+        {
+            using (var h = new Harness(State()))
+            {
+                memManager m = Open(h);
+                byte[] pak = Pak(Mk, Fz);
+                pak[0x5FF] = 0xAA;
+                File.WriteAllBytes(Path.Combine(h.Folder, "test.mpk"), pak);
+                Menu(h, m, "left", "MARIO KART 64", "Reload");
+                Assert.Equal(pak.Skip(0x500).Take(512), h.Ui(() => m.MemoryCard1[3].data));
+            }
+        }
+
+        [Fact]
         public void MemCardFormatsTheCardAfterAsking()
         {
             using (var h = new Harness(State()))
