@@ -129,6 +129,7 @@ namespace ZALRANIX.Tests
             using (var h = new Harness())
             {
                 var a2 = h.Field<ALRENIA>("alreNia2");
+                Harness.WaitFor(() => a2.getButtonData()[2] == 0x01);
                 h.Click("pause2_Click");
                 Button pause = h.Control<Button>("pause2");
                 Assert.Equal("Play", h.Ui(() => pause.Text));
@@ -294,6 +295,7 @@ namespace ZALRANIX.Tests
             using (var h = new Harness())
             {
                 var a2 = h.Field<ALRENIA>("alreNia2");
+                Harness.WaitFor(() => a2.getButtonData()[2] == 0x01);
                 h.Click("pause2_Click");
                 // A failed transfer leaves the request's byte where the player byte goes: asked again.
                 Set(h, 2, "loose", "1");
