@@ -592,9 +592,11 @@ namespace ZALRANIX
                     item.Text = item.Text + ".";
                     // marked is set outside this method. Once it is non-null, the chosen player is
                     // written to that port and the tool restarts. The timer is stopped first so no
-                    // second tick can run this again during the sleeps.
+                    // second tick can run this again during the sleeps. The port is kept in chosen:
+                    // its return (UnMark) clears marked while the message box is up.
                     if (marked != null)
                     {
+                        ALRENIA chosen = marked;
                         int player = int.Parse(item.Text.Substring(34, 1), System.Globalization.CultureInfo.InvariantCulture);
                         ps.Stop();
                         formPlayerPortSetter.Close();
@@ -606,7 +608,7 @@ namespace ZALRANIX
                         // This write happens after the first pause and the message box, and before
                         // the second pause. The relaunch then comes after the write has had time
                         // to take effect.
-                        marked.setPlayer((byte)(player), 1);
+                        chosen.setPlayer((byte)(player), 1);
 
                         Thread.Sleep(4000);
 

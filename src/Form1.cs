@@ -68,11 +68,12 @@ namespace ZALRANIX
             if (found.All(x => x == -1))
                 return;
             // Two ports share player 1: slot 3 = 100 asks for the renamer, slots 0 and 1 = 100
-            // keep both, the second as ALRENIA's player -1.
+            // keep both, the second as ALRENIA's player -1 on panel 2 (Initialize enabled panel 1 only).
             if (found[3] == 100 || (found[0] == 100 && found[1] == 100))
             {
                 alreNia1 = new ALRENIA(this, 1);
                 alreNia2 = new ALRENIA(this, -1);
+                fpgb2.Enabled = true;
             }
             else
             {
@@ -87,10 +88,12 @@ namespace ZALRANIX
             if (alreNia3 != null) init(3);
             if (alreNia4 != null) init(4);
             _INIT = false;
+            // The update check waits for the window to be shown: under Mono, a port's thread that
+            // reaches populateInfo while Load still runs loops in SetCDinputNText until the stack is gone.
             if (found[3] == 100)
                 setOnePlayerPort(2);
             else if (autoCheckForUpdatesToolStripMenuItem.Checked)
-                updatesToolStripMenuItem1_Click(null, null);
+                Shown += (s, a) => updatesToolStripMenuItem1_Click(null, null);
         }
 
         private void Form1_Paint(object sender, PaintEventArgs e)
