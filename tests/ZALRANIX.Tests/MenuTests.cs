@@ -54,7 +54,7 @@ namespace ZALRANIX.Tests
                 h.Post(() => Item(h, "autoSetPlayersToolStripMenuItem").PerformClick());
                 Harness.Answer("Yes");
                 var ps = h.Field<System.Windows.Forms.Timer>("ps");
-                Assert.True(h.Ui(() => ps.Enabled));
+                Harness.WaitFor(() => h.Ui(() => ps.Enabled));
                 h.Call("ProcessCmdKey", new Message(), Keys.Escape);
                 Assert.False(h.Ui(() => ps.Enabled));
 
