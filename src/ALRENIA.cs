@@ -1076,7 +1076,7 @@ namespace ZALRANIX
             try
             {
                 //bootloader finder
-                bootloaderFinder = new USBDevice(0x16f0, (ushort)(3331 + devicePlayer), null, true, 16);
+                bootloaderFinder = new USBDevice(0x16f0, (ushort)(3331 + devicePlayer - ZalroViaTer), null, true, 16);
             }
             catch(Exception){ }
             // In update mode, a device that no longer reports a product string is treated as gone,
@@ -1110,7 +1110,7 @@ namespace ZALRANIX
                 try
                 {
                     updateMode = 0;
-                    device = new USBDevice(0x16f0, (ushort)(3331 + devicePlayer), null, true, 16);
+                    device = new USBDevice(0x16f0, (ushort)(3331 + devicePlayer - ZalroViaTer), null, true, 16);
                     mainFormClass.UnMark(this);
                     // A reconnect as a normal controller clears GPA until getInfo sees type 4
                     // again.

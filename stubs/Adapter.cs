@@ -69,9 +69,15 @@ namespace StandIn
         /// <summary>The product ID the port answers under now, or -1 while it is away.</summary>
         public int ProductId
         {
+            get { return Online ? ComesBackAs : -1; }
+        }
+
+        /// <summary>The product ID the port answers under when it is back (-1 while unplugged).</summary>
+        public int ComesBackAs
+        {
             get
             {
-                if (!Plugged || !Online) return -1;
+                if (!Plugged) return -1;
                 if (UpdateHeld) return Get("bootpid") != "" ? Int("bootpid") : (Gpa ? 0x04FB : 0x0A5F);
                 if (Get("pid") != "") return Int("pid");
                 return 0x0D03 + Player;
@@ -247,14 +253,19 @@ namespace StandIn
             }) { IsBackground = true }.Start();
         }
 
-        /// <summary>The port answering now under this product ID; a port not yet taken comes first.</summary>
+        /// <summary>
+        /// The port answering now under this product ID; a port not yet taken comes first. When
+        /// all are taken and another port with this ID is away, there is none until it is back.
+        /// </summary>
         public static Port Find(int pid, ICollection<Port> taken)
         {
             EnsureLoaded();
             lock (Sync)
             {
                 var matches = Ports.Where(p => p.ProductId == pid).ToList();
-                return matches.FirstOrDefault(p => !taken.Contains(p)) ?? matches.FirstOrDefault();
+                Port free = matches.FirstOrDefault(p => !taken.Contains(p));
+                if (free == null && Ports.Any(p => !p.Online && p.ComesBackAs == pid)) return null;
+                return free ?? matches.FirstOrDefault();
             }
         }
 

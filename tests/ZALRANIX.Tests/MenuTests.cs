@@ -346,6 +346,13 @@ namespace ZALRANIX.Tests
                 h.Click("SendJolt1_Click");
                 h.Click("sendJolt2_Click");
                 Assert.True(h.Received("port 1: rumble_large") && h.Received("port 2: rumble_large"));
+                // The second port's reset: its ALRENIA (player -1) reopens it under port 1's product ID.
+                var second = h.Field<ALRENIA>("alreNia2");
+                Adapter.Drop(h.Port(2), 1000);
+                Harness.WaitFor(() => second.device == null);
+                Harness.WaitFor(() => second.device != null);
+                h.Click("sendJolt2_Click");
+                lock (Adapter.Received) Assert.Equal(2, Adapter.Received.Count(l => l.Contains("port 2: rumble_large")));
             }
         }
 
@@ -359,6 +366,11 @@ namespace ZALRANIX.Tests
                 var prompt = h.Field<Form>("formPlayerPortSetter");
                 Assert.StartsWith("You chose to set a port to Player 2.", h.Ui(() => prompt.Visible ? prompt.Controls.OfType<Label>().First().Text : ""));
                 Assert.NotNull(h.Field<ALRENIA>("alreNia2"));
+                Adapter.Drop(h.Port(1), 1000);
+                Assert.Equal("the port is now set to 2. Application must restart", Harness.Answer());
+                Harness.WaitFor(() => h.Received("port 1: player 2"));
+                End(h);
+                Assert.Equal(1, h.Port(2).Player);
             }
             using (var h = new Harness(Shared, start: false))
             {
