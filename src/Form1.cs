@@ -119,11 +119,7 @@ namespace ZALRANIX
             ALRENIA a = port(player);
             if (a == null || a.device == null)
                 return;
-            byte[] data = (byte[])a.getInfo().Clone();
-            if (player == 1) p1Data = data;
-            if (player == 2) p2Data = data;
-            if (player == 3) p3Data = data;
-            if (player == 4) p4Data = data;
+            byte[] data = readInfo(player, a);
             populateInfo(player);
             TextBox fm = player == 1 ? FMinput1 : player == 2 ? FMinput2 : player == 3 ? FMinput3 : FMinput4;
             fm.Text = data[2] + "." + data[4];
@@ -143,14 +139,21 @@ namespace ZALRANIX
             preventEvent = false;
         }
 
-        /// <summary>Called by ALRENIA on the HID reader's thread: refresh the info and redraw the panel.</summary>
-        public void updateLoop(int player, ALRENIA a)
+        /// <summary>A copy of the port's info reply, kept as that port's pNData.</summary>
+        private byte[] readInfo(int player, ALRENIA a)
         {
             byte[] data = (byte[])a.getInfo().Clone();
             if (player == 1) p1Data = data;
             if (player == 2) p2Data = data;
             if (player == 3) p3Data = data;
             if (player == 4) p4Data = data;
+            return data;
+        }
+
+        /// <summary>Called by ALRENIA on the HID reader's thread: refresh the info and redraw the panel.</summary>
+        public void updateLoop(int player, ALRENIA a)
+        {
+            byte[] data = readInfo(player, a);
             if (IsDisposed || !IsHandleCreated)
                 return;
             populateInfo(player);
