@@ -23,7 +23,7 @@ namespace ZALRANIX
         /// <summary>
         /// "controller": reads the whole pak (start bytes) of the side's port into the side's file
         /// buffer and returns the last reply frame, null when a read fails. With a save: reloads that
-        /// save from its origin. "fullLoadedData": adds a save to the current side from data.
+        /// save from its origin. "fullLoadedData": adds a save to the current side holding a copy of data.
         /// </summary>
         public byte[] getN64Data(string source, int start, int pages, string name, string code, GameSave save = null, byte[] data = null)
         {
@@ -45,7 +45,7 @@ namespace ZALRANIX
             }
             if (source == "fullLoadedData")
             {
-                Add(name, code, start, pages, data, source, true);
+                Add(name, code, start, pages, (byte[])data.Clone(), source, true);
                 return data;
             }
             card = new byte[start];

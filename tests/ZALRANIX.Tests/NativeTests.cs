@@ -157,6 +157,21 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
+        public void MemCardKeepsTheOriginalWhenItsCopyIsDeleted()
+        {
+            using (var h = new Harness(State()))
+            {
+                memManager m = Open(h);
+                Press(h, m, "AttachedSource");
+                Menu(h, m, "left", "MARIO KART 64", "Copy To");
+                Menu(h, m, "left", "FZERO X", "Copy To");
+                Menu(h, m, "right", "MARIO KART 64", "Delete");
+                Assert.Equal("FZERO X", Listed(h, m, "right"));
+                Assert.Equal(Pak(Mk).Skip(0x500).Take(512), h.Ui(() => m.MemoryCard1[3].data));
+            }
+        }
+
+        [Fact]
         public void MemCardReloadsASaveFromThePak()
         {
             using (var h = new Harness(State()))
