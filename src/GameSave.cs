@@ -33,33 +33,22 @@ namespace ZALRANIX
             int block = 0;
             int noteSaveLoc = 0;
             int j;
-            for (j = 10; j < 512; j += 2)
+            for (j = (StartPage >> 8) * 2; j >= 10 && j < 256; j = block * 2)
             {
-                // An entry of 1 marks the end of a chain; once it has been freed the walk stops,
-                // so a save's pages are released only up to their end marker.
-                if (block == 1)
-                {
-                    break;
-                }
-                // Each page-table entry is a big-endian 16-bit page number, two bytes per entry
-                // from offset 10 up to 512, so the walk also reaches into the duplicate copy at
-                // 256.
+                // Each page-table entry is a big-endian 16-bit number of the chain's next page, two
+                // bytes per entry from offset 10 up to 256. The walk starts at the save's own entry
+                // (its start page) and follows the chain; the end marker 1 (or any entry outside the
+                // data pages) stops it.
                 int inodeLocation = (int)(memMGRlink.MemoryCard[1].data[j] << 8 | memMGRlink.MemoryCard[1].data[j + 1]);
-                // The first match is the save's starting page, taken from StartPage's high byte
-                // plus one; after that, block stays non-zero, so every later entry in the chain is
-                // freed as well.
-                if (inodeLocation == (int)(StartPage >> 8) + 1 || block != 0)
-                {
-                    block = inodeLocation;
+                block = inodeLocation;
 
-                    // Writing 0x0003 marks the entry as a free page; the duplicate table at offset
-                    // 256 gets the same value so both copies stay equal.
-                    memMGRlink.MemoryCard[1].data[j] = 0x00;       // FREE POINTERS
-                    memMGRlink.MemoryCard[1].data[j + 1] = 0x3;
+                // Writing 0x0003 marks the entry as a free page; the duplicate table at offset
+                // 256 gets the same value so both copies stay equal.
+                memMGRlink.MemoryCard[1].data[j] = 0x00;       // FREE POINTERS
+                memMGRlink.MemoryCard[1].data[j + 1] = 0x3;
 
-                    memMGRlink.MemoryCard[1].data[256 + j] = 0x00;    //Dup
-                    memMGRlink.MemoryCard[1].data[256 + j + 1] = 0x3;
-                }
+                memMGRlink.MemoryCard[1].data[256 + j] = 0x00;    //Dup
+                memMGRlink.MemoryCard[1].data[256 + j + 1] = 0x3;
             }
 
             // The checksum is the low byte of the sum of every byte from offset 10 to 255; the

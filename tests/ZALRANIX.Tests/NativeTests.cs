@@ -18,17 +18,21 @@ namespace ZALRANIX.Tests
             return Harness.N64Port + "pak = " + pak + "\n" + more + Harness.PsxPort;
         }
 
-        /// <summary>A pak image: two-page saves ("code title") one after another from page 5.</summary>
+        /// <summary>A pak image: saves ("code title") one after another from page 5, of two pages or of the given sizes.</summary>
         static byte[] Pak(params string[] saves)
+        {
+            return Pak(saves.Select(s => 2).ToArray(), saves);
+        }
+
+        static byte[] Pak(int[] sizes, params string[] saves)
         {
             byte[] pak = new byte[32768], index = new byte[256];
             for (int e = 5; e < 128; e++) index[2 * e + 1] = 3;
-            for (int n = 0; n < saves.Length; n++)
+            for (int n = 0, page = 5; n < saves.Length; page += sizes[n++])
             {
-                int page = 5 + 2 * n, note = 768 + 32 * n;
-                index[2 * page + 1] = (byte)(page + 1);
-                index[2 * page + 3] = 1;
-                for (int i = 0; i < 512; i++) pak[page * 256 + i] = (byte)(n + i);
+                int note = 768 + 32 * n;
+                for (int k = 1; k <= sizes[n]; k++) index[2 * (page + k) - 1] = (byte)(k < sizes[n] ? page + k : 1);
+                for (int i = 0; i < 256 * sizes[n]; i++) pak[page * 256 + i] = (byte)(n + i);
                 for (int i = 0; i < 6; i++) pak[note + i] = (byte)saves[n][i];
                 pak[note + 7] = (byte)page;
                 pak[note + 8] = 2;
@@ -42,9 +46,9 @@ namespace ZALRANIX.Tests
         }
 
         /// <summary>MemCard of port 1 as Form1 opens it (the pak loads at once).</summary>
-        static memManager Open(Harness h)
+        static memManager Open(Harness h, byte[] pak = null)
         {
-            File.WriteAllBytes(Path.Combine(h.Folder, "test.mpk"), Pak(Mk, Fz));
+            File.WriteAllBytes(Path.Combine(h.Folder, "test.mpk"), pak ?? Pak(Mk, Fz));
             h.Click("memcard1_Click");
             return h.Ui(() => Application.OpenForms.OfType<memManager>().Last());
         }
@@ -168,6 +172,18 @@ namespace ZALRANIX.Tests
                 Menu(h, m, "right", "MARIO KART 64", "Delete");
                 Assert.Equal("FZERO X", Listed(h, m, "right"));
                 Assert.Equal(Pak(Mk).Skip(0x500).Take(512), h.Ui(() => m.MemoryCard1[3].data));
+            }
+        }
+
+        [Fact]
+        public void MemCardDeletesAOnePageSave()
+        {
+            using (var h = new Harness(State()))
+            {
+                memManager m = Open(h, Pak(new[] { 1, 2 }, Mk, Fz));
+                h.Post(() => Menu(h, m, "left", "MARIO KART 64", "Delete"));
+                Harness.WaitFor(() => Listed(h, m, "left") == "FZERO X");
+                Assert.Equal(new byte[] { 0, 3, 0, 7, 0, 1 }, h.Ui(() => m.MemoryCard1[1].data.Skip(10).Take(6)));
             }
         }
 
