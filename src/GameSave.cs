@@ -224,35 +224,28 @@ namespace ZALRANIX
                             copyPageNumber = decimalIndeValue = 6;
                         }
 
-                        // A save of N pages writes N−1 linked entries and then an end marker of
-                        // 0x0001.
-                        int end = (decimalIndeValue) + (this.pages - 1);
+                        // A save of N pages links each page to the next free one (0x0003) and
+                        // ends with 0x0001; allocated counts the pages taken.
                         int h = j;
-                        while (decimalIndeValue < end)
+                        allocated = 1;
+                        while (allocated < this.pages && decimalIndeValue < 128)
                         {
+                            if ((memMGRlink.MemoryCard[1].data[decimalIndeValue * 2 + 1] | memMGRlink.MemoryCard[1].data[decimalIndeValue * 2] << 8) != 3) { decimalIndeValue++; continue; }
                             memMGRlink.MemoryCard[1].data[h + 1] = (byte)(decimalIndeValue);
                             memMGRlink.MemoryCard[1].data[h] = (byte)(decimalIndeValue >> 8);
-                            checksum += memMGRlink.MemoryCard[1].data[h + 1];
-                            checksum += memMGRlink.MemoryCard[1].data[h];
-                            counter++;
 
                             memMGRlink.MemoryCard[1].data[duplicateInodePointer + (h) + 1] = (byte)(decimalIndeValue);       //dup
                             memMGRlink.MemoryCard[1].data[duplicateInodePointer + (h)] = (byte)(decimalIndeValue >> 8);      //dup
 
+                            h = decimalIndeValue * 2;
                             decimalIndeValue++;
-                            h += 2;
+                            allocated++;
 
                         }
                         memMGRlink.MemoryCard[1].data[h + 1] = 0x01;        //Firs End
                         memMGRlink.MemoryCard[1].data[h] = 0x00;
                         memMGRlink.MemoryCard[1].data[duplicateInodePointer + h + 1] = 0x01;//dup
                         memMGRlink.MemoryCard[1].data[duplicateInodePointer + h] = 0x00;    //dup
-                        j = h;
-                        checksum += 1;     //0 + 1 = 1
-                        counter++;
-
-                        allocated = 1;
-                        continue;
                     }
                 }
                 checksum += memMGRlink.MemoryCard[1].data[j + 1];

@@ -77,6 +77,31 @@ namespace ZALRANIX.Tests
                 .ContextMenu.MenuItems.Cast<MenuItem>().First(i => i.Text.StartsWith(item)).PerformClick());
         }
 
+        /// <summary>Attaches the second source and picks item index of its list.</summary>
+        static void Attach(Harness h, memManager m, int index)
+        {
+            Press(h, m, "AttachedSource");
+            ComboBox right = Get<ComboBox>(h, m, "LoadFrom_right");
+            h.Ui(() => Commit(right, index));
+        }
+
+        /// <summary>As the user picks it: the right list answers SelectionChangeCommitted only.</summary>
+        static void Commit(ComboBox box, int index)
+        {
+            box.SelectedIndex = index;
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Loads pak on the right side from an .mpk file ("form file" picked).</summary>
+        static void LoadRight(Harness h, memManager m, byte[] pak)
+        {
+            string file = Path.Combine(h.Folder, "right.mpk");
+            File.WriteAllBytes(file, pak);
+            Press(h, m, "Load_right", dialog: true);
+            FirmwareTests.Pick(file);
+            Harness.WaitFor(() => h.Ui(() => m.MemoryCard2.Count > 3 && m.MemoryCard2[1].data.SequenceEqual(pak.Skip(256).Take(512))));
+        }
+
         [Fact]
         public void TalkSendsTheTypedBytesAndShowsTheAnswer()
         {
@@ -188,6 +213,23 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
+        public void MemCardCopiesIntoASmallGapOnFreePagesOnly()
+        {
+            using (var h = new Harness(State()))
+            {
+                memManager m = Open(h);
+                Attach(h, m, 4);
+                LoadRight(h, m, Pak(new[] { 3 }, "NZLE01 ZELDA"));
+                Menu(h, m, "left", "MARIO KART 64", "Delete");
+                Menu(h, m, "right", "ZELDA", "Copy To");
+                // The gap (5, 6), then page 9; FZERO X keeps 7 and 8. The checksum counts the new chain.
+                byte[] index = h.Ui(() => m.MemoryCard1[1].data);
+                Assert.Equal(new byte[] { 0, 6, 0, 9, 0, 8, 0, 1, 0, 1 }, index.Skip(10).Take(10));
+                Assert.Equal((byte)index.Skip(10).Take(246).Sum(b => b), index[1]);
+            }
+        }
+
+        [Fact]
         public void MemCardReloadsASaveFromThePak()
         {
             using (var h = new Harness(State()))
@@ -267,8 +309,7 @@ namespace ZALRANIX.Tests
                 ComboBox right = Get<ComboBox>(h, m, "LoadFrom_right");
                 foreach (var c in new[] { Tuple.Create(0, "Port : 1 is in use"), Tuple.Create(2, "This port is not active") })
                 {
-                    // As the user picks it: the right list answers SelectionChangeCommitted only.
-                    h.Post(() => { right.SelectedIndex = c.Item1; typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(right, new object[] { EventArgs.Empty }); });
+                    h.Post(() => Commit(right, c.Item1));
                     Assert.Equal(c.Item2, Harness.Answer());
                     Harness.WaitFor(() => h.Ui(() => right.SelectedIndex) == 5);
                 }
