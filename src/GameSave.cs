@@ -265,8 +265,8 @@ namespace ZALRANIX
 
             memMGRlink.MemoryCard[1].data[1] = (byte)checksum;
             memMGRlink.MemoryCard[1].data[duplicateInodePointer + 1] = (byte)checksum;
-            // Reaching 768 means the chain ran past both tables, which counts as overflow.
-            if(j == 768)        // over flow
+            // Fewer free pages than the save needs (none at all on a full card) means overflow.
+            if(allocated < this.pages)        // over flow
             {
                 error = 2;
             }

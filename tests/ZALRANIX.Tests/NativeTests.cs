@@ -230,6 +230,23 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
+        public void MemCardRefusesACopyOntoAFullCard()
+        {
+            using (var h = new Harness(State()))
+            {
+                memManager m = Open(h);
+                Attach(h, m, 4);
+                foreach (var c in new[] { Tuple.Create(Pak(new[] { 123 }, "NZLE01 ZELDA"), "2") })
+                {
+                    LoadRight(h, m, c.Item1);
+                    h.Post(() => Menu(h, m, "left", "MARIO KART 64", "Copy To"));
+                    Assert.Equal("Error: " + c.Item2 + " while coping data.", Harness.Answer());
+                    Assert.Equal(c.Item1.Skip(256).Take(1024), h.Ui(() => m.MemoryCard2[1].data.Concat(m.MemoryCard2[2].data).ToArray()));
+                }
+            }
+        }
+
+        [Fact]
         public void MemCardReloadsASaveFromThePak()
         {
             using (var h = new Harness(State()))
