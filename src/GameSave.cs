@@ -307,12 +307,12 @@ namespace ZALRANIX
                         {
                             memMGRlink.MemoryCard[2].data[i + j2] = copyDataTwo[(locationOfFormListing) + j2];
                         }
+                        // Bytes 6–7 of the note hold the save's starting page, high byte first.
+                        memMGRlink.MemoryCard[2].data[i + 7] = (byte)copyPageNumber;
+                        memMGRlink.MemoryCard[2].data[i + 6] = (byte)(copyPageNumber << 8);
                         break;
                     }
                 }
-                // Bytes 6–7 of the note hold the save's starting page, high byte first.
-                memMGRlink.MemoryCard[2].data[i + 7] = (byte)copyPageNumber;
-                memMGRlink.MemoryCard[2].data[i + 6] = (byte)(copyPageNumber << 8);
 
                 if (i == 512)
                 {

@@ -230,13 +230,14 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
-        public void MemCardRefusesACopyOntoAFullCard()
+        public void MemCardRefusesACopyOntoAFullCardOrOneWith16Notes()
         {
             using (var h = new Harness(State()))
             {
                 memManager m = Open(h);
                 Attach(h, m, 4);
-                foreach (var c in new[] { Tuple.Create(Pak(new[] { 123 }, "NZLE01 ZELDA"), "2") })
+                foreach (var c in new[] { Tuple.Create(Pak(new[] { 123 }, "NZLE01 ZELDA"), "2"),
+                    Tuple.Create(Pak(Enumerable.Range(0, 16).Select(n => "NZ" + (char)('A' + n) + "E01 Z").ToArray()), "4") })
                 {
                     LoadRight(h, m, c.Item1);
                     h.Post(() => Menu(h, m, "left", "MARIO KART 64", "Copy To"));
