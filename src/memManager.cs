@@ -214,7 +214,7 @@ namespace ZALRANIX
                         {
                             MessageBox.Show("No Game data found on this card. A blank card will open.");
                             EnableControls(Side);
-                            createBlankCard("left");
+                            createBlankCard(Side);
                             return true;
                         }
                         else//Done

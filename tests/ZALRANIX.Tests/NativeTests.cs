@@ -248,6 +248,22 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
+        public void MemCardLoadsAnEmptyPakOnTheRightAndKeepsTheLeftCard()
+        {
+            string port2 = Harness.N64Port.Replace("[port 1]\nplayer = 1", "[port 2]\nplayer = 2") + "pak = empty.mpk\n";
+            using (var h = new Harness(Harness.N64Port + "pak = test.mpk\n" + port2))
+            {
+                File.WriteAllBytes(Path.Combine(h.Folder, "empty.mpk"), Pak());
+                memManager m = Open(h);
+                Attach(h, m, 1);
+                Press(h, m, "Load_right", dialog: true);
+                Assert.Equal("No Game data found on this card. A blank card will open.", Harness.Answer());
+                Harness.WaitFor(() => Get<Label>(h, m, "Loaded_right").Text == "Port:2");
+                Assert.Equal(Pak(Mk, Fz).Skip(256).Take(1024), h.Ui(() => m.MemoryCard1[1].data.Concat(m.MemoryCard1[2].data).ToArray()));
+            }
+        }
+
+        [Fact]
         public void MemCardReloadsASaveFromThePak()
         {
             using (var h = new Harness(State()))
