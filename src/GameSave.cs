@@ -100,13 +100,16 @@ namespace ZALRANIX
         }
         public void wipe()
         {
-            // This fills the buffer with 0x0003 pairs, the free-page pattern; an odd-length buffer
-            // leaves its last byte untouched.
+            // The ID page (StartPage 0) is kept. Both copies of the index (StartPage 0x100) get
+            // the free-page pattern 0x0003 from entry 5 on, zero entries 0–4 and their checksum at
+            // 1 and 257; the notes are cleared to zero.
+            if (StartPage == 0) return;
             for (int i = 0; i < this.data.Length - 1; i += 2)
             {
                 this.data[i] = 0x00;
-                this.data[i + 1] = 0x03;
+                this.data[i + 1] = (byte)(StartPage == 0x100 && i % 256 >= 10 ? 0x03 : 0x00);
             }
+            if (StartPage == 0x100) this.data[1] = this.data[257] = (byte)calSumForInode(this.data);
         }
         public void addContextMenu()
         {

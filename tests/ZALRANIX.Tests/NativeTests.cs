@@ -27,6 +27,7 @@ namespace ZALRANIX.Tests
         static byte[] Pak(int[] sizes, params string[] saves)
         {
             byte[] pak = new byte[32768], index = new byte[256];
+            pak[0x20] = 0x81;   // a mark on the ID page
             for (int e = 5; e < 128; e++) index[2 * e + 1] = 3;
             for (int n = 0, page = 5; n < saves.Length; page += sizes[n++])
             {
@@ -287,6 +288,25 @@ namespace ZALRANIX.Tests
                 Assert.Equal("All loaded data will be lost, proceed?", Harness.Answer("Yes"));
                 Harness.WaitFor(() => Listed(h, m, "left") == "");
                 Assert.Equal(3, h.Ui(() => m.MemoryCard1.Count));
+            }
+        }
+
+        [Fact]
+        public void MemCardFormatSavesAnEmptyPakThatLoadsBackWithNoSaves()
+        {
+            using (var h = new Harness(State()))
+            {
+                memManager m = Open(h);
+                Press(h, m, "Format_left", dialog: true);
+                Harness.Answer("Yes");
+                string file = Path.Combine(h.Folder, "formatted.mpk");
+                Press(h, m, "SaveFile_left", dialog: true);
+                FirmwareTests.Pick(file);
+                Harness.WaitFor(() => File.Exists(file) && new FileInfo(file).Length == 32768);
+                Assert.Equal(Pak(), File.ReadAllBytes(file));
+                File.Copy(file, Path.Combine(h.Folder, "test.mpk"), true);
+                Press(h, m, "Load_left", dialog: true);
+                Assert.Equal("No Game data found on this card. A blank card will open.", Harness.Answer());
             }
         }
 
