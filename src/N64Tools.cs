@@ -50,12 +50,14 @@ namespace ZALRANIX
             }
             card = new byte[start];
             byte[] frame = null;
+            manager.showLoader(manager.Side);
             for (int address = 0; address < start; address += 32)
             {
                 frame = Read(port, address);
-                if (frame == null) return null;
+                if (frame == null) { manager.hideLoader(manager.Side); return null; }
                 Array.Copy(frame, 2, card, address, 32);
             }
+            manager.hideLoader(manager.Side);
             SetBuffer(card);
             return frame;
         }

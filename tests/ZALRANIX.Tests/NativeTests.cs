@@ -311,6 +311,16 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
+        public void MemCardHidesTheLoaderAfterALoad()
+        {
+            using (var h = new Harness(State()))
+            {
+                memManager m = Open(h);
+                Assert.False(h.Ui(() => Get<PictureBox>(h, m, "Loader_left").Visible));
+            }
+        }
+
+        [Fact]
         public void MemCardSavesTheCardToAnMpkFile()
         {
             using (var h = new Harness(State()))
