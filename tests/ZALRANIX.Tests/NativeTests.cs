@@ -243,7 +243,8 @@ namespace ZALRANIX.Tests
                     LoadRight(h, m, c.Item1);
                     h.Post(() => Menu(h, m, "left", "MARIO KART 64", "Copy To"));
                     Assert.Equal("Error: " + c.Item2 + " while coping data.", Harness.Answer());
-                    Assert.Equal(c.Item1.Skip(256).Take(1024), h.Ui(() => m.MemoryCard2[1].data.Concat(m.MemoryCard2[2].data).ToArray()));
+                    // CopyTo restores the card once its message box closes.
+                    Harness.WaitFor(() => h.Ui(() => m.MemoryCard2[1].data.Concat(m.MemoryCard2[2].data).SequenceEqual(c.Item1.Skip(256).Take(1024))));
                 }
             }
         }
@@ -299,6 +300,7 @@ namespace ZALRANIX.Tests
                 memManager m = Open(h);
                 Press(h, m, "Format_left", dialog: true);
                 Harness.Answer("Yes");
+                Harness.WaitFor(() => Listed(h, m, "left") == "");
                 string file = Path.Combine(h.Folder, "formatted.mpk");
                 Press(h, m, "SaveFile_left", dialog: true);
                 FirmwareTests.Pick(file);
