@@ -224,7 +224,7 @@ namespace ZALRANIX
 
 			ComboBox presets1 = (ComboBox)map.Controls.Find ("presets", true).FirstOrDefault ();
 
-			presets1.TextChanged += (_sender, _e) => {
+			presets1.SelectedIndexChanged += (_sender, _e) => {
 			
 				ComboBox presets = (ComboBox)map.Controls.Find ("presets", true).FirstOrDefault ();
 			
@@ -649,7 +649,9 @@ namespace ZALRANIX
             psPlayerSelection[4] = null;
 
             // The timer ticks once a second. Slots 1..4 are cleared so a run never reuses ports
-            // from an earlier one.
+            // from an earlier one, and the timer carries this run's handler alone.
+            ps.Tick -= new EventHandler(portScanner);
+            ps.Tick -= new EventHandler(singlePortScanner);
             ps.Tick += new EventHandler(portScanner);
             ps.Interval = 1000;
             ps.Start();

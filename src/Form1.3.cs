@@ -623,12 +623,13 @@ namespace ZALRANIX
         }
         /// <summary>
         /// Builds a small prompt on the shared formPlayerPortSetter form and starts the shared
-        /// timer ps. Each call adds another Tick handler and more controls. Calling it again
-        /// without restarting makes singlePortScanner run more than once per tick.
+        /// timer ps with a fresh count and singlePortScanner as its one Tick handler; a prompt
+        /// left by a use that timed out is cleared first.
         /// </summary>
         private void setOnePlayerPort(int ID)
         {
             Log("setOnePlayerPort");
+            formPlayerPortSetter.Controls.Clear();
             formPlayerPortSetter.Location = new Point(100,100);
             formPlayerPortSetter.Width = 480;
             formPlayerPortSetter.Height = 150;
@@ -657,6 +658,9 @@ namespace ZALRANIX
 
             });
 
+            count = 0;
+            ps.Tick -= new EventHandler(singlePortScanner);
+            ps.Tick -= new EventHandler(portScanner);
             ps.Tick += new EventHandler(singlePortScanner);  //<-- This is how you say, i will subscribe to x event 
             ps.Interval = 1000;
             ps.Start();

@@ -21,6 +21,7 @@ namespace ZALRANIX
             // 
             // presets
             // 
+            this.presets.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.presets.Location = new System.Drawing.Point(70, 12);
             this.presets.Name = "presets";
             this.presets.Size = new System.Drawing.Size(130, 21);

@@ -75,7 +75,16 @@ namespace ZALRANIX.Tests
         public T Ui<T>(Func<T> f)
         {
             if (failure != null) throw failure;
-            return (T)Form.Invoke(f);
+            return On(Form, f);
+        }
+
+        /// <summary>Runs on control's thread and returns what f returns; a thread that does not answer in a minute fails the test.</summary>
+        public static T On<T>(Control control, Func<T> f)
+        {
+            if (!control.InvokeRequired) return f();
+            IAsyncResult call = control.BeginInvoke(f);
+            if (!call.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException("the window's thread did not answer");
+            return (T)control.EndInvoke(call);
         }
 
         public void Ui(Action a)
@@ -84,9 +93,9 @@ namespace ZALRANIX.Tests
         }
 
         /// <summary>Starts a on the window's thread without waiting (for handlers that open a dialog).</summary>
-        public void Post(Action a)
+        public IAsyncResult Post(Action a)
         {
-            Form.BeginInvoke(a);
+            return Form.BeginInvoke(a);
         }
 
         public T Control<T>(string name) where T : Control
@@ -145,7 +154,7 @@ namespace ZALRANIX.Tests
             WaitFor(() => (box = Dialog()) != null, ms);
             string text = Text(box);
             DialogResult result = (DialogResult)Enum.Parse(typeof(DialogResult), button);
-            box.Invoke(new Action(() => { box.DialogResult = result; box.Close(); }));
+            box.BeginInvoke(new Action(() => { box.DialogResult = result; box.Close(); }));
             WaitFor(() => Dialog() != box, 5000);
             return text;
         }

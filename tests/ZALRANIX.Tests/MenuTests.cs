@@ -25,10 +25,14 @@ namespace ZALRANIX.Tests
         const string OEM = @"System\CurrentControlSet\Control\MediaProperties\PrivateProperties\Joystick\OEM\VID_16D0&PID_";
 
         [Fact]
-        public void WizardTakesThePortsInTheOrderTheirResetsCameAndSetsTheirPlayers()
+        public void WizardRunAgainAfterAnEscapeTakesThePortsInTheOrderTheirResetsCameAndSetsTheirPlayersOnce()
         {
             using (var h = new Harness(Four))
             {
+                h.Post(() => Item(h, "autoSetPlayersToolStripMenuItem").PerformClick());
+                Harness.Answer("Yes");
+                Harness.WaitFor(() => h.Ui(() => h.Field<System.Windows.Forms.Timer>("ps").Enabled));
+                h.Call("ProcessCmdKey", new Message(), Keys.Escape);
                 h.Post(() => Item(h, "autoSetPlayersToolStripMenuItem").PerformClick());
                 Assert.StartsWith("This wizard will flash each player port one by one.", Harness.Answer("Yes"));
                 Harness.WaitFor(() => h.Ui(() => h.Control<GroupBox>("fpgb1").BackColor) == Color.Green);
@@ -43,6 +47,7 @@ namespace ZALRANIX.Tests
                 Assert.True(h.Received("port 3: player 1") && h.Received("port 1: player 2") && h.Received("port 4: player 3"));
                 Harness.WaitFor(() => h.Ui(() => h.Control<TextBox>("CDinput1").Text == "DC_PAD" && h.Control<TextBox>("CDinput2").Text == "N64" &&
                     h.Control<TextBox>("CDinput3").Text == "GC" && h.Control<TextBox>("CDinput4").Text == "PSX_DS2"), 15000);
+                lock (Adapter.Received) Assert.Equal(4, Adapter.Received.Count(l => l.Contains(": player ")));
             }
         }
 
@@ -73,8 +78,13 @@ namespace ZALRANIX.Tests
         {
             using (var h = new Harness())
             {
-                h.Click("player2ToolStripMenuItem_Click");
+                // A use that timed out before leaves nothing behind for the next one.
+                h.Click("player1ToolStripMenuItem_Click");
+                Set(h, "count", 14);
+                Assert.Equal("Timed out, closing. ", Harness.Answer());
                 var prompt = h.Field<Form>("formPlayerPortSetter");
+                Harness.WaitFor(() => !h.Ui(() => prompt.Visible));
+                h.Click("player2ToolStripMenuItem_Click");
                 Assert.StartsWith("You chose to set a port to Player 2.", h.Ui(() => prompt.Visible ? prompt.Controls.OfType<Label>().First().Text : ""));
                 h.Click("reset1_Click");
                 Harness.WaitFor(() => Harness.Dialog() != null);
@@ -93,8 +103,8 @@ namespace ZALRANIX.Tests
         {
             using (var h = new Harness())
             {
-                Set(h, "count", 14);
                 h.Click("player1ToolStripMenuItem_Click");
+                Set(h, "count", 14);
                 var prompt = h.Field<Form>("formPlayerPortSetter");
                 h.Ui(() => prompt.Controls.OfType<Button>().First().PerformClick());
                 Assert.False(h.Ui(() => prompt.Visible));
@@ -139,14 +149,14 @@ namespace ZALRANIX.Tests
                     Form box = null;
                     Harness.WaitFor(() => (box = Open("RegBox")) != null);
                     var names = Find<ListBox>(box, "names");
-                    Func<string[]> shown = () => (string[])box.Invoke(new Func<string[]>(() => names.Items.Cast<string>().ToArray()));
+                    Func<string[]> shown = () => h.Ui(() => names.Items.Cast<string>().ToArray());
                     Harness.WaitFor(() => shown().Length == 4);
                     Assert.Equal(new[] { "VID_16D0&PID_0D04: Zalrovia-Box 0D04", "VID_16D0&PID_0D05: Zalrovia-Box 0D05", "VID_16D0&PID_0D06: (none)", "VID_16D0&PID_0D07: (none)" }, shown());
-                    box.Invoke(new Action(() => Find<Button>(box, "clearNames").PerformClick()));
+                    h.Ui(() => Find<Button>(box, "clearNames").PerformClick());
                     Assert.All(shown(), s => Assert.EndsWith(": (none)", s));
                     using (RegistryKey key = Registry.CurrentUser.OpenSubKey(OEM + "0D04"))
                         Assert.Null(key.GetValue("OEMName"));
-                    box.Invoke(new Action(box.Close));
+                    h.Ui(box.Close);
                 }
             }
             finally
@@ -427,7 +437,7 @@ namespace ZALRANIX.Tests
             object owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
             FieldInfo name = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
             FieldInfo open = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
-            dialog.Invoke(new Action(() => { ((ComboBox)name.GetValue(owner)).Text = path; ((Button)open.GetValue(owner)).PerformClick(); }));
+            Harness.On<object>(dialog, () => { ((ComboBox)name.GetValue(owner)).Text = path; ((Button)open.GetValue(owner)).PerformClick(); return null; });
         }
 
         static int Count(string text)

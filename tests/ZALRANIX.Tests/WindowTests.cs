@@ -102,6 +102,9 @@ namespace ZALRANIX.Tests
                 h.Ui(() => presets.SelectedIndex = 1);
                 int[] android = new[] { 2, 1, 4, 3 }.Concat(Enumerable.Range(5, 20)).ToArray();
                 Assert.Equal(android, Shown(h, m));
+                // The preset box is a pick-only list: typed text leaves the picked preset.
+                h.Ui(() => presets.Text = "typed");
+                Assert.Equal("android", h.Ui(() => presets.Text));
                 h.Ui(() => In<CheckBox>(h, m, "mappingSave").Checked = true);
                 Press(h, m, "SaveMappings");
                 Assert.True(h.Received("port 1: mapper 02 01 04 03 05 06 07 08 09 0A 0B 0C 0D 0E 0F 10 11 12 13 14 15 16 17 18 saved"));
