@@ -571,7 +571,7 @@ namespace ZALRANIX
                 if (MessageBox.Show("File Too large, make sure you selected the correct HEX file. continuing may brick device. Continue?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.No)
                 {
                     MessageBox.Show("Flashibng oversided files will currupt the bootloader, to continue, make sure the button is pressed down and press OK");
-                    mainFormClass.Log("Force flash ran.");
+                    mainFormClass?.Log("Force flash ran.");
                  }
                 return false;
             }

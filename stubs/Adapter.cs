@@ -337,8 +337,10 @@ namespace StandIn
             lock (Sync)
             {
                 if (LosesContact(p, b[0])) return true;
-                if (p.UpdateHeld && b[0] == 0x02)
+                if (b[0] == 0x02)
                 {
+                    // Only the bootloader has a page report: a port that is not in it fails the transfer.
+                    if (!p.UpdateHeld) return true;
                     int address = b[1] | (b[2] << 8);
                     Flash.Store(p, address, b.Skip(4).Take(128).ToArray());
                     return false;

@@ -84,12 +84,13 @@ namespace ZALRANIX.Tests
             });
             object dialog = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
             Func<string, object> part = n => typeof(FileDialog).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-            f.Invoke(new Action(() =>
+            Harness.On<object>(f, () =>
             {
                 first?.Invoke();
                 if (file != null) ((ComboBox)part("fileNameComboBox")).Text = file;
                 ((Button)part(file == null ? "cancelButton" : "openSaveButton")).PerformClick();
-            }));
+                return null;
+            });
         }
 
         [Fact]
@@ -163,6 +164,19 @@ namespace ZALRANIX.Tests
                 Pick(file);
                 Assert.Equal(Complete, Harness.Answer());
                 Assert.Equal(data, Flashed(h, 1, 0x100, 200));
+
+                // A file past the limit answered Yes: the window stays and nothing is flashed.
+                int pages = Count("bootloader wrote");
+                string big = Path.Combine(h.Folder, "big.hex");
+                Hex(big, 0x7800, 16);
+                IAsyncResult click = h.Post(() => update.PerformClick());
+                Pick(big);
+                Assert.StartsWith("File Too large", Harness.Answer("Yes"));
+                Assert.StartsWith("Flashibng oversided files", Harness.Answer());
+                Assert.True(click.AsyncWaitHandle.WaitOne(10000));
+                h.Form.EndInvoke(click);
+                Assert.True(h.Ui(() => menu.Visible));
+                Assert.Equal(pages, Count("bootloader wrote"));
             }
         }
 
@@ -222,20 +236,18 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
-        public void AFailedPageAsksToHoldTheButtonAndRetriesFromThatPage()
+        public void AGpUpdateStartedWithTheButtonUpAsksToHoldItAndFlashesOnceItIsHeld()
         {
             using (var h = new Harness())
             {
                 string file = Path.Combine(h.Folder, "update.hex");
                 byte[] data = Hex(file, 0, 200);
-                Hold(h, 2);
                 ClickUpdate(h, 2);
-                // The button is released as the file is picked: the first page fails.
-                Pick(file, () => UpdateButton(h, 2, 0));
+                Pick(file);
                 Assert.Equal("Button was released prematurely, press and hold the button firmly and hit OK to retry.", Harness.Text(WaitForBox()));
                 Assert.Equal(0, Count("bootloader wrote"));
                 UpdateButton(h, 2, 1);
-                Harness.WaitFor(() => Count("port 2: back as product ID 0x0A5F") == 2);
+                Harness.WaitFor(() => h.Received("port 2: back as product ID 0x0A5F"));
                 Harness.Answer();
                 Assert.Equal(Complete, Harness.Answer());
                 Assert.Equal(data, Flashed(h, 2, 0, 200));
