@@ -197,13 +197,11 @@ namespace ZALRANIX
 
 
             int j = 10;
-            int checksum = 0;
-            int counter = 0;
             int allocated = 0;
             int copyPageNumber = 0;
             int duplicateInodePointer = 256;
-            // The first ten bytes of both page tables are zeroed so the running checksum below
-            // covers only entries 10–255.
+            // The first ten bytes of both page tables are zeroed; the checksum below covers
+            // entries 10–255.
             for (int i = 0; i < 10; i++)
             {
                 memMGRlink.MemoryCard[1].data[i] = 0;
@@ -251,23 +249,11 @@ namespace ZALRANIX
                         memMGRlink.MemoryCard[1].data[duplicateInodePointer + h] = 0x00;    //dup
                     }
                 }
-                checksum += memMGRlink.MemoryCard[1].data[j + 1];
-                checksum += memMGRlink.MemoryCard[1].data[j];
-                counter++;
             }
             memMGRlink.MemoryCard[1].blankData = false;
-            // When the whole table was counted (123 entries), the running sum is used directly;
-            // otherwise it is checked against a fresh recalculation.
-            if(counter != 123)
-            {
-                if (calSumForInode(memMGRlink.MemoryCard[1].data) != checksum)
-                {
-                    error = 1;
-                }
-            }
 
-            memMGRlink.MemoryCard[1].data[1] = (byte)checksum;
-            memMGRlink.MemoryCard[1].data[duplicateInodePointer + 1] = (byte)checksum;
+            memMGRlink.MemoryCard[1].data[1] = (byte)calSumForInode(memMGRlink.MemoryCard[1].data);
+            memMGRlink.MemoryCard[1].data[duplicateInodePointer + 1] = (byte)calSumForInode(memMGRlink.MemoryCard[1].data);
             // Fewer free pages than the save needs (none at all on a full card) means overflow.
             if(allocated < this.pages)        // over flow
             {
