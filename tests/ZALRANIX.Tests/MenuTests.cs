@@ -227,7 +227,7 @@ namespace ZALRANIX.Tests
                 h.Click("setDefaultLCDImageToolStripMenuItem_Click");
                 Form lcd = h.Ui(() => Application.OpenForms.OfType<DLCD>().Last());
                 h.Post(() => Find<Button>(lcd, "loadImage").PerformClick());
-                OpenFile(png);
+                FirmwareTests.Pick(png);
                 Harness.WaitFor(() => h.Ui(() => Find<PictureBox>(lcd, "preview").Image != null));
                 Assert.True(h.Ui(() => Dark((Bitmap)Find<PictureBox>(lcd, "preview").Image, 1, 1) && !Dark((Bitmap)Find<PictureBox>(lcd, "preview").Image, 5, 1)));
 
@@ -427,17 +427,6 @@ namespace ZALRANIX.Tests
         {
             try { return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == type && f.Visible); }
             catch (InvalidOperationException) { return null; }
-        }
-
-        /// <summary>Types a file name into Mono's open-file dialog and presses its Open button.</summary>
-        static void OpenFile(string path)
-        {
-            Form dialog = null;
-            Harness.WaitFor(() => (dialog = Open("DialogForm")) != null);
-            object owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-            FieldInfo name = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
-            FieldInfo open = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
-            Harness.On<object>(dialog, () => { ((ComboBox)name.GetValue(owner)).Text = path; ((Button)open.GetValue(owner)).PerformClick(); return null; });
         }
 
         static int Count(string text)
