@@ -87,6 +87,13 @@ namespace ZALRANIX.Tests
             Harness.On<object>(f, () =>
             {
                 first?.Invoke();
+                // Mono's dialog stops its thumbnail thread under a lock that thread holds while it
+                // waits for this thread, so a folder with pictures can hang the click: stop it here.
+                object view = part("mwfFileView");
+                FieldInfo creator = view.GetType().GetField("thumbCreator", BindingFlags.Instance | BindingFlags.NonPublic);
+                object thumbs = creator.GetValue(view);
+                if (thumbs != null) thumbs.GetType().GetField("stopped", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(thumbs, true);
+                creator.SetValue(view, null);
                 if (file != null) ((ComboBox)part("fileNameComboBox")).Text = file;
                 ((Button)part(file == null ? "cancelButton" : "openSaveButton")).PerformClick();
                 return null;
