@@ -83,24 +83,24 @@ namespace ZALRANIX
             if (Effect1.SelectedIndex == 0)
             {
                 // The duration goes to the adapter as two bytes, so it is capped at 16 bits first.
-                // An empty box throws here.
-                if (uint.Parse(Time.Text) > 65535)
+                // An empty box counts as 0.
+                if (toInt(Time.Text) > 65535)
                 {
                     Time.Text = "65535";
                 }
-                int tt = int.Parse(Time.Text);
+                int tt = toInt(Time.Text);
                 // Low byte then high byte. For example, 500 (0x01F4) gives t1 = 244 and t2 = 1.
                 byte t1 = (byte)(tt & 0xff);
                 byte t2 = (byte)(tt >> 8);
 
                 if (playerSelect.SelectedIndex == 0)
-                    player1.sendRumble(4, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                    player1?.sendRumble(4, 2, (byte)toByte(Strength.Text), t1, t2);
                 if (playerSelect.SelectedIndex == 1)
-                    player2.sendRumble(4, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                    player2?.sendRumble(4, 2, (byte)toByte(Strength.Text), t1, t2);
                 if (playerSelect.SelectedIndex == 2)
-                    player3.sendRumble(4, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                    player3?.sendRumble(4, 2, (byte)toByte(Strength.Text), t1, t2);
                 if (playerSelect.SelectedIndex == 3)
-                    player4.sendRumble(4, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                    player4?.sendRumble(4, 2, (byte)toByte(Strength.Text), t1, t2);
             }
             else if (Effect1.SelectedIndex > 0)
             {
@@ -128,22 +128,22 @@ namespace ZALRANIX
                 runTime--;
             if (Effect2.SelectedIndex == 0)
             {
-                if (uint.Parse(Time.Text) > 65535)
+                if (toInt(Time.Text) > 65535)
                 {
                     Time.Text = "65535";
                 }
-                int tt = int.Parse(Time.Text);
+                int tt = toInt(Time.Text);
                 byte t1 = (byte)(tt & 0xff);
                 byte t2 = (byte)(tt >> 8);
 
                 if (playerSelect.SelectedIndex == 0)
-                    player1.sendRumble(5, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                    player1?.sendRumble(5, 2, (byte)toByte(Strength.Text), t1, t2);
                 if (playerSelect.SelectedIndex == 1)
-                    player2.sendRumble(5, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                    player2?.sendRumble(5, 2, (byte)toByte(Strength.Text), t1, t2);
                 if (playerSelect.SelectedIndex == 2)
-                    player3.sendRumble(5, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                    player3?.sendRumble(5, 2, (byte)toByte(Strength.Text), t1, t2);
                 if (playerSelect.SelectedIndex == 3)
-                    player4.sendRumble(5, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                    player4?.sendRumble(5, 2, (byte)toByte(Strength.Text), t1, t2);
             }
             else if (Effect2.SelectedIndex > 0)
             {
@@ -198,6 +198,7 @@ namespace ZALRANIX
             // DirectInput effect chosen.
             Effect1.SelectedIndex = 0;
             Effect2.SelectedIndex = 0;
+            while (Effect1.Items.Count > 2) Effect1.Items.RemoveAt(2);
 
             Amount.Hide();
             Strength.Hide();
@@ -417,24 +418,24 @@ namespace ZALRANIX
                 }
                 if (Effect1.SelectedIndex == 0)
                 {
-                    if (uint.Parse(Time.Text) > 65535)
+                    if (toInt(Time.Text) > 65535)
                     {
                         Time.Text = "65535";
                     }
-                    int tt = int.Parse(Time.Text);
+                    int tt = toInt(Time.Text);
                     byte t1 = (byte)(tt & 0xff);
                     byte t2 = (byte)(tt >> 8);
 
                     if (playerSelect.SelectedIndex == 0)
-                        player1.sendRumble(4, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                        player1?.sendRumble(4, 2, (byte)toByte(Strength.Text), t1, t2);
                     if (playerSelect.SelectedIndex == 1)
-                        player2.sendRumble(4, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                        player2?.sendRumble(4, 2, (byte)toByte(Strength.Text), t1, t2);
                     if (playerSelect.SelectedIndex == 2)
-                        player3.sendRumble(4, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                        player3?.sendRumble(4, 2, (byte)toByte(Strength.Text), t1, t2);
                     if (playerSelect.SelectedIndex == 3)
-                        player4.sendRumble(4, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                        player4?.sendRumble(4, 2, (byte)toByte(Strength.Text), t1, t2);
                 }
-                else if (Effect1.SelectedIndex == 1)
+                else if (Effect1.SelectedIndex > 0)
                 {
                     // Port numbers for DirectInputWrapper are 1-based.
                     runTime = 2;
@@ -470,34 +471,34 @@ namespace ZALRANIX
             {
                 if (Effect2.SelectedIndex == 0)
                 {
-                    if (uint.Parse(Time.Text) > 65535)
+                    if (toInt(Time.Text) > 65535)
                     {
                         Time.Text = "65535";
                     }
-                    int tt = int.Parse(Time.Text);
+                    int tt = toInt(Time.Text);
                     byte t1 = (byte)(tt & 0xff);
                     byte t2 = (byte)(tt >> 8);
 
                     if (playerSelect.SelectedIndex == 0)
-                        player1.sendRumble(5, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                        player1?.sendRumble(5, 2, (byte)toByte(Strength.Text), t1, t2);
                     if (playerSelect.SelectedIndex == 1)
-                        player2.sendRumble(5, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                        player2?.sendRumble(5, 2, (byte)toByte(Strength.Text), t1, t2);
                     if (playerSelect.SelectedIndex == 2)
-                        player3.sendRumble(5, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                        player3?.sendRumble(5, 2, (byte)toByte(Strength.Text), t1, t2);
                     if (playerSelect.SelectedIndex == 3)
-                        player4.sendRumble(5, 2, (byte)int.Parse(Strength.Text), t1, t2);
+                        player4?.sendRumble(5, 2, (byte)toByte(Strength.Text), t1, t2);
                 }
                 else if (Effect2.SelectedIndex > 0)
                 {
                     runTime = 2;
                     if (playerSelect.SelectedIndex == 0)
-                        DirectInputWrapper.Rumble(eo2, 1, toInt(Time.Text), int.Parse(Strength.Text), 2, toByte(spamTime.Text));
+                        DirectInputWrapper.Rumble(eo2, 1, toInt(Time.Text), toByte(Strength.Text), 2, toByte(spamTime.Text));
                     if (playerSelect.SelectedIndex == 1)
-                        DirectInputWrapper.Rumble(eo2, 2, toInt(Time.Text), int.Parse(Strength.Text), 2, toByte(spamTime.Text));
+                        DirectInputWrapper.Rumble(eo2, 2, toInt(Time.Text), toByte(Strength.Text), 2, toByte(spamTime.Text));
                     if (playerSelect.SelectedIndex == 2)
-                        DirectInputWrapper.Rumble(eo2, 3, toInt(Time.Text), int.Parse(Strength.Text), 2, toByte(spamTime.Text));
+                        DirectInputWrapper.Rumble(eo2, 3, toInt(Time.Text), toByte(Strength.Text), 2, toByte(spamTime.Text));
                     if (playerSelect.SelectedIndex == 3)
-                        DirectInputWrapper.Rumble(eo2, 4, toInt(Time.Text), int.Parse(Strength.Text), 2, toByte(spamTime.Text));
+                        DirectInputWrapper.Rumble(eo2, 4, toInt(Time.Text), toByte(Strength.Text), 2, toByte(spamTime.Text));
 
                 }
             }
@@ -526,6 +527,8 @@ namespace ZALRANIX
 
         private void Rumble_FormClosing(object sender, FormClosingEventArgs e)
         {
+            timer_strong.Stop();
+            timer_week.Stop();
             if (player1 != null) { player1.unPausePoll(); }
             if (player2 != null) { player2.unPausePoll(); }
             if (player3 != null) { player3.unPausePoll(); }
@@ -542,15 +545,15 @@ namespace ZALRANIX
         }
 
         /// <summary>
-        /// Text that is not an integer is cleared silently. Values from 1 to 255 are kept; larger
-        /// values are cleared with a message; zero and negative numbers skip the range check.
+        /// Text that is not an integer is cleared silently. Values from 0 to 255 are kept; larger
+        /// and negative values are cleared with a message.
         /// </summary>
         private void Strength_TextChanged(object sender, EventArgs e)
         {
             try
             {
                 int tempVar = int.Parse(Strength.Text);
-                if (tempVar > 0)
+                if (tempVar != 0)
                 {
                     if (tempVar <= 0 || tempVar >= (255 + 1))
                     {
@@ -571,28 +574,28 @@ namespace ZALRANIX
         /// </summary>
         private void stopStrong_Click(object sender, EventArgs e)
         {
-            if (Effect2.SelectedIndex == 0)
+            if (Effect1.SelectedIndex == 0)
             {
 
                 if (playerSelect.SelectedIndex == 0)
-                    player1.sendRumble(4, 2, 0, 0, 0);
+                    player1?.sendRumble(4, 2, 0, 0, 0);
                 if (playerSelect.SelectedIndex == 1)
-                    player2.sendRumble(4, 2, 0, 0, 0);
+                    player2?.sendRumble(4, 2, 0, 0, 0);
                 if (playerSelect.SelectedIndex == 2)
-                    player3.sendRumble(4, 2, 0, 0, 0);
+                    player3?.sendRumble(4, 2, 0, 0, 0);
                 if (playerSelect.SelectedIndex == 3)
-                    player4.sendRumble(4, 2, 0, 0, 0);
+                    player4?.sendRumble(4, 2, 0, 0, 0);
             }
-            else if (Effect2.SelectedIndex > 0)
+            else if (Effect1.SelectedIndex > 0)
             {
                     if (playerSelect.SelectedIndex == 0)
-                        DirectInputWrapper.Rumble(eo2, 1, 0, 0, 1, 0);
+                        DirectInputWrapper.Rumble(eo1, 1, 0, 0, 1, 0);
                     if (playerSelect.SelectedIndex == 1)
-                        DirectInputWrapper.Rumble(eo2, 2, 0, 0, 1, 0);
+                        DirectInputWrapper.Rumble(eo1, 2, 0, 0, 1, 0);
                     if (playerSelect.SelectedIndex == 2)
-                        DirectInputWrapper.Rumble(eo2, 3, 0, 0, 1, 0);
+                        DirectInputWrapper.Rumble(eo1, 3, 0, 0, 1, 0);
                     if (playerSelect.SelectedIndex == 3)
-                        DirectInputWrapper.Rumble(eo2, 4, 0, 0, 1, 0);
+                        DirectInputWrapper.Rumble(eo1, 4, 0, 0, 1, 0);
 
             }
         }
@@ -607,13 +610,13 @@ namespace ZALRANIX
             {
 
                 if (playerSelect.SelectedIndex == 0)
-                    player1.sendRumble(5, 2, 0, 0, 0);
+                    player1?.sendRumble(5, 2, 0, 0, 0);
                 if (playerSelect.SelectedIndex == 1)
-                    player2.sendRumble(5, 2, 0, 0, 0);
+                    player2?.sendRumble(5, 2, 0, 0, 0);
                 if (playerSelect.SelectedIndex == 2)
-                    player3.sendRumble(5, 2, 0, 0, 0);
+                    player3?.sendRumble(5, 2, 0, 0, 0);
                 if (playerSelect.SelectedIndex == 3)
-                    player4.sendRumble(5, 2, 0, 0, 0);
+                    player4?.sendRumble(5, 2, 0, 0, 0);
             }
             else if (Effect2.SelectedIndex > 0)
             {
@@ -637,7 +640,7 @@ namespace ZALRANIX
             try
             {
                 int tempVar = int.Parse(Time.Text);
-                if (tempVar > 0)
+                if (tempVar != 0)
                 {
                     if (tempVar <= 0 || tempVar >= (4000 + 1))
                     {

@@ -184,6 +184,16 @@ namespace ZALRANIX.Tests
                 Assert.True(h.Received("port 2: DirectInput Square magnitude 9906 for 500000 us"));
                 h.Ui(() => Find<Button>(r, "stopSmall").PerformClick());
                 Assert.True(h.Received("port 2: DirectInput Square magnitude -9984 for 0 us"));
+                // Port 1's N64 pad: a DirectInput effect on motor one plays and its own stop stops it.
+                h.Ui(() => { Find<ComboBox>(r, "playerSelect").SelectedIndex = 0; Find<ComboBox>(r, "Effect1").SelectedIndex = 2; Find<Button>(r, "Test1").PerformClick(); });
+                Assert.True(h.Received("port 1: DirectInput Constant Force magnitude 9906 for 500000 us"));
+                h.Ui(() => Find<Button>(r, "stopStrong").PerformClick());
+                Assert.True(h.Received("port 1: DirectInput Constant Force magnitude -9984 for 0 us"));
+                // A NOT CONNECTED entry sends nothing.
+                int sent = Adapter.Received.Count;
+                h.Ui(() => { Find<ComboBox>(r, "Effect1").SelectedIndex = 0; Find<ComboBox>(r, "playerSelect").SelectedIndex = 2;
+                    foreach (string b in new[] { "Test1", "Test2", "stopStrong", "stopSmall" }) Find<Button>(r, b).PerformClick(); });
+                Assert.Equal(sent, Adapter.Received.Count);
             }
         }
 
@@ -196,16 +206,32 @@ namespace ZALRANIX.Tests
                 Form r = h.Ui(() => Application.OpenForms.OfType<Rumble>().Last());
                 h.Ui(() => { Find<CheckBox>(r, "infL").Checked = true; Find<Button>(r, "Test1").PerformClick(); });
                 Harness.WaitFor(() => Count("port 1: rumble_large state 2 strength 255") >= 3);
+                // An empty strength box repeats as strength 0.
+                h.Ui(() => Find<TextBox>(r, "Strength").Text = "");
+                Harness.WaitFor(() => Count("port 1: rumble_large state 2 strength 0 loop 244,1") >= 1);
                 h.Ui(() => Find<CheckBox>(r, "infL").Checked = false);
                 int sent = Count("port 1: rumble_large");
                 Thread.Sleep(300);
                 Assert.Equal(sent, Count("port 1: rumble_large"));
+                // Empty boxes count as 0 on a single press too.
+                h.Ui(() => { Find<TextBox>(r, "Strength").Text = "255"; Find<TextBox>(r, "Time").Text = ""; Find<Button>(r, "Test1").PerformClick(); });
+                Assert.True(h.Received("port 1: rumble_large state 2 strength 255 loop 0,0"));
+                h.Ui(() => { Find<ComboBox>(r, "playerSelect").SelectedIndex = 1; Find<TextBox>(r, "Strength").Text = ""; Find<ComboBox>(r, "Effect2").SelectedIndex = 2; Find<Button>(r, "Test2").PerformClick(); });
+                Assert.True(h.Received("port 2: DirectInput Square magnitude -9984 for 500000 us"));
 
                 h.Post(() => Find<TextBox>(r, "Strength").Text = "300");
                 Assert.Equal("Please enter a range from 0 to 255, where 255 is strongest", Harness.Answer());
                 Assert.Equal("", h.Ui(() => Find<TextBox>(r, "Strength").Text));
                 h.Post(() => Find<TextBox>(r, "Time").Text = "4001");
                 Assert.Equal("Please enter a time in milliseconds (0 to 4000)", Harness.Answer());
+
+                // Closing the window stops a repeat that is still running.
+                h.Ui(() => { Find<CheckBox>(r, "infL").Checked = true; Find<TextBox>(r, "Strength").Text = "255"; Find<Button>(r, "Test1").PerformClick(); });
+                Harness.WaitFor(() => Count("port 2: rumble_large state 2 strength 255") >= 2);
+                h.Ui(() => r.Close());
+                sent = Count("port 2: rumble_large");
+                Thread.Sleep(300);
+                Assert.Equal(sent, Count("port 2: rumble_large"));
             }
         }
 
