@@ -455,16 +455,21 @@ namespace ZALRANIX
         }
 
         /// <summary>
-        /// Sends the value only when Enter is pressed. Text that is not a number makes int.Parse
-        /// throw. The cast to byte keeps only the low 8 bits, so 256 becomes 0 and 300 becomes 44,
-        /// outside the 1 to 255 range shown in the hover text.
+        /// Sends the value only when Enter is pressed. Text that is not a number from 0 to 255
+        /// is refused with a message and nothing is sent.
         /// </summary>
         private void turbo1_KeyPress(object sender, KeyPressEventArgs e)
         {
+            byte speed;
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
+                if (!byte.TryParse(turbo1.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out speed))
+                {
+                    MessageBox.Show("Please enter a number from 0 to 255");
+                    return;
+                }
                 alreNia1.setTurbo(
-                    (byte)int.Parse(turbo1.Text, System.Globalization.CultureInfo.InvariantCulture)
+                    speed
                     );
 
             }
@@ -472,10 +477,16 @@ namespace ZALRANIX
 
         private void turbo2_KeyPress(object sender, KeyPressEventArgs e)
         {
+            byte speed;
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
+                if (!byte.TryParse(turbo2.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out speed))
+                {
+                    MessageBox.Show("Please enter a number from 0 to 255");
+                    return;
+                }
                 alreNia2.setTurbo(
-                    (byte)int.Parse(turbo2.Text, System.Globalization.CultureInfo.InvariantCulture)
+                    speed
                     );
 
             }
@@ -483,20 +494,32 @@ namespace ZALRANIX
         
         private void turbo3_KeyPress(object sender, KeyPressEventArgs e)
         {
+            byte speed;
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
+                if (!byte.TryParse(turbo3.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out speed))
+                {
+                    MessageBox.Show("Please enter a number from 0 to 255");
+                    return;
+                }
                 alreNia3.setTurbo(
-                     (byte)int.Parse(turbo3.Text, System.Globalization.CultureInfo.InvariantCulture)
+                     speed
                      );
 
             }
         }
         private void turbo4_KeyPress(object sender, KeyPressEventArgs e)
         {
+            byte speed;
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
+                if (!byte.TryParse(turbo4.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out speed))
+                {
+                    MessageBox.Show("Please enter a number from 0 to 255");
+                    return;
+                }
                 alreNia4.setTurbo(
-                     (byte)int.Parse(turbo4.Text, System.Globalization.CultureInfo.InvariantCulture)
+                     speed
                      );
 
             }

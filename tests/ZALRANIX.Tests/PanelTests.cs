@@ -186,6 +186,14 @@ namespace ZALRANIX.Tests
                 Assert.False(h.Received("turbo"));
                 h.Call("turbo1_KeyPress", null, new KeyPressEventArgs('\r'));
                 Assert.Equal("7", h.Port(1).Get("turbo"));
+                // Text that is no number from 0 to 255 is refused and nothing is sent.
+                foreach (string text in new[] { "256", "fast", "" })
+                {
+                    h.Ui(() => h.Control<TextBox>("turbo1").Text = text);
+                    h.Post(() => h.Call("turbo1_KeyPress", null, new KeyPressEventArgs('\r')));
+                    Assert.Equal("Please enter a number from 0 to 255", Harness.Answer());
+                }
+                Assert.Equal("7", h.Port(1).Get("turbo"));
             }
         }
 
