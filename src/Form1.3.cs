@@ -837,24 +837,23 @@ namespace ZALRANIX
             // 1, and only then is a random promotion shown.
             if( p4 != "No Devices connected" && int.Parse(FMinput4.Text.Split('.')[0]) != 4)
             {
-                // Replace only has an effect while ad.Text still holds "ADAPTER", and the suffix
-                // is appended every time. Repeated checks make the text longer, and the earlier
-                // links stay in place because Links is not cleared in this branch.
-                ad.Text = ad.Text.Replace("ADAPTER", "4-Play") + "4-Play Advacned.";
+                // The text is built afresh and the earlier link cleared, so a repeated check
+                // shows the same text with one link.
+                ad.Text = "Still using the: 4-Play, consider the:4-Play Advacned.";
+                ad.Links.Clear();
                 ad.Links.Add(0, ad.Text.Length, "https://shop.example/products/4-play-advanced-1");
-                // A new LinkClicked handler is added on every call. After repeated update checks,
-                // one click opens the page once for every check run.
-                ad.LinkClicked += (s, args) => {
-                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = args.Link.LinkData.ToString(), UseShellExecute = true });
-                };
+                // The one LinkClicked handler is taken off before it is added, so one click
+                // opens the page once however many checks ran.
+                ad.LinkClicked -= ad_LinkClicked;
+                ad.LinkClicked += ad_LinkClicked;
             }
             else if (p1 != "No Devices connected" && int.Parse(FMinput1.Text.Split('.')[0]) != 4)
             {
-                ad.Text = ad.Text.Replace("ADAPTER", "Gamer-Pro") + "Gamer-Pro Advacned.";
+                ad.Text = "Still using the: Gamer-Pro, consider the:Gamer-Pro Advacned.";
+                ad.Links.Clear();
                 ad.Links.Add(0, ad.Text.Length, "https://shop.example/products/gamer-pro-advanced");
-                ad.LinkClicked += (s, args) => {
-                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = args.Link.LinkData.ToString(), UseShellExecute = true });
-                };
+                ad.LinkClicked -= ad_LinkClicked;
+                ad.LinkClicked += ad_LinkClicked;
             }
             else
             {
@@ -890,9 +889,8 @@ namespace ZALRANIX
                         ad.Links.Add(0, ad.Text.Length, "https://shop.example/products/apc-advanced-port-connector");
                         break;
                 }
-                ad.LinkClicked += (s, args) => {
-                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = args.Link.LinkData.ToString(), UseShellExecute = true });
-                };
+                ad.LinkClicked -= ad_LinkClicked;
+                ad.LinkClicked += ad_LinkClicked;
 
 
             }
@@ -936,6 +934,12 @@ namespace ZALRANIX
                 }
 
             }
+        }
+
+        // Opens the page of the link the update check put on ad.
+        private void ad_LinkClicked(object s, LinkLabelLinkClickedEventArgs args)
+        {
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = args.Link.LinkData.ToString(), UseShellExecute = true });
         }
 
         /// <summary>

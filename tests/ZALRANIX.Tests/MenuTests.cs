@@ -277,6 +277,12 @@ namespace ZALRANIX.Tests
                 var ad = h.Control<LinkLabel>("ad");
                 Assert.Equal("Still using the: Gamer-Pro, consider the:Gamer-Pro Advacned.", h.Ui(() => ad.Text));
                 Assert.Equal("https://shop.example/products/gamer-pro-advanced", h.Ui(() => ad.Links[0].LinkData));
+                // Checked again from the menu: the same text, one link and one click handler.
+                h.Post(() => Item(h, "updatesToolStripMenuItem1").PerformClick());
+                Harness.Answer("No");
+                Assert.Equal("Still using the: Gamer-Pro, consider the:Gamer-Pro Advacned.", h.Ui(() => ad.Text));
+                Assert.Equal(1, h.Ui(() => ad.Links.Count));
+                Assert.Equal(1, Handlers(h, ad));
             }
         }
 
@@ -292,6 +298,10 @@ namespace ZALRANIX.Tests
                     h.Post(() => Item(h, "updatesToolStripMenuItem1").PerformClick());
                     Assert.Equal("Checking for Updates.\n\n1:  Version found 4.2  (Latest)\n2:  Version found 3.1  (Latest)\n" +
                         "3: No Devices connected\n4: No Devices connected\n\nNo API application updates found.", Harness.Answer());
+                    // A second check leaves one click handler on the promotion link.
+                    h.Post(() => Item(h, "updatesToolStripMenuItem1").PerformClick());
+                    Assert.EndsWith("No API application updates found.", Harness.Answer());
+                    Assert.Equal(1, Handlers(h, h.Control<LinkLabel>("ad")));
                 }
                 var closed = new TcpListener(IPAddress.Loopback, 0);
                 closed.Start();
@@ -405,6 +415,15 @@ namespace ZALRANIX.Tests
                 return;
             typeof(Control).GetField("is_visible", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(box, false);
             typeof(FormCollection).GetMethod("Remove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Application.OpenForms, new object[] { box });
+        }
+
+        /// <summary>How many LinkClicked handlers a link label holds (Mono keeps them under LinkLabel.LinkClickedEvent).</summary>
+        static int Handlers(Harness h, LinkLabel label)
+        {
+            object key = typeof(LinkLabel).GetField("LinkClickedEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            PropertyInfo events = typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic);
+            Delegate d = h.Ui(() => ((System.ComponentModel.EventHandlerList)events.GetValue(label))[key]);
+            return d == null ? 0 : d.GetInvocationList().Length;
         }
 
         static ToolStripMenuItem Item(Harness h, string name)
