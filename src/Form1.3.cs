@@ -675,9 +675,8 @@ namespace ZALRANIX
             
             b1.Click += ((o,e) =>
             {
-                // Cancel hides the form but never stops ps. The timer keeps ticking until the
-                // 15-tick timeout.
-                formPlayerPortSetter.Hide(); b1.Dispose(); label.Dispose();
+                // Cancel stops ps and hides the form, so no timeout follows.
+                ps.Stop(); formPlayerPortSetter.Hide(); b1.Dispose(); label.Dispose();
 
             });
 

@@ -99,7 +99,7 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
-        public void SetAPlayPortCancelHidesThePromptAndTheTimeoutStillComes()
+        public void SetAPlayPortCancelHidesThePromptAndStopsTheTimer()
         {
             using (var h = new Harness())
             {
@@ -108,7 +108,6 @@ namespace ZALRANIX.Tests
                 var prompt = h.Field<Form>("formPlayerPortSetter");
                 h.Ui(() => prompt.Controls.OfType<Button>().First().PerformClick());
                 Assert.False(h.Ui(() => prompt.Visible));
-                Assert.Equal("Timed out, closing. ", Harness.Answer());
                 Assert.False(h.Ui(() => h.Field<System.Windows.Forms.Timer>("ps").Enabled));
                 Assert.False(h.Received(": player "));
             }
