@@ -325,11 +325,10 @@ namespace ZALRANIX
 					var file = new StreamWriter ("mappings.cfg");
 
 					var sb = new StringBuilder ();
-					foreach (string aLine in lines) {			
-						sb.Append (aLine);
-						// The last line gets no newline before WriteLine adds one. The check
-						// compares text, so every line equal to the last also gets no separator.
-						if (aLine != lines [lines.Count () - 1]) {
+					for (int l = 0; l < lines.Length; l++) {			
+						sb.Append (lines [l]);
+						// The last line gets no newline before WriteLine adds one.
+						if (l != lines.Length - 1) {
 							sb.Append ("\n");
 						}					
 					}

@@ -139,6 +139,10 @@ namespace ZALRANIX.Tests
                 h.Ui(() => In<TextBox>(h, m, "mapperName").Text = "mine");
                 Press(h, m, "mapperSave");
                 Assert.Equal(before + "\nmine,25,0,4,3,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,28", File.ReadAllText(cfg).TrimEnd('\n'));
+                // Saved again unchanged: the same line follows on a line of its own.
+                Press(h, m, "mapperSave");
+                string mine = "\nmine,25,0,4,3,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,28";
+                Assert.Equal(before + mine + mine, File.ReadAllText(cfg).TrimEnd('\n'));
                 Assert.Contains("mine", h.Ui(() => In<ComboBox>(h, m, "presets").Items.Cast<string>().ToArray()));
 
                 File.Delete(cfg);
