@@ -219,6 +219,7 @@ namespace ZALRANIX
 				}
 			} catch (Exception e) {
 				mssg ("Please create or replace the missing file mappings.cgf.");
+				map.Close ();
 				return;
 			}
 
@@ -260,7 +261,8 @@ namespace ZALRANIX
 					}
 
 				} catch (Exception ex2) {
-					mssg ("Please create or replace the missing file mappings.cfg");
+					mssg ("Please create or replace the missing or damaged file mappings.cfg");
+					return;
 				}
 			
 				for (int i = 1; i < 25; i++) {
