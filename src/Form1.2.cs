@@ -841,6 +841,7 @@ namespace ZALRANIX
 
 			line = "init";
 
+			try {
 			while (!file.EndOfStream) {
 
 				line = file.ReadLine ();
@@ -892,7 +893,9 @@ namespace ZALRANIX
 					}
 				}
 			}
-			file.Close ();
+			} finally {
+				file.Close ();
+			}
 			return filedata;
 		}
 

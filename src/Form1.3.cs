@@ -971,6 +971,7 @@ namespace ZALRANIX
             StreamReader sr = new StreamReader(myStream);
 
             string html = sr.ReadToEnd();
+            sr.Close();
              
             Regex agentregex = new Regex
              (@"href\s*=\s*(?:""(?<1>[^""]*)""|(?<1>\S+))", RegexOptions.IgnoreCase);
@@ -1023,6 +1024,7 @@ namespace ZALRANIX
             StreamReader sr = new StreamReader(myStream);
 
             string html = sr.ReadToEnd();
+            sr.Close();
 
             List<int> files = new List<int>();
             Regex agentregex = new Regex

@@ -40,6 +40,7 @@ namespace ZALRANIX
             }
 
             string srcString = new StreamReader(stream).ReadToEnd();
+            stream.Close();
 
             List<int> versions = new List<int>();
             Regex regex = new Regex("href\\s*=\\s*(?:\"(?<1>[^\"]*)\"|(?<1>\\S+))", RegexOptions.IgnoreCase);
@@ -115,6 +116,7 @@ namespace ZALRANIX
 
 
             string srcString = new StreamReader(stream).ReadToEnd();
+            stream.Close();
 
             List<int> versions = new List<int>();
             Regex regex = new Regex("href\\s*=\\s*(?:\"(?<1>[^\"]*)\"|(?<1>\\S+))", RegexOptions.IgnoreCase);
@@ -851,6 +853,7 @@ namespace ZALRANIX
             {
                 if (cbm.SelectedIndex == 0)
                 {
+                    cd.Dispose();
                     return;
                 }
                 if (cbm.SelectedIndex == 1)
@@ -979,6 +982,7 @@ namespace ZALRANIX
             {
                 if (cbm.SelectedIndex == 1)
                 {
+                    cd.Dispose();
                     return;
                 }
                 if (cbm.SelectedIndex == 0)
@@ -1032,6 +1036,7 @@ namespace ZALRANIX
             {
                 if (cbm.SelectedIndex == 2)
                 {
+                    cd.Dispose();
                     return;
                 }
                 if (cbm.SelectedIndex == 0)
@@ -1083,6 +1088,7 @@ namespace ZALRANIX
             {
                 if (cbm.SelectedIndex == 3)
                 {
+                    cd.Dispose();
                     return;
                 }
                 if (cbm.SelectedIndex == 0)

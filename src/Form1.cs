@@ -380,14 +380,15 @@ namespace ZALRANIX
             for (int i = 0; i < 8; i++)
             {
                 Brush pressedBrush;
-                // This draws a new brush for every pressed cell, and only the shared white brush
-                // is disposed at the end.
+                // A pressed cell gets a brush of its own, disposed once the cell is filled.
                 if ((data[1] & j)>0)
                             pressedBrush = new SolidBrush(Color.FromArgb(0xFF, analogIndex[i], 0,0));
               
                 else
                     pressedBrush = whiteBrush;
                 G.FillRectangle(pressedBrush, new Rectangle(6 + i * 15, 51, 9, 9));
+                if (pressedBrush != whiteBrush)
+                    pressedBrush.Dispose();
                 j <<= 1;
             }
 
@@ -403,6 +404,8 @@ namespace ZALRANIX
                 else
                     pressedBrush = whiteBrush;
                 G.FillRectangle(pressedBrush, new Rectangle(6 + i * 15, 66, 9, 9));
+                if (pressedBrush != whiteBrush)
+                    pressedBrush.Dispose();
                 j <<= 1;
             }
 
@@ -419,6 +422,8 @@ namespace ZALRANIX
                 else
                     pressedBrush = whiteBrush;
                 G.FillRectangle(pressedBrush, new Rectangle(6 + i * 15, 81, 9, 9));
+                if (pressedBrush != whiteBrush)
+                    pressedBrush.Dispose();
                 j <<= 1;
             }
 
@@ -1075,12 +1080,12 @@ namespace ZALRANIX
                             // A one-pixel diagonal line is used as a way to set a single pixel.
                             // White pixels are drawn too, so stale content in the LCD area is
                             // overwritten.
-                            G.DrawLine(new Pen(Color.Black), new Point(x_pos + xBeg, y + yBeg), new Point(x_pos + xBeg+1, y + yBeg+1));
+                            G.DrawLine(Pens.Black, new Point(x_pos + xBeg, y + yBeg), new Point(x_pos + xBeg+1, y + yBeg+1));
                             
                         }
                         else
                         {
-                            G.DrawLine(new Pen(Color.White), new Point(x_pos + xBeg, y + yBeg), new Point(x_pos + xBeg+1, y + yBeg+1));
+                            G.DrawLine(Pens.White, new Point(x_pos + xBeg, y + yBeg), new Point(x_pos + xBeg+1, y + yBeg+1));
                         }
 
                         bit_ix++;
