@@ -219,6 +219,7 @@ namespace ZALRANIX
 				}
 			} catch (Exception e) {
 				mssg ("Please create or replace the missing file mappings.cgf.");
+				map.Close ();
 				return;
 			}
 
@@ -260,7 +261,8 @@ namespace ZALRANIX
 					}
 
 				} catch (Exception ex2) {
-					mssg ("Please create or replace the missing file mappings.cfg");
+					mssg ("Please create or replace the missing or damaged file mappings.cfg");
+					return;
 				}
 			
 				for (int i = 1; i < 25; i++) {
@@ -325,11 +327,10 @@ namespace ZALRANIX
 					var file = new StreamWriter ("mappings.cfg");
 
 					var sb = new StringBuilder ();
-					foreach (string aLine in lines) {			
-						sb.Append (aLine);
-						// The last line gets no newline before WriteLine adds one. The check
-						// compares text, so every line equal to the last also gets no separator.
-						if (aLine != lines [lines.Count () - 1]) {
+					for (int l = 0; l < lines.Length; l++) {			
+						sb.Append (lines [l]);
+						// The last line gets no newline before WriteLine adds one.
+						if (l != lines.Length - 1) {
 							sb.Append ("\n");
 						}					
 					}
@@ -840,6 +841,7 @@ namespace ZALRANIX
 
 			line = "init";
 
+			try {
 			while (!file.EndOfStream) {
 
 				line = file.ReadLine ();
@@ -891,7 +893,9 @@ namespace ZALRANIX
 					}
 				}
 			}
-			file.Close ();
+			} finally {
+				file.Close ();
+			}
 			return filedata;
 		}
 

@@ -455,16 +455,21 @@ namespace ZALRANIX
         }
 
         /// <summary>
-        /// Sends the value only when Enter is pressed. Text that is not a number makes int.Parse
-        /// throw. The cast to byte keeps only the low 8 bits, so 256 becomes 0 and 300 becomes 44,
-        /// outside the 1 to 255 range shown in the hover text.
+        /// Sends the value only when Enter is pressed. Text that is not a number from 0 to 255
+        /// is refused with a message and nothing is sent.
         /// </summary>
         private void turbo1_KeyPress(object sender, KeyPressEventArgs e)
         {
+            byte speed;
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
+                if (!byte.TryParse(turbo1.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out speed))
+                {
+                    MessageBox.Show("Please enter a number from 0 to 255");
+                    return;
+                }
                 alreNia1.setTurbo(
-                    (byte)int.Parse(turbo1.Text, System.Globalization.CultureInfo.InvariantCulture)
+                    speed
                     );
 
             }
@@ -472,10 +477,16 @@ namespace ZALRANIX
 
         private void turbo2_KeyPress(object sender, KeyPressEventArgs e)
         {
+            byte speed;
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
+                if (!byte.TryParse(turbo2.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out speed))
+                {
+                    MessageBox.Show("Please enter a number from 0 to 255");
+                    return;
+                }
                 alreNia2.setTurbo(
-                    (byte)int.Parse(turbo2.Text, System.Globalization.CultureInfo.InvariantCulture)
+                    speed
                     );
 
             }
@@ -483,20 +494,32 @@ namespace ZALRANIX
         
         private void turbo3_KeyPress(object sender, KeyPressEventArgs e)
         {
+            byte speed;
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
+                if (!byte.TryParse(turbo3.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out speed))
+                {
+                    MessageBox.Show("Please enter a number from 0 to 255");
+                    return;
+                }
                 alreNia3.setTurbo(
-                     (byte)int.Parse(turbo3.Text, System.Globalization.CultureInfo.InvariantCulture)
+                     speed
                      );
 
             }
         }
         private void turbo4_KeyPress(object sender, KeyPressEventArgs e)
         {
+            byte speed;
             if (e.KeyChar == Convert.ToChar(Keys.Enter))
             {
+                if (!byte.TryParse(turbo4.Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out speed))
+                {
+                    MessageBox.Show("Please enter a number from 0 to 255");
+                    return;
+                }
                 alreNia4.setTurbo(
-                     (byte)int.Parse(turbo4.Text, System.Globalization.CultureInfo.InvariantCulture)
+                     speed
                      );
 
             }
@@ -652,9 +675,8 @@ namespace ZALRANIX
             
             b1.Click += ((o,e) =>
             {
-                // Cancel hides the form but never stops ps. The timer keeps ticking until the
-                // 15-tick timeout.
-                formPlayerPortSetter.Hide(); b1.Dispose(); label.Dispose();
+                // Cancel stops ps and hides the form, so no timeout follows.
+                ps.Stop(); formPlayerPortSetter.Hide(); b1.Dispose(); label.Dispose();
 
             });
 
@@ -814,24 +836,23 @@ namespace ZALRANIX
             // 1, and only then is a random promotion shown.
             if( p4 != "No Devices connected" && int.Parse(FMinput4.Text.Split('.')[0]) != 4)
             {
-                // Replace only has an effect while ad.Text still holds "ADAPTER", and the suffix
-                // is appended every time. Repeated checks make the text longer, and the earlier
-                // links stay in place because Links is not cleared in this branch.
-                ad.Text = ad.Text.Replace("ADAPTER", "4-Play") + "4-Play Advacned.";
+                // The text is built afresh and the earlier link cleared, so a repeated check
+                // shows the same text with one link.
+                ad.Text = "Still using the: 4-Play, consider the:4-Play Advacned.";
+                ad.Links.Clear();
                 ad.Links.Add(0, ad.Text.Length, "https://shop.example/products/4-play-advanced-1");
-                // A new LinkClicked handler is added on every call. After repeated update checks,
-                // one click opens the page once for every check run.
-                ad.LinkClicked += (s, args) => {
-                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = args.Link.LinkData.ToString(), UseShellExecute = true });
-                };
+                // The one LinkClicked handler is taken off before it is added, so one click
+                // opens the page once however many checks ran.
+                ad.LinkClicked -= ad_LinkClicked;
+                ad.LinkClicked += ad_LinkClicked;
             }
             else if (p1 != "No Devices connected" && int.Parse(FMinput1.Text.Split('.')[0]) != 4)
             {
-                ad.Text = ad.Text.Replace("ADAPTER", "Gamer-Pro") + "Gamer-Pro Advacned.";
+                ad.Text = "Still using the: Gamer-Pro, consider the:Gamer-Pro Advacned.";
+                ad.Links.Clear();
                 ad.Links.Add(0, ad.Text.Length, "https://shop.example/products/gamer-pro-advanced");
-                ad.LinkClicked += (s, args) => {
-                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = args.Link.LinkData.ToString(), UseShellExecute = true });
-                };
+                ad.LinkClicked -= ad_LinkClicked;
+                ad.LinkClicked += ad_LinkClicked;
             }
             else
             {
@@ -867,9 +888,8 @@ namespace ZALRANIX
                         ad.Links.Add(0, ad.Text.Length, "https://shop.example/products/apc-advanced-port-connector");
                         break;
                 }
-                ad.LinkClicked += (s, args) => {
-                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = args.Link.LinkData.ToString(), UseShellExecute = true });
-                };
+                ad.LinkClicked -= ad_LinkClicked;
+                ad.LinkClicked += ad_LinkClicked;
 
 
             }
@@ -915,6 +935,12 @@ namespace ZALRANIX
             }
         }
 
+        // Opens the page of the link the update check put on ad.
+        private void ad_LinkClicked(object s, LinkLabelLinkClickedEventArgs args)
+        {
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = args.Link.LinkData.ToString(), UseShellExecute = true });
+        }
+
         /// <summary>
         /// Returns the two-digit numbers taken from the folder links on the listing page. It
         /// returns null only when the request itself fails, and the caller reads null as "server
@@ -945,6 +971,7 @@ namespace ZALRANIX
             StreamReader sr = new StreamReader(myStream);
 
             string html = sr.ReadToEnd();
+            sr.Close();
              
             Regex agentregex = new Regex
              (@"href\s*=\s*(?:""(?<1>[^""]*)""|(?<1>\S+))", RegexOptions.IgnoreCase);
@@ -997,6 +1024,7 @@ namespace ZALRANIX
             StreamReader sr = new StreamReader(myStream);
 
             string html = sr.ReadToEnd();
+            sr.Close();
 
             List<int> files = new List<int>();
             Regex agentregex = new Regex
