@@ -229,7 +229,7 @@ namespace ZALRANIX
                                 SaveFile_right.Enabled = false;
                                 SavePort_right.Enabled = false;
                             }
-                            else changeGroup("left");
+                            else changeGroup(Side);   // the loaded side keeps its group
                         }
                     }
                 }
@@ -651,8 +651,9 @@ namespace ZALRANIX
 
         private void memManager_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Resumes the polling that memManagerLoadData paused.
-            if (!IsDisposed) _groupLeftDevice.unPausePoll();
+            // Resumes the polling that memManagerLoadData paused, on either side's port.
+            if (!IsDisposed && _groupLeftDevice != null) _groupLeftDevice.unPausePoll();
+            if (!IsDisposed && _groupRightDevice != null) _groupRightDevice.unPausePoll();
         }
 
         //used for conversion in N64Tools

@@ -266,6 +266,28 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
+        public void MemCardLoadsSavesFromAPortOnTheRightAndResumesItsPollOnClose()
+        {
+            string port2 = Harness.N64Port.Replace("[port 1]\nplayer = 1", "[port 2]\nplayer = 2") + "pak = right.mpk\n";
+            using (var h = new Harness(Harness.N64Port + "pak = test.mpk\n" + port2))
+            {
+                File.WriteAllBytes(Path.Combine(h.Folder, "right.mpk"), Pak("NZLE01 ZELDA"));
+                memManager m = Open(h);
+                Attach(h, m, 1);
+                Press(h, m, "Load_right");
+                Assert.Equal("ZELDA", Listed(h, m, "right"));
+                Assert.Equal("Port:2", Get<Label>(h, m, "Loaded_right").Text);
+                // Port 3 is not active: the left list refuses it, and the window still closes.
+                ComboBox left = Get<ComboBox>(h, m, "LoadFrom_left");
+                h.Post(() => left.SelectedIndex = 2);
+                Assert.Equal("This port is not active", Harness.Answer());
+                h.Ui(() => m.Close());
+                PanelTests.Set(h, 2, "buttons", "05 80 00");
+                Harness.WaitFor(() => h.Field<ALRENIA>("alreNia2").getButtonData()[2] == 0x80);
+            }
+        }
+
+        [Fact]
         public void MemCardReloadsASaveFromThePak()
         {
             using (var h = new Harness(State()))
