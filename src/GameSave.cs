@@ -66,13 +66,15 @@ namespace ZALRANIX
             int CodeStringLocationCount = 0;
             for (int i = 0; i < 512; i++)
             {
-                // Characters are matched one at a time against the six-character game code; the
-                // note entry is taken to start five bytes before the last matching byte.
+                // Characters are matched one at a time against the six-character game code, and a
+                // mismatch starts the match over, so the six must follow one another; the note
+                // entry is taken to start five bytes before the last matching byte.
                 if (Convert.ToChar(memMGRlink.MemoryCard[2].data[i]) == this.code[CodeStringLocationCount])
                 {
                     noteSaveLoc = i - 5;
                     CodeStringLocationCount++;
                 }
+                else CodeStringLocationCount = Convert.ToChar(memMGRlink.MemoryCard[2].data[i]) == this.code[0] ? 1 : 0;
                 if (CodeStringLocationCount == 6)
                 {
                     // A note entry is 32 bytes long and is cleared to zero, which CopyTo later

@@ -183,6 +183,13 @@ namespace ZALRANIX.Tests
                 Assert.Equal("FZERO X", Listed(h, m, "left"));
                 Assert.All(h.Ui(() => m.MemoryCard1[2].data.Take(32)), b => Assert.Equal(0, b));
                 Assert.Equal(new byte[] { 0, 3, 0, 3, 0, 8 }, h.Ui(() => m.MemoryCard1[1].data.Skip(10).Take(6)));
+                // The code's characters scattered over the notes before its own (N, K in KIRBY's, T, E, 0, 1 in TETRIS's) are no match.
+                byte[] pak = Pak("NK4E01 KIRBY 64", "NTSE01 TETRIS", Mk);
+                File.WriteAllBytes(Path.Combine(h.Folder, "test.mpk"), pak);
+                Press(h, m, "Load_left");
+                Menu(h, m, "left", "MARIO KART 64", "Delete");
+                Assert.Equal("KIRBY 64, TETRIS", Listed(h, m, "left"));
+                Assert.Equal(pak.Skip(768).Take(64).Concat(new byte[32]), h.Ui(() => m.MemoryCard1[2].data.Take(96)));
             }
         }
 
