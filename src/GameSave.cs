@@ -312,13 +312,16 @@ namespace ZALRANIX
             }
 
             // On any error the target card's three structures revert to the snapshots and no data
-            // is loaded.
+            // is loaded; the button position and the group return to the source side's, as after
+            // a copy.
             if (error > 0)
             {
                 MessageBox.Show("Error: " + error.ToString() + " while coping data.");
                 memMGRlink.MemoryCard[0].data = bakupZero;
                 memMGRlink.MemoryCard[1].data = bakupOne;
                 memMGRlink.MemoryCard[2].data = bakupTwo;
+                memMGRlink.gameSaveLinePosition = (memMGRlink.Group.Top - 90);
+                memMGRlink.changeGroup(this.side);
                 return;
             }
 
