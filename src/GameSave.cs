@@ -66,13 +66,15 @@ namespace ZALRANIX
             int CodeStringLocationCount = 0;
             for (int i = 0; i < 512; i++)
             {
-                // Characters are matched one at a time against the six-character game code; the
-                // note entry is taken to start five bytes before the last matching byte.
+                // Characters are matched one at a time against the six-character game code, and a
+                // mismatch starts the match over, so the six must follow one another; the note
+                // entry is taken to start five bytes before the last matching byte.
                 if (Convert.ToChar(memMGRlink.MemoryCard[2].data[i]) == this.code[CodeStringLocationCount])
                 {
                     noteSaveLoc = i - 5;
                     CodeStringLocationCount++;
                 }
+                else CodeStringLocationCount = Convert.ToChar(memMGRlink.MemoryCard[2].data[i]) == this.code[0] ? 1 : 0;
                 if (CodeStringLocationCount == 6)
                 {
                     // A note entry is 32 bytes long and is cleared to zero, which CopyTo later
@@ -310,13 +312,16 @@ namespace ZALRANIX
             }
 
             // On any error the target card's three structures revert to the snapshots and no data
-            // is loaded.
+            // is loaded; the button position and the group return to the source side's, as after
+            // a copy.
             if (error > 0)
             {
                 MessageBox.Show("Error: " + error.ToString() + " while coping data.");
                 memMGRlink.MemoryCard[0].data = bakupZero;
                 memMGRlink.MemoryCard[1].data = bakupOne;
                 memMGRlink.MemoryCard[2].data = bakupTwo;
+                memMGRlink.gameSaveLinePosition = (memMGRlink.Group.Top - 90);
+                memMGRlink.changeGroup(this.side);
                 return;
             }
 

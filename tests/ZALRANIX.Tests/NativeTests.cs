@@ -183,6 +183,13 @@ namespace ZALRANIX.Tests
                 Assert.Equal("FZERO X", Listed(h, m, "left"));
                 Assert.All(h.Ui(() => m.MemoryCard1[2].data.Take(32)), b => Assert.Equal(0, b));
                 Assert.Equal(new byte[] { 0, 3, 0, 3, 0, 8 }, h.Ui(() => m.MemoryCard1[1].data.Skip(10).Take(6)));
+                // The code's characters scattered over the notes before its own (N, K in KIRBY's, T, E, 0, 1 in TETRIS's) are no match.
+                byte[] pak = Pak("NK4E01 KIRBY 64", "NTSE01 TETRIS", Mk);
+                File.WriteAllBytes(Path.Combine(h.Folder, "test.mpk"), pak);
+                Press(h, m, "Load_left");
+                Menu(h, m, "left", "MARIO KART 64", "Delete");
+                Assert.Equal("KIRBY 64, TETRIS", Listed(h, m, "left"));
+                Assert.Equal(pak.Skip(768).Take(64).Concat(new byte[32]), h.Ui(() => m.MemoryCard1[2].data.Take(96)));
             }
         }
 
@@ -262,6 +269,28 @@ namespace ZALRANIX.Tests
                 Assert.Equal("No Game data found on this card. A blank card will open.", Harness.Answer());
                 Harness.WaitFor(() => Get<Label>(h, m, "Loaded_right").Text == "Port:2");
                 Assert.Equal(Pak(Mk, Fz).Skip(256).Take(1024), h.Ui(() => m.MemoryCard1[1].data.Concat(m.MemoryCard1[2].data).ToArray()));
+            }
+        }
+
+        [Fact]
+        public void MemCardLoadsSavesFromAPortOnTheRightAndResumesItsPollOnClose()
+        {
+            string port2 = Harness.N64Port.Replace("[port 1]\nplayer = 1", "[port 2]\nplayer = 2") + "pak = right.mpk\n";
+            using (var h = new Harness(Harness.N64Port + "pak = test.mpk\n" + port2))
+            {
+                File.WriteAllBytes(Path.Combine(h.Folder, "right.mpk"), Pak("NZLE01 ZELDA"));
+                memManager m = Open(h);
+                Attach(h, m, 1);
+                Press(h, m, "Load_right");
+                Assert.Equal("ZELDA", Listed(h, m, "right"));
+                Assert.Equal("Port:2", Get<Label>(h, m, "Loaded_right").Text);
+                // Port 3 is not active: the left list refuses it, and the window still closes.
+                ComboBox left = Get<ComboBox>(h, m, "LoadFrom_left");
+                h.Post(() => left.SelectedIndex = 2);
+                Assert.Equal("This port is not active", Harness.Answer());
+                h.Ui(() => m.Close());
+                PanelTests.Set(h, 2, "buttons", "05 80 00");
+                Harness.WaitFor(() => h.Field<ALRENIA>("alreNia2").getButtonData()[2] == 0x80);
             }
         }
 
