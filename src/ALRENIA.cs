@@ -1146,8 +1146,7 @@ namespace ZALRANIX
         {
             // A busy port returns true at once, and callers' while(send) loops retry until the
             // other transfer ends.
-            if (CT_IO > 0) { return true; }// new command , do this so it wont spam (we cant send or receive command if an i/o is in progress)
-            CT_IO = 1;
+            if (Interlocked.CompareExchange(ref CT_IO, 1, 0) > 0) { return true; }// new command , do this so it wont spam (we cant send or receive command if an i/o is in progress)
             // Sends length + 5 bytes: send(4) sends 9 bytes, and send(128) sends 133 bytes.
             if (device.SendFeatureReport(outputReportBuffer, (length+1)+4, false)) // 65 total, 0 added for hid, 1 (or the byte array position+1 in ude on first entry, 63 more for data size)
             {
@@ -1169,8 +1168,7 @@ namespace ZALRANIX
         {
             // When busy, the buffer comes back unchanged. Its first byte is still the request ID,
             // not a player byte, so callers' checks fail and they retry.
-            if (CT_IO > 0) { return inputReportBuffer; }// retrun bad data, tellin GO AWAY its me... or if it does happen, valid packet but no data
-            CT_IO = 1;
+            if (Interlocked.CompareExchange(ref CT_IO, 1, 0) > 0) { return inputReportBuffer; }// retrun bad data, tellin GO AWAY its me... or if it does happen, valid packet but no data
             if (device.GetFeatureReport(inputReportBuffer, inputReportBuffer.Length+1))
             {
                 // On a true result, waits 100 ms and reports an error to the form. The buffer is
