@@ -1079,11 +1079,11 @@ namespace ZALRANIX
                 bootloaderFinder = new USBDevice(0x16f0, (ushort)(3331 + devicePlayer - ZalroViaTer), null, true, 16);
             }
             catch(Exception){ }
-            // In update mode, a device that no longer reports a product string is treated as gone,
-            // so the lines below can reopen it.
-            if (updateMode == 1 && device != null && device.GetProductString() == null) { device = null; }// just disco
-            // Nothing to do while a device is open. Port 0 is never reopened here.
-            if (device != null || devicePlayer == 0) { return; }
+            // In update mode, a device that no longer reports a product string is treated as gone
+            // and released, so the lines below can reopen it.
+            if (updateMode == 1 && device != null && device.GetProductString() == null) { device.Dispose(); device = null; }// just disco
+            // Nothing to do while a device is open, but the finder's handle is closed. Port 0 is never reopened here.
+            if (device != null || devicePlayer == 0) { if (bootloaderFinder != null) { bootloaderFinder.Dispose(); } return; }
             // check for update mode
             try
             {
