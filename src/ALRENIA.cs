@@ -671,8 +671,10 @@ namespace ZALRANIX
                     try
                     {
                         updateMode = 1;
-                        // Reopens the update-mode device, then calls update again from the failed
-                        // page onward. That call's result is dropped, and this call returns false.
+                        // Releases the old device and reopens the update-mode one, then calls update
+                        // again from the failed page onward. That call's result is dropped, and this
+                        // call returns false.
+                        if (device != null) { device.Dispose(); device = null; }
                         device = new USBDevice(0x16f0, 0xa5f, null, true, 16);
                     }
                     catch (Exception)
