@@ -558,7 +558,7 @@ namespace ZALRANIX
                 }
 
             }
-            if (device == null) { Console.WriteLine("The Adapter is not in Update mode. Was the button released? Please keep the button down until it is finished."); }
+            if (device == null) { Console.WriteLine("The Adapter is not in Update mode. Was the button released? Please keep the button down until it is finished."); return false; }
             Int32 timeout = 0;
             // * Sanitize start and end addresses.
             //  First "round" the address down to nearest 128 byte boundary
@@ -689,9 +689,10 @@ namespace ZALRANIX
                                     MessageBox.Show("The API Tool was unable to recover. Use the following steps to correct the issue. \r\n    1) Unplug the USB leading to the apadter.\r\n    2) Press and hold the reset/update button.\r\n    3) Plug the USB cable back in and be certain to keep the reset button down.\r\n    4) Click OK.\r\n                        ");
                                 }
                             }
-                            // This second attempt is outside any try. If the device still cannot
-                            // be opened, the exception leaves update.
-                            device = new USBDevice(0x16f0, 0xa5f, null, true, 16);
+                            // A second attempt. If the device still cannot be opened, the update
+                            // stops here.
+                            try { device = new USBDevice(0x16f0, 0xa5f, null, true, 16); }
+                            catch (Exception) { return false; }
                         }
                     }
                     update(dataBuffer, startAddr, endAddr, updateBox, win);

@@ -261,6 +261,33 @@ namespace ZALRANIX.Tests
             }
         }
 
+        [Fact]
+        public void AnUpdateThatFindsNoBootloaderOrNoDeviceStopsWithoutACrash()
+        {
+            using (var h = new Harness())
+            {
+                string file = Path.Combine(h.Folder, "update.hex");
+                Hex(file, 0, 200);
+                // The button is never held: both tries to reopen the bootloader fail, the update stops and the port stays usable.
+                IAsyncResult click = h.Post(() => h.Click("port2Update_Click_1"));
+                Pick(file);
+                Assert.Equal("Button was released prematurely, press and hold the button firmly and hit OK to retry.", Harness.Answer());
+                Assert.StartsWith("The API Tool was unable to recover.", Harness.Answer());
+                Assert.True(click.AsyncWaitHandle.WaitOne(10000));
+                h.Form.EndInvoke(click);
+                Harness.WaitFor(() => h.Field<ALRENIA>("alreNia2").device?.GetProductString() == "Zalrovia-Box 0x0D05");
+                // The port unplugged: no device to write to, nothing is sent.
+                lock (Adapter.Sync) h.Port(2).Set("plugged", "0");
+                Adapter.Drop(h.Port(2), -1);
+                Harness.WaitFor(() => h.Field<ALRENIA>("alreNia2").device == null);
+                click = h.Post(() => h.Click("port2Update_Click_1"));
+                Pick(file);
+                Assert.True(click.AsyncWaitHandle.WaitOne(10000));
+                h.Form.EndInvoke(click);
+                Assert.Equal(0, Count("bootloader wrote"));
+            }
+        }
+
         static Form WaitForBox()
         {
             Form box = null;
