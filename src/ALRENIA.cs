@@ -805,14 +805,16 @@ namespace ZALRANIX
             Byte[] inputReportBuffer = new Byte[193];
             MemSet(inputReportBuffer, 0);
             Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
-            // The only exits are a matching player byte or device turning null, so this loop can
-            // repeat indefinitely.
+            // The exits are a matching player byte, device turning null, or 20 replies without a
+            // match, which return zeros.
+            Int32 retries = 20;
             while (device != null)
             {
 
                 inputReportBuffer[0] = 0x18;
                 inputReportBuffer = get(inputReportBuffer);
                 USB_INTERNAL_PAUSE_FLAG = false;
+                retries--;
                 if (playerTemp.ToString() == inputReportBuffer[0].ToString())
                 {
                     return inputReportBuffer;
@@ -820,6 +822,7 @@ namespace ZALRANIX
                 else
                 {
                     MemSet(inputReportBuffer, 0);  
+                    if (retries == 0) { break; }
                 }
             }
             return inputReportBuffer;
@@ -877,6 +880,7 @@ namespace ZALRANIX
             Byte[] buttonData = new Byte[14];
             MemSet(inputReportBuffer, 0);
             Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
+            Int32 retries = 20;
             while (device != null)
             {
 
@@ -884,6 +888,7 @@ namespace ZALRANIX
                 inputReportBuffer = get(inputReportBuffer);
 
                 USB_INTERNAL_PAUSE_FLAG = false;
+                retries--;
                 for (Int32 i = 0; i < 13; i++)
                 {
                     buttonData[i] = inputReportBuffer[i];
@@ -897,6 +902,8 @@ namespace ZALRANIX
                 else
                 {
                     MemSet(buttonData, 0);
+                    // After 20 replies without a match, the zeroed 14-byte array.
+                    if (retries == 0) { return buttonData; }
                 }
             }
             // Reached only once device is null, and returns the raw 13-byte buffer, not the

@@ -26,7 +26,8 @@ namespace ZALRANIX
 
         /// <summary>
         /// The image held for port 1..4: the last one sent from here, else the port's own, read
-        /// once with getLCD. Null while there is none (no port, or it went away during the read).
+        /// once with getLCD. Null while there is none (no port, or it went away or did not answer
+        /// during the read).
         /// </summary>
         public byte[] getData(int player)
         {
@@ -36,8 +37,9 @@ namespace ZALRANIX
                 if (a == null || a.device == null)
                     return null;
                 byte[] reply = a.getLCD();
-                // getLCD gives up only when the port goes away; its reply is then no image.
-                if (a.device == null)
+                // getLCD gives up when the port goes away or after replies that are not the port's
+                // (byte 0 is then 0, not its player byte); its reply is then no image.
+                if (a.device == null || reply[0] == 0)
                     return null;
                 held[player] = reply.Skip(1).Take(192).ToArray();
             }

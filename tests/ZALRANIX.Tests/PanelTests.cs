@@ -313,6 +313,8 @@ namespace ZALRANIX.Tests
                 // The port answering as player 3 (byte 6, not 5): every retry fails, the reply is zeros.
                 Set(h, 2, "player", "3");
                 Assert.Equal(new byte[13], h.Ui(() => a2.getPressure()));
+                Assert.Equal(new byte[14], h.Ui(() => a2.getPadData()));
+                Assert.Equal(new byte[193], h.Ui(() => a2.getLCD()));
             }
         }
     }
