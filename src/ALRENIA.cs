@@ -845,9 +845,9 @@ namespace ZALRANIX
             USB_INTERNAL_PAUSE_FLAG = true;
             Byte[] inputReportBuffer = new Byte[129];
             MemSet(inputReportBuffer, 0);
-            // The player byte expected here is port + 3 with no ZalroViaTer adjustment. The call
-            // is skipped entirely for non-GPA devices.
-            Int32 playerTemp = devicePlayer + 3;
+            // The player byte expected here is port + 3, less ZalroViaTer as in the other get*
+            // calls. The call is skipped entirely for non-GPA devices.
+            Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
             Int32 retries = 20;
             while (device != null )
             {

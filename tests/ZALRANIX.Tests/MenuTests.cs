@@ -398,6 +398,10 @@ namespace ZALRANIX.Tests
                 Harness.WaitFor(() => second.device != null);
                 h.Click("sendJolt2_Click");
                 lock (Adapter.Received) Assert.Equal(2, Adapter.Received.Count(l => l.Contains("port 2: rumble_large")));
+                // On 4.x firmware (GPA) its per-button map answers with its player byte, 4.
+                PanelTests.Set(h, 2, "firmware", "4.0");
+                h.Ui(() => second.getInfo());
+                Assert.Equal(4, h.Ui(() => second.getPerMapData())[0]);
             }
         }
 
