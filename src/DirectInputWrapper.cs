@@ -118,11 +118,13 @@ namespace ZALRANIX{
 
 				//text to left of comma
 
+				if(readText[x].IndexOf(",") < 0){continue;}
+
 				string position =  readText[x].Substring( readText[x].IndexOf(","));
 
-				// Only the last line of the file decides the flag. A SkipCheckForZalroViaTer value of
-				// "1" clears it, and any other value or key sets it. The shared-ID prompt below
-				// runs only when the flag is true.
+				// Only the last line with a comma decides the flag (a line without one is skipped). A
+				// SkipCheckForZalroViaTer value of "1" clears it, and any other value or key sets it.
+				// The shared-ID prompt below runs only when the flag is true.
 				if(readText[x].Split(',')[0] == "SkipCheckForZalroViaTer"){if(readText[x].Split(',')[1] == "1"){skipBlisSTerCheck = false;}else{skipBlisSTerCheck = true;}}
 
 				else{skipBlisSTerCheck=true;}

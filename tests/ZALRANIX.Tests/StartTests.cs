@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,6 +40,17 @@ namespace ZALRANIX.Tests
                 // The exit follows the box; the test stops the window's thread before it.
                 h.UiThread.Abort();
                 Assert.Equal("The API could not find any LansaVio products, will now exit.", text);
+            }
+        }
+
+        [Fact]
+        public void StartReadsACfgWithABlankLine()
+        {
+            using (var h = new Harness(start: false))
+            {
+                File.WriteAllText(Path.Combine(h.Folder, "APITOOL.cfg"), "autoCheckForUpdates,0\n\nSkipCheckForZalroViaTer,0\n");
+                h.Start();
+                Assert.True(h.Control<GroupBox>("fpgb2").Enabled);
             }
         }
     }
