@@ -308,7 +308,7 @@ namespace ZALRANIX{
 
 				//if dev count is > 0 they may want to cancel the recovery scrren and re-run the ui, if edge case is true
 
-				if(DevicesFound == 4 || DevicesFound == 2 || DevicesFound == 1){f.Log("Extra devices found. ");
+				if(DevicesFound > 0){f.Log("Extra devices found. ");
 					if(MessageBox.Show("The API found extra devices attached. If these are un-flashed LansaVio ports, run recovery, otherwise continue. Run recovery?",
 						"Alert!",MessageBoxButtons.YesNo,MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No){
 							// On No, the array is returned with whatever port numbers

@@ -53,5 +53,16 @@ namespace ZALRANIX.Tests
                 Assert.True(h.Control<GroupBox>("fpgb2").Enabled);
             }
         }
+
+        [Fact]
+        public void StartWithThreeApiPortsAndAnotherDeviceOffersToContinue()
+        {
+            string third = Harness.N64Port.Replace("[port 1]\nplayer = 1", "[port 3]\nplayer = 3");
+            using (var h = new Harness(Harness.N64Port + Harness.PsxPort + third + "[port 4]\npid = 0x0A61\n"))
+            {
+                Assert.StartsWith("The API found extra devices attached.", Harness.Answer("No"));
+                Harness.WaitFor(() => h.Control<GroupBox>("fpgb3").Enabled && h.Control<TextBox>("CDinput3").Text == "N64");
+            }
+        }
     }
 }
