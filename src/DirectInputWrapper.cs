@@ -493,7 +493,7 @@ namespace ZALRANIX{
 
 	
 
-			// Dev stays null when the chosen port was not set up during Initialize.
+			// Dev stays null when the chosen port was not set up during Initialize; then nothing plays.
 			Device Dev =  null;
 
 
@@ -507,6 +507,8 @@ namespace ZALRANIX{
 			if(player == 3 && device3!=null){Dev =  device3;}
 
 			if(player == 4 && device4!=null){Dev =  device4;}
+
+			if(Dev == null){return;}
 
 
 
@@ -653,6 +655,9 @@ namespace ZALRANIX{
                 } // FFActuator
 
             } // loop axis objects
+
+            // A device without force-feedback actuators gets an effect with none.
+            if (AxisComponents == null) AxisComponents = new int[0];
 
 
 

@@ -124,19 +124,22 @@ namespace Microsoft.DirectX.DirectInput
         public void Acquire() { }
         public void Dispose() { }
 
-        /// <summary>X and Y, both force-feedback actuators.</summary>
+        /// <summary>X and Y, both force-feedback actuators, or plain axes on a port with ffb = 0.</summary>
         public IEnumerable<DeviceObjectInstance> Objects
         {
             get
             {
+                int ff = Port.Int("ffb", 1) == 0 ? 0 : (int)ObjectInstanceFlags.FFActuator;
                 return new[] {
-                    new DeviceObjectInstance { ObjectId = 0x102, Flags = (int)ObjectInstanceFlags.FFActuator, Offset = 0 },
-                    new DeviceObjectInstance { ObjectId = 0x202, Flags = (int)ObjectInstanceFlags.FFActuator, Offset = 4 } };
+                    new DeviceObjectInstance { ObjectId = 0x102, Flags = ff, Offset = 0 },
+                    new DeviceObjectInstance { ObjectId = 0x202, Flags = ff, Offset = 4 } };
             }
         }
 
+        /// <summary>None on a port with ffb = 0.</summary>
         public IEnumerable<EffectInformation> GetEffects(EffectType type)
         {
+            if (Port.Int("ffb", 1) == 0) return new EffectInformation[0];
             return new[] {
                 new EffectInformation { EffectType = 0x201, EffectGuid = new Guid("13541C20-8E33-11D0-9AD0-00A0C9A06E35"), Name = "Constant Force" },
                 new EffectInformation { EffectType = 0x203, EffectGuid = new Guid("13541C23-8E33-11D0-9AD0-00A0C9A06E35"), Name = "Sine" },

@@ -197,6 +197,21 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
+        public void AdvancedRumbleOnAPortWithoutForceFeedbackOrNotConnectedPlaysNoDirectInputEffect()
+        {
+            using (var h = new Harness(Harness.N64Port + "ffb = 0\n" + Harness.PsxPort))
+            {
+                h.Click("advancedRumbleToolStripMenuItem_Click");
+                Form r = h.Ui(() => Application.OpenForms.OfType<Rumble>().Last());
+                // Port 1 lists no force feedback; port 3 is NOT CONNECTED.
+                foreach (int i in new[] { 0, 2 })
+                    h.Ui(() => { Find<ComboBox>(r, "Effect1").SelectedIndex = 0; Find<ComboBox>(r, "playerSelect").SelectedIndex = i;
+                        Find<ComboBox>(r, "Effect1").SelectedIndex = 2; Find<Button>(r, "Test1").PerformClick(); });
+                Assert.False(h.Received("DirectInput"));
+            }
+        }
+
+        [Fact]
         public void AdvancedRumbleRepeatsUntilInfiniteIsClearedAndChecksItsValues()
         {
             using (var h = new Harness())
