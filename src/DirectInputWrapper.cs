@@ -71,7 +71,8 @@ namespace ZALRANIX{
 		private static int[] fourPlayCheck = new int[4];
 
 		/// <summary>
-		/// This is the next free slot in fourPlayCheck. It is advanced once per API device set up.
+		/// This is the next free slot in fourPlayCheck. It is advanced once per API device set up,
+		/// and each Initialize starts it and a fresh fourPlayCheck over.
 		/// </summary>
 		private static int device = 0;
 
@@ -168,6 +169,8 @@ namespace ZALRANIX{
 			if(device4!=null){f.Log("Device 4 clear");device4.Dispose();device4=null;}
 
 			f.Log("Device 4 ok");
+
+			device = 0; fourPlayCheck = new int[4];
 
 			
 

@@ -44,13 +44,15 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
-        public void StartReadsACfgWithABlankLine()
+        public void StartReadsACfgWithABlankLineAndRunsAgain()
         {
             using (var h = new Harness(start: false))
             {
                 File.WriteAllText(Path.Combine(h.Folder, "APITOOL.cfg"), "autoCheckForUpdates,0\n\nSkipCheckForZalroViaTer,0\n");
                 h.Start();
                 Assert.True(h.Control<GroupBox>("fpgb2").Enabled);
+                // A second run finds the same ports in the same slots.
+                Assert.Equal(new[] { 1, 2, 0, 0 }, h.Ui(() => DirectInputWrapper.Initialize(h.Form)));
             }
         }
 
