@@ -123,10 +123,10 @@ namespace ZALRANIX{
 
 				string position =  readText[x].Substring( readText[x].IndexOf(","));
 
-				// Only the last line with a comma decides the flag (a line without one is skipped). A
-				// SkipCheckForZalroViaTer value of "1" clears it, and any other value or key sets it.
-				// The shared-ID prompt below runs only when the flag is true.
-				if(readText[x].Split(',')[0] == "SkipCheckForZalroViaTer"){if(readText[x].Split(',')[1] == "1"){skipBlisSTerCheck = false;}else{skipBlisSTerCheck = true;}}
+				// The SkipCheckForZalroViaTer line decides the flag and ends the reading: a value of
+				// "1" clears it, any other value sets it. Any other key line before it sets it (a line
+				// without a comma is skipped). The shared-ID prompt below runs only when the flag is true.
+				if(readText[x].Split(',')[0] == "SkipCheckForZalroViaTer"){if(readText[x].Split(',')[1] == "1"){skipBlisSTerCheck = false;}else{skipBlisSTerCheck = true;}break;}
 
 				else{skipBlisSTerCheck=true;}
 
