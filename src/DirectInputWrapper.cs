@@ -223,7 +223,8 @@ namespace ZALRANIX{
 					InitializeDevice(Parent, newDevice);newDev.alreNia =true;
 
 					// Only the first device with this product ID fills the slot. A duplicate is
-					// still counted and set up but not kept.
+					// still counted and set up but not kept: it is disposed below, as is every
+					// device that is not an API port.
 					if(device1 == null &&newDevice.Properties.TypeName == "VID_16D0&PID_0D04"){device1=newDevice;f.Log("DX: device 1 added");}
 
 				}
@@ -294,6 +295,8 @@ namespace ZALRANIX{
 				if(!newDev.alreNia){devNOAPIFound = true;}
 
 				devList.Add(newDev);
+
+				if(newDevice != device1 && newDevice != device2 && newDevice != device3 && newDevice != device4){newDevice.Dispose();}
 
             }
 
