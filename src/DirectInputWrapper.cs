@@ -793,11 +793,12 @@ namespace ZALRANIX{
             {
 
                 // If the device lists several effects of this type, the last one that is created
-                // successfully is returned.
+                // successfully is returned, and each one it replaces is disposed.
                 if (DInputHelper.GetTypeCode(info.EffectType) == (int)Type)
 
                 {
 
+                    EffectObject last = FFeffect;
 
 
                     try 
@@ -871,6 +872,8 @@ namespace ZALRANIX{
 						System.Console.WriteLine(builder.ToString());
 
                     } // try to set
+
+                    if (last != null && FFeffect != last) last.Dispose();
 
 
 

@@ -147,7 +147,7 @@ namespace Microsoft.DirectX.DirectInput
         }
     }
 
-    public class EffectObject
+    public class EffectObject : IDisposable
     {
         readonly Device device;
         readonly string name;
@@ -159,6 +159,8 @@ namespace Microsoft.DirectX.DirectInput
             this.effect = effect;
             name = device.GetEffects(EffectType.All).First(e => e.EffectGuid == effectGuid).Name;
         }
+
+        public void Dispose() { }
 
         public void SetParameters(Effect e, EffectParameterFlags flags)
         {
