@@ -71,7 +71,8 @@ namespace ZALRANIX{
 		private static int[] fourPlayCheck = new int[4];
 
 		/// <summary>
-		/// This is the next free slot in fourPlayCheck. It is advanced once per API device set up.
+		/// This is the next free slot in fourPlayCheck. It is advanced once per API device set up,
+		/// and each Initialize starts it and a fresh fourPlayCheck over.
 		/// </summary>
 		private static int device = 0;
 
@@ -118,12 +119,14 @@ namespace ZALRANIX{
 
 				//text to left of comma
 
+				if(readText[x].IndexOf(",") < 0){continue;}
+
 				string position =  readText[x].Substring( readText[x].IndexOf(","));
 
-				// Only the last line of the file decides the flag. A SkipCheckForZalroViaTer value of
-				// "1" clears it, and any other value or key sets it. The shared-ID prompt below
-				// runs only when the flag is true.
-				if(readText[x].Split(',')[0] == "SkipCheckForZalroViaTer"){if(readText[x].Split(',')[1] == "1"){skipBlisSTerCheck = false;}else{skipBlisSTerCheck = true;}}
+				// The SkipCheckForZalroViaTer line decides the flag and ends the reading: a value of
+				// "1" clears it, any other value sets it. Any other key line before it sets it (a line
+				// without a comma is skipped). The shared-ID prompt below runs only when the flag is true.
+				if(readText[x].Split(',')[0] == "SkipCheckForZalroViaTer"){if(readText[x].Split(',')[1] == "1"){skipBlisSTerCheck = false;}else{skipBlisSTerCheck = true;}break;}
 
 				else{skipBlisSTerCheck=true;}
 
@@ -166,6 +169,8 @@ namespace ZALRANIX{
 			if(device4!=null){f.Log("Device 4 clear");device4.Dispose();device4=null;}
 
 			f.Log("Device 4 ok");
+
+			device = 0; fourPlayCheck = new int[4];
 
 			
 
@@ -218,7 +223,8 @@ namespace ZALRANIX{
 					InitializeDevice(Parent, newDevice);newDev.alreNia =true;
 
 					// Only the first device with this product ID fills the slot. A duplicate is
-					// still counted and set up but not kept.
+					// still counted and set up but not kept: it is disposed below, as is every
+					// device that is not an API port.
 					if(device1 == null &&newDevice.Properties.TypeName == "VID_16D0&PID_0D04"){device1=newDevice;f.Log("DX: device 1 added");}
 
 				}
@@ -290,6 +296,8 @@ namespace ZALRANIX{
 
 				devList.Add(newDev);
 
+				if(newDevice != device1 && newDevice != device2 && newDevice != device3 && newDevice != device4){newDevice.Dispose();}
+
             }
 
 			f.Log("Finished Devices.");
@@ -306,7 +314,7 @@ namespace ZALRANIX{
 
 				//if dev count is > 0 they may want to cancel the recovery scrren and re-run the ui, if edge case is true
 
-				if(DevicesFound == 4 || DevicesFound == 2 || DevicesFound == 1){f.Log("Extra devices found. ");
+				if(DevicesFound > 0){f.Log("Extra devices found. ");
 					if(MessageBox.Show("The API found extra devices attached. If these are un-flashed LansaVio ports, run recovery, otherwise continue. Run recovery?",
 						"Alert!",MessageBoxButtons.YesNo,MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No){
 							// On No, the array is returned with whatever port numbers
@@ -491,7 +499,7 @@ namespace ZALRANIX{
 
 	
 
-			// Dev stays null when the chosen port was not set up during Initialize.
+			// Dev stays null when the chosen port was not set up during Initialize; then nothing plays.
 			Device Dev =  null;
 
 
@@ -505,6 +513,8 @@ namespace ZALRANIX{
 			if(player == 3 && device3!=null){Dev =  device3;}
 
 			if(player == 4 && device4!=null){Dev =  device4;}
+
+			if(Dev == null){return;}
 
 
 
@@ -652,6 +662,9 @@ namespace ZALRANIX{
 
             } // loop axis objects
 
+            // A device without force-feedback actuators gets an effect with none.
+            if (AxisComponents == null) AxisComponents = new int[0];
+
 
 
             Effect effect = new Effect();
@@ -780,11 +793,12 @@ namespace ZALRANIX{
             {
 
                 // If the device lists several effects of this type, the last one that is created
-                // successfully is returned.
+                // successfully is returned, and each one it replaces is disposed.
                 if (DInputHelper.GetTypeCode(info.EffectType) == (int)Type)
 
                 {
 
+                    EffectObject last = FFeffect;
 
 
                     try 
@@ -858,6 +872,8 @@ namespace ZALRANIX{
 						System.Console.WriteLine(builder.ToString());
 
                     } // try to set
+
+                    if (last != null && FFeffect != last) last.Dispose();
 
 
 

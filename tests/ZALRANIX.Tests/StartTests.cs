@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,6 +40,30 @@ namespace ZALRANIX.Tests
                 // The exit follows the box; the test stops the window's thread before it.
                 h.UiThread.Abort();
                 Assert.Equal("The API could not find any LansaVio products, will now exit.", text);
+            }
+        }
+
+        [Fact]
+        public void StartReadsACfgWithABlankLineAndRunsAgain()
+        {
+            using (var h = new Harness(start: false))
+            {
+                File.WriteAllText(Path.Combine(h.Folder, "APITOOL.cfg"), "autoCheckForUpdates,0\n\nSkipCheckForZalroViaTer,0\n");
+                h.Start();
+                Assert.True(h.Control<GroupBox>("fpgb2").Enabled);
+                // A second run finds the same ports in the same slots.
+                Assert.Equal(new[] { 1, 2, 0, 0 }, h.Ui(() => DirectInputWrapper.Initialize(h.Form)));
+            }
+        }
+
+        [Fact]
+        public void StartWithThreeApiPortsAndAnotherDeviceOffersToContinue()
+        {
+            string third = Harness.N64Port.Replace("[port 1]\nplayer = 1", "[port 3]\nplayer = 3");
+            using (var h = new Harness(Harness.N64Port + Harness.PsxPort + third + "[port 4]\npid = 0x0A61\n"))
+            {
+                Assert.StartsWith("The API found extra devices attached.", Harness.Answer("No"));
+                Harness.WaitFor(() => h.Control<GroupBox>("fpgb3").Enabled && h.Control<TextBox>("CDinput3").Text == "N64");
             }
         }
     }
