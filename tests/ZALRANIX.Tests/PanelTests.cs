@@ -202,6 +202,8 @@ namespace ZALRANIX.Tests
         {
             using (var h = new Harness())
             {
+                // The held buttons are read from the port's last report: wait for the first one.
+                Harness.WaitFor(() => h.Field<ALRENIA>("alreNia1").getButtonData()[1] == 0x05);
                 h.Click("HK1_Click");
                 Assert.Equal("05 00 00", h.Port(1).Get("hotkey"));
                 Set(h, 1, "buttons", "00 00 00");
