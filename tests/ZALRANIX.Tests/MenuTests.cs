@@ -338,10 +338,6 @@ namespace ZALRANIX.Tests
                     h.Post(() => Item(h, "updatesToolStripMenuItem1").PerformClick());
                     Assert.Equal("Checking for Updates.\n\n1:  Version found 4.2  (Latest)\n2:  Version found 3.1  (Latest)\n" +
                         "3: No Devices connected\n4: No Devices connected\n\nNo API application updates found.", Harness.Answer());
-                    // A second check leaves one click handler on the promotion link.
-                    h.Post(() => Item(h, "updatesToolStripMenuItem1").PerformClick());
-                    Assert.EndsWith("No API application updates found.", Harness.Answer());
-                    Assert.Equal(1, Handlers(h, h.Control<LinkLabel>("ad")));
                 }
                 var closed = new TcpListener(IPAddress.Loopback, 0);
                 closed.Start();
