@@ -35,7 +35,7 @@ namespace ZALRANIX.Tests
             Folder = Path.Combine(Path.GetTempPath(), "zalrovia-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             foreach (string f in new[] { "APITOOL.cfg", "mappings.cfg" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(Folder, f));
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Harness).Assembly.Location), f), Path.Combine(Folder, f));
             File.WriteAllText(Path.Combine(Folder, "adapter.state"), state);
             Directory.SetCurrentDirectory(Folder);
             Adapter.Load(Path.Combine(Folder, "adapter.state"));
