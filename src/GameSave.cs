@@ -254,8 +254,9 @@ namespace ZALRANIX
             }
             memMGRlink.MemoryCard[1].blankData = false;
 
-            memMGRlink.MemoryCard[1].data[1] = (byte)calSumForInode(memMGRlink.MemoryCard[1].data);
-            memMGRlink.MemoryCard[1].data[duplicateInodePointer + 1] = (byte)calSumForInode(memMGRlink.MemoryCard[1].data);
+            byte checksum = (byte)calSumForInode(memMGRlink.MemoryCard[1].data);
+            memMGRlink.MemoryCard[1].data[1] = checksum;
+            memMGRlink.MemoryCard[1].data[duplicateInodePointer + 1] = checksum;
             // Fewer free pages than the save needs (none at all on a full card) means overflow.
             if(allocated < this.pages)        // over flow
             {
