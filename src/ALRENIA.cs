@@ -1155,7 +1155,8 @@ namespace ZALRANIX
         public bool send(Int32 length, bool continues = true)
         {
             // A busy port returns true at once, and callers' while(send) loops retry until the
-            // other transfer ends.
+            // other transfer ends. A port with no device sends nothing and ends them.
+            if (device == null) { return false; }
             if (Interlocked.CompareExchange(ref CT_IO, 1, 0) > 0) { return true; }// new command , do this so it wont spam (we cant send or receive command if an i/o is in progress)
             // Sends length + 5 bytes: send(4) sends 9 bytes, and send(128) sends 133 bytes.
             if (device.SendFeatureReport(outputReportBuffer, (length+1)+4, false)) // 65 total, 0 added for hid, 1 (or the byte array position+1 in ude on first entry, 63 more for data size)

@@ -95,6 +95,23 @@ namespace ZALRANIX.Tests
         }
 
         [Fact]
+        public void SaveModesOnAnUnpluggedPortSendsNothingUntilItIsBack()
+        {
+            using (var h = new Harness())
+            {
+                lock (Adapter.Sync) h.Port(2).Set("plugged", "0");
+                Adapter.Drop(h.Port(2), -1);
+                Harness.WaitFor(() => h.Field<ALRENIA>("alreNia2").device == null);
+                h.Click("e_save_2_Click");
+                Assert.False(h.Received("port 2: modes saved"));
+                Set(h, 2, "plugged", "1");
+                Harness.WaitFor(() => h.Control<GroupBox>("fpgb2").BackColor != Color.Red, 5000);
+                h.Click("e_save_2_Click");
+                Assert.True(h.Received("port 2: modes saved"));
+            }
+        }
+
+        [Fact]
         public void ResetPortDropsItRedAndReloadsItWhenBack()
         {
             using (var h = new Harness())
