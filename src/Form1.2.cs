@@ -818,7 +818,7 @@ namespace ZALRANIX
 
 		// Reads an Intel HEX file into a flash image (0xFF where no data record wrote); minaddress
 		// and maxaddress bound its data records, maxaddress exclusive. readHex and recoverMenu
-		// flash what it returns.
+		// flash what it returns; a line that cannot be read is reported and null returned.
 		public static byte[] readHexFile(string filename, out int minaddress, out int maxaddress){
 
 			StreamReader file=new StreamReader(filename, Encoding.ASCII);
@@ -893,6 +893,9 @@ namespace ZALRANIX
 					}
 				}
 			}
+			} catch (Exception) {
+				MessageBox.Show ("This is not a valid update file, this line could not be read: " + line);
+				return null;
 			} finally {
 				file.Close ();
 			}
@@ -961,6 +964,8 @@ namespace ZALRANIX
 
 			int minaddress, maxaddress;
 			byte[] filedata = readHexFile (filename, out minaddress, out maxaddress);
+			// A file that cannot be read flashes nothing and ends as a cancelled update.
+			if (filedata != null) {
 					if (player == 1) {
 						// The per-port update is called again for as long as it returns true. The
 						// button caption is only restored inside that loop.
@@ -986,6 +991,7 @@ namespace ZALRANIX
 
 
 				return;
+			}
 			}
 						MessageBox.Show ("You canceled the update, release the button now, wait for the green box to change, then hit ok.");
 						if (alreNia1 != null) {

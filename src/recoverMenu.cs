@@ -37,6 +37,8 @@ namespace ZALRANIX
                 return;
             int minaddress, maxaddress;
             byte[] filedata = Form1.readHexFile(fileDialog.FileName, out minaddress, out maxaddress);
+            if (filedata == null)
+                return;
             bool bb15 = deviceList.SelectedIndex >= 0 && devices[deviceList.SelectedIndex].bb15;
             ALRENIA bootloader;
             try
