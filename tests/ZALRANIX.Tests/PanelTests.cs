@@ -99,7 +99,7 @@ namespace ZALRANIX.Tests
         {
             using (var h = new Harness())
             {
-                lock (Adapter.Sync) h.Port(2).Set("plugged", "0");
+                Set(h, 2, "plugged", "0");
                 Adapter.Drop(h.Port(2), -1);
                 Harness.WaitFor(() => h.Field<ALRENIA>("alreNia2").device == null);
                 h.Click("e_save_2_Click");
