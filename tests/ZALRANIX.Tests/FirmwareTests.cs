@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ZALRANIX.Tests
 {
-    /// <summary>Job 21 (Update on a port panel, GP and GPA paths) and job 31 (the recovery window).</summary>
+    /// <summary>Update on a port panel (GP and GPA paths) and the recovery window.</summary>
     public class FirmwareTests
     {
         const string Complete = "This port is complete, please release the button now and then click OK!";

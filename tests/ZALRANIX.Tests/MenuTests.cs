@@ -14,7 +14,7 @@ using Xunit;
 
 namespace ZALRANIX.Tests
 {
-    /// <summary>The Tools and Help menus, the LCD picture and the shared-ID start (jobs 22 to 30 and 32).</summary>
+    /// <summary>The Tools and Help menus, the LCD picture and the shared-ID start.</summary>
     public class MenuTests
     {
         const string DcPort = "[port 3]\nplayer = 3\ntype = 0x10\nfirmware = 3.1\nproduct = 2\nflags = 0x50\n";

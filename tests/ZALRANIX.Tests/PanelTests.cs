@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ZALRANIX.Tests
 {
-    /// <summary>The port panels (jobs 2 to 13 of JOBS.md) and ALRENIA's calls with no caller (job 33).</summary>
+    /// <summary>The port panels and ALRENIA's calls with no caller.</summary>
     public class PanelTests
     {
         internal static void Set(Harness h, int port, string key, string value)

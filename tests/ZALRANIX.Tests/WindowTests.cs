@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ZALRANIX.Tests
 {
-    /// <summary>The windows a port panel opens: PSX, N64 range, EEPROM, Mapper, Set player (jobs 15 to 19).</summary>
+    /// <summary>The windows a port panel opens: PSX, N64 range, EEPROM, Mapper, Set player.</summary>
     public class WindowTests
     {
         const string Codes = "01 02 03 04 05 06 07 08 09 0A 0B 0C 0D 0E 0F 10 11 12 13 14 15 16 17 18";
