@@ -25,7 +25,7 @@ namespace ZALRANIX
         // poll states
         private bool USB_PAUSE_POLL_STATE=false;
         /// <summary>
-        /// While this is set, controllerDataPol drops incoming reports. Each get* request sets it
+        /// While this is set, controllerDataPoll drops incoming reports. Each get* request sets it
         /// before its feature report and clears it right after.
         /// </summary>
         private bool USB_INTERNAL_PAUSE_FLAG = false;
@@ -35,7 +35,7 @@ namespace ZALRANIX
         // button data buffers
         private Byte[] outputReportBuffer = new Byte[516];
         /// <summary>
-        /// Replaced, not copied into, by each report that controllerDataPol accepts. getButtonData
+        /// Replaced, not copied into, by each report that controllerDataPoll accepts. getButtonData
         /// returns this same reference.
         /// </summary>
         private Byte[] buttonReportBuffer = new Byte[16];
@@ -119,12 +119,12 @@ namespace ZALRANIX
                 if (devicePlayer == 3) { device = new USBDevice(0x16f0, 0xd06, null, true, 16); }
                 if (devicePlayer == 4) { device = new USBDevice(0x16f0, 0xd07, null, true, 16); }
                 mainFormClass.Log("ALRENIA : setup  port: " + devicePlayer.ToString());
-                // A 1 ms read interval makes controllerDataPol fire for nearly every report. The
+                // A 1 ms read interval makes controllerDataPoll fire for nearly every report. The
                 // tick counts there are in reports, not in time.
                 device.ReadIntervalInMillisecs = 1;
-                device.InputReportArrivedEvent += controllerDataPol;
+                device.InputReportArrivedEvent += controllerDataPoll;
                 device.StartAsyncRead();
-                device.DeviceDisconnecedEvent += dissconnected;
+                device.DeviceDisconnecedEvent += disconnected;
                 mainFormClass.Log("ALRENIA : completed  port: " + devicePlayer.ToString());
             }
             catch (Exception)
@@ -153,9 +153,9 @@ namespace ZALRANIX
         {
             return USB_POLL_MODE;
         }
-        public void setPollMode(Int32 speed)
+        public void setPollMode(Int32 mode)
         {
-            USB_POLL_MODE = speed;
+            USB_POLL_MODE = mode;
         }
         // class functions
 
@@ -449,7 +449,7 @@ namespace ZALRANIX
         }
 
         //Controller Range Selection in Analog Mode
-        public void setRangeSlection(byte bitmask)//bitmask B0=0, B1=2, B2=4, Balance=6
+        public void setRangeSelection(byte bitmask)//bitmask B0=0, B1=2, B2=4, Balance=6
         {
             MemSet(outputReportBuffer, 0);
             outputReportBuffer[0] = 0x12;
@@ -480,14 +480,14 @@ namespace ZALRANIX
         public void setForcedID(byte ID, byte save=0, bool warn=false)
         {
             
-            // Looks up this port's forceSave checkbox by name. If it is missing, l1 is null and a
+            // Looks up this port's forceSave checkbox by name. If it is missing, forceSaveBox is null and a
             // warning request would throw.
-            CheckBox l1 = mainFormClass.Controls.Find("forceSave" + devicePlayer.ToString(), true).FirstOrDefault() as CheckBox;
+            CheckBox forceSaveBox = mainFormClass.Controls.Find("forceSave" + devicePlayer.ToString(), true).FirstOrDefault() as CheckBox;
             if (ID > 0) //dont do on 'off'
             {
                 // The confirmation appears only when warn is set and the box is ticked. Declining
                 // unticks the box and sends nothing.
-                if (warn && l1.Checked) { if (MessageBox.Show("This is an advanced feature and should only be used with great caution.You cna only bring back to port with a safe mode flash. Are you sure you want to proceed?", "Alert!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) { l1.Checked = false; return; } }
+                if (warn && forceSaveBox.Checked) { if (MessageBox.Show("This is an advanced feature and should only be used with great caution.You cna only bring back to port with a safe mode flash. Are you sure you want to proceed?", "Alert!", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) { forceSaveBox.Checked = false; return; } }
             }
             MemSet(outputReportBuffer, 0);
             outputReportBuffer[0] = 0x12;
@@ -500,21 +500,13 @@ namespace ZALRANIX
         }
 
         //gpc
-        private Boolean GPA_CMD(byte High, byte Low, byte Action1, byte action2, byte count, Byte[] dataBuffer, Int32 startAddr, Int32 endAddr, TextBox updateBox = null, recoverMenu win = null)
+        private Boolean GPA_CMD(byte addrLow, byte addrHigh, byte Action1, byte action2, byte count, Byte[] dataBuffer, Int32 startAddr, Int32 endAddr, TextBox updateBox = null, recoverMenu win = null)
         {
-            // The 0xff fill is replaced by a new zeroed array on the next line, so unused bytes go
-            // out as zero.
-            Byte[] tmpBuf = new byte[(65)];
-
-            for (Int32 d = 0; d < 65; d++)
-            {
-                tmpBuf[d] = 0xff;
-            }
-            tmpBuf = new Byte[65];
+            Byte[] tmpBuf = new Byte[65];
             tmpBuf[0] = 0;
             tmpBuf[1] = 3;
-            tmpBuf[2] = High;
-            tmpBuf[3] = Low;
+            tmpBuf[2] = addrLow;
+            tmpBuf[3] = addrHigh;
             tmpBuf[4] = Action1;
             tmpBuf[5] = action2;
             tmpBuf[6] = count;
@@ -545,10 +537,10 @@ namespace ZALRANIX
 
         public Boolean update(Byte[] dataBuffer, Int32 startAddr, Int32 endAddr, TextBox updateBox = null, recoverMenu win = null)
         {
-            Button blah=null;
+            Button updateButton=null;
             // With InfoBox present, progress is drawn on this port's "port<N>Update" button.
             // Otherwise text goes to updateBox, but only when win is also given.
-            if (InfoBox != null) {InfoBox.Text = "Updating port : " + devicePlayer.ToString() + " ..."; mainFormClass.Update(); blah = mainFormClass.Controls.Find("port" + devicePlayer.ToString()+"Update", true).FirstOrDefault() as Button; Color old = blah.BackColor; }
+            if (InfoBox != null) {InfoBox.Text = "Updating port : " + devicePlayer.ToString() + " ..."; mainFormClass.Update(); updateButton = mainFormClass.Controls.Find("port" + devicePlayer.ToString()+"Update", true).FirstOrDefault() as Button; }
             else
             {
                 if (win != null)
@@ -559,7 +551,6 @@ namespace ZALRANIX
 
             }
             if (device == null) { Console.WriteLine("The Adapter is not in Update mode. Was the button released? Please keep the button down until it is finished."); return false; }
-            Int32 timeout = 0;
             // * Sanitize start and end addresses.
             //  First "round" the address down to nearest 128 byte boundary
             //  and the address up nearest 128 byte boundary (so after this
@@ -595,8 +586,8 @@ namespace ZALRANIX
                     Int32 percentage = startAddr / 128;
                     if (InfoBox != null)
                     {
-                        blah.BackColor = Color.FromArgb(percentage, percentage, percentage); blah.Update();
-                        blah.UseVisualStyleBackColor = true;
+                        updateButton.BackColor = Color.FromArgb(percentage, percentage, percentage); updateButton.Update();
+                        updateButton.UseVisualStyleBackColor = true;
                     }
                     else
                     {
@@ -632,8 +623,8 @@ namespace ZALRANIX
                 Int32 percentage = startAddr / 128;
                 if (InfoBox != null)
                 {
-                    blah.BackColor = Color.FromArgb(percentage, percentage, percentage); blah.Update();
-                    blah.UseVisualStyleBackColor = true;
+                    updateButton.BackColor = Color.FromArgb(percentage, percentage, percentage); updateButton.Update();
+                    updateButton.UseVisualStyleBackColor = true;
                 }
                 else
                 {
@@ -643,7 +634,7 @@ namespace ZALRANIX
                         win.Update();
                     }
                 }
-                outputReportBuffer[0] = (Byte)0x02;
+                outputReportBuffer[0] = 0x02;
                 // Address is little-endian in bytes 1 and 2; byte 3 stays as left in the buffer.
                 // Page data starts at offset 4.
                 outputReportBuffer[1] = (Byte)startAddr;
@@ -724,7 +715,7 @@ namespace ZALRANIX
 
             // Each get* reply is matched on its player byte, which is port + 3. Example: port 2
             // expects 5. A mismatched or busy reply is zeroed and tried again.
-            Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
+            Int32 expectedPlayer = devicePlayer + 3 - ZalroViaTer;
 
             Int32 retries = 20;
             while (device != null)
@@ -736,7 +727,7 @@ namespace ZALRANIX
                 retries--;
                 // A match is only accepted while retries is above 0. Byte 2 equal to 4 marks the
                 // device as GPA for the rest of the session, until a normal reconnect clears it.
-                if (retries>0 && playerTemp.ToString() == inputReportBuffer[3].ToString())
+                if (retries>0 && expectedPlayer.ToString() == inputReportBuffer[3].ToString())
                 {
                     playerType = inputReportBuffer[0];
                     if (inputReportBuffer[2] == 4) { GPA = true; }
@@ -751,7 +742,7 @@ namespace ZALRANIX
                 // all-zero buffer.
                 if (error_count > 10)
                 {
-                    Console.WriteLine("Timerout waiting for get info, player:" + playerTemp.ToString());
+                    Console.WriteLine("Timerout waiting for get info, player:" + expectedPlayer.ToString());
                     break;
                 }
 
@@ -766,7 +757,7 @@ namespace ZALRANIX
             Byte[] inputReportBuffer = new Byte[48];
             MemSet(inputReportBuffer, 0);
             Int32 error_count = 10;
-            Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
+            Int32 expectedPlayer = devicePlayer + 3 - ZalroViaTer;
             while (device != null)
             {
 
@@ -775,7 +766,7 @@ namespace ZALRANIX
                 // size.
                 inputReportBuffer = get(inputReportBuffer);
                 USB_INTERNAL_PAUSE_FLAG = false;
-                if (playerTemp.ToString() == inputReportBuffer[1].ToString())
+                if (expectedPlayer.ToString() == inputReportBuffer[1].ToString())
                 {
                     productType = inputReportBuffer[10];
                     // Byte 10 of the EEPROM reply is the product type used to pick the image on
@@ -804,7 +795,7 @@ namespace ZALRANIX
             USB_INTERNAL_PAUSE_FLAG = true;
             Byte[] inputReportBuffer = new Byte[193];
             MemSet(inputReportBuffer, 0);
-            Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
+            Int32 expectedPlayer = devicePlayer + 3 - ZalroViaTer;
             // The exits are a matching player byte, device turning null, or 20 replies without a
             // match, which return zeros.
             Int32 retries = 20;
@@ -815,7 +806,7 @@ namespace ZALRANIX
                 inputReportBuffer = get(inputReportBuffer);
                 USB_INTERNAL_PAUSE_FLAG = false;
                 retries--;
-                if (playerTemp.ToString() == inputReportBuffer[0].ToString())
+                if (expectedPlayer.ToString() == inputReportBuffer[0].ToString())
                 {
                     return inputReportBuffer;
                 }
@@ -847,7 +838,7 @@ namespace ZALRANIX
             MemSet(inputReportBuffer, 0);
             // The player byte expected here is port + 3, less ZalroViaTer as in the other get*
             // calls. The call is skipped entirely for non-GPA devices.
-            Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
+            Int32 expectedPlayer = devicePlayer + 3 - ZalroViaTer;
             Int32 retries = 20;
             while (device != null )
             {
@@ -857,7 +848,7 @@ namespace ZALRANIX
 
                 USB_INTERNAL_PAUSE_FLAG = false;
                 retries--;
-                if (playerTemp.ToString() == inputReportBuffer[0].ToString())
+                if (expectedPlayer.ToString() == inputReportBuffer[0].ToString())
                 {
                     return inputReportBuffer;
                 }
@@ -879,7 +870,7 @@ namespace ZALRANIX
             // That is the shape returned on a match.
             Byte[] buttonData = new Byte[14];
             MemSet(inputReportBuffer, 0);
-            Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
+            Int32 expectedPlayer = devicePlayer + 3 - ZalroViaTer;
             Int32 retries = 20;
             while (device != null)
             {
@@ -895,7 +886,7 @@ namespace ZALRANIX
                 }
                 buttonData[0] = 1;
                 buttonData[13] = 0;
-                if (playerTemp.ToString() == inputReportBuffer[0].ToString())
+                if (expectedPlayer.ToString() == inputReportBuffer[0].ToString())
                 {
                     return buttonData;
                 }
@@ -916,7 +907,7 @@ namespace ZALRANIX
             USB_INTERNAL_PAUSE_FLAG = true;
             Byte[] inputReportBuffer = new Byte[13];
             MemSet(inputReportBuffer, 0);
-            Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
+            Int32 expectedPlayer = devicePlayer + 3 - ZalroViaTer;
             Int32 retries = 20;
             while (device != null)
             {
@@ -926,7 +917,7 @@ namespace ZALRANIX
                 
                 USB_INTERNAL_PAUSE_FLAG = false;
                 retries--;
-                if (playerTemp.ToString() == inputReportBuffer[0].ToString())
+                if (expectedPlayer.ToString() == inputReportBuffer[0].ToString())
                 {
                     return inputReportBuffer;
                 }
@@ -945,7 +936,7 @@ namespace ZALRANIX
             USB_INTERNAL_PAUSE_FLAG = true;
             Byte[] inputReportBuffer = new Byte[256];
             MemSet(inputReportBuffer, 0);
-            Int32 playerTemp = devicePlayer + 3 - ZalroViaTer;
+            Int32 expectedPlayer = devicePlayer + 3 - ZalroViaTer;
             Int32 retries = 20;
             while (device != null)
             {
@@ -954,13 +945,13 @@ namespace ZALRANIX
 
                 USB_INTERNAL_PAUSE_FLAG = false;
                 // drop buffer[1] and shift all once over
-                if (inputReportBuffer[2] > 0 && inputReportBuffer[1] == (Byte)use && playerTemp.ToString() == inputReportBuffer[0].ToString())
+                if (inputReportBuffer[2] > 0 && inputReportBuffer[1] == (Byte)use && expectedPlayer.ToString() == inputReportBuffer[0].ToString())
                 {
                     List<Byte> finalBuffer = new List<Byte>(inputReportBuffer);
                     finalBuffer.RemoveAt(1);//drop 1, left items(1+)
                     return finalBuffer.ToArray();
                 }
-                else if (inputReportBuffer[1] ==0 && playerTemp.ToString() == inputReportBuffer[0].ToString()) { MemSet(inputReportBuffer, 0); return inputReportBuffer; }
+                else if (inputReportBuffer[1] ==0 && expectedPlayer.ToString() == inputReportBuffer[0].ToString()) { MemSet(inputReportBuffer, 0); return inputReportBuffer; }
                 else
                 {
                     retries--;
@@ -1007,7 +998,7 @@ namespace ZALRANIX
         // updates buttonReportBuffer
         // polls anything else as needed
         // NOTHING ELSE SHOULD GET A PADDATA packet
-        public void controllerDataPol(object s, ReportEventArgs a)
+        public void controllerDataPoll(object s, ReportEventArgs a)
         {
             // This handler runs on the reader's callback, not the UI thread, and the flags are
             // plain fields. A pause seen here only skips this one report.
@@ -1044,7 +1035,7 @@ namespace ZALRANIX
         }
 
         // a device was removed
-        public void dissconnected(object s, EventArgs a)
+        public void disconnected(object s, EventArgs a)
         {
             Console.WriteLine("device 1 removed");
             // Marks the port on the form first, then unhooks both events before Dispose so no
@@ -1053,8 +1044,8 @@ namespace ZALRANIX
             if (device != null)
             {
                 device.StopAsyncRead();
-                device.InputReportArrivedEvent -= controllerDataPol;
-                device.DeviceDisconnecedEvent -= dissconnected;
+                device.InputReportArrivedEvent -= controllerDataPoll;
+                device.DeviceDisconnecedEvent -= disconnected;
                 device.Dispose();
                 device = null;
             }
@@ -1082,24 +1073,24 @@ namespace ZALRANIX
         // could be faked as the python can use an identical vid
         private void waitForController(object sender, EventArgs e)
         {
-            USBDevice bootloaderFinder = null;
+            USBDevice controllerFinder = null;
             try
             {
-                //bootloader finder
-                bootloaderFinder = new USBDevice(0x16f0, (ushort)(3331 + devicePlayer - ZalroViaTer), null, true, 16);
+                //controller finder
+                controllerFinder = new USBDevice(0x16f0, (ushort)(3331 + devicePlayer - ZalroViaTer), null, true, 16);
             }
             catch(Exception){ }
             // In update mode, a device that no longer reports a product string is treated as gone
             // and released, so the lines below can reopen it.
             if (updateMode == 1 && device != null && device.GetProductString() == null) { device.Dispose(); device = null; }// just disco
             // Nothing to do while a device is open, but the finder's handle is closed. Port 0 is never reopened here.
-            if (device != null || devicePlayer == 0) { if (bootloaderFinder != null) { bootloaderFinder.Dispose(); } return; }
+            if (device != null || devicePlayer == 0) { if (controllerFinder != null) { controllerFinder.Dispose(); } return; }
             // check for update mode
             try
             {
                 // The throw jumps to the catch below, which sets up the normal device. A present
                 // controller therefore wins over the update-mode check.
-                if (bootloaderFinder != null) { throw new InvalidOperationException("Trigger error to find the device and set it up"); }
+                if (controllerFinder != null) { throw new InvalidOperationException("Trigger error to find the device and set it up"); }
                 if (GPA)
                 {
                     device = new USBDevice(0x16f0, 0x4fb, null, true, 16);
@@ -1110,12 +1101,12 @@ namespace ZALRANIX
                 }
                 // The form is told about update mode before updateMode is set. The block at the
                 // end then skips polling setup.
-                mainFormClass.UpdatetMode(this);
+                mainFormClass.UpdateMode(this);
                 updateMode = 1;
             }
             catch (Exception)//ooposite here as we now attempt to catch a connected device insted of a bootloader device
             {
-                if (bootloaderFinder != null) { bootloaderFinder.Dispose(); }
+                if (controllerFinder != null) { controllerFinder.Dispose(); }
                 // if not update mode, search for controllers
                 try
                 {
@@ -1144,9 +1135,9 @@ namespace ZALRANIX
                 {
                     // Handlers are added only after init, so reports do not reach the form while
                     // it reloads the port.
-                    device.InputReportArrivedEvent += controllerDataPol;
+                    device.InputReportArrivedEvent += controllerDataPoll;
                     device.StartAsyncRead();
-                    device.DeviceDisconnecedEvent += dissconnected;
+                    device.DeviceDisconnecedEvent += disconnected;
                 }
             }
         }

@@ -205,7 +205,7 @@ namespace ZALRANIX
         }
 
         /// <summary>The port answers as its bootloader: panel light yellow.</summary>
-        public void UpdatetMode(ALRENIA a)
+        public void UpdateMode(ALRENIA a)
         {
             onWindowThread(() => panel(a.getDevicePlayer()).BackColor = Color.LightYellow);
         }

@@ -5,7 +5,7 @@ namespace ZALRANIX
 {
     /// <summary>
     /// N64 stick range of one port (Form1.n64RangeN_Click): Set sends the chosen range with
-    /// ALRENIA.setRangeSlection, bitmask B0 = 0, B1 = 2, B2 = 4, Balance = 6 (item index * 2).
+    /// ALRENIA.setRangeSelection, bitmask B0 = 0, B1 = 2, B2 = 4, Balance = 6 (item index * 2).
     /// </summary>
     public partial class n64Range : Form
     {
@@ -21,7 +21,7 @@ namespace ZALRANIX
 
         void setRange_Click(object sender, EventArgs e)
         {
-            device.setRangeSlection((byte)(range.SelectedIndex * 2));
+            device.setRangeSelection((byte)(range.SelectedIndex * 2));
         }
     }
 }

@@ -272,7 +272,7 @@ namespace ZALRANIX.Tests
                 // panel is red (dropped) or light yellow (update mode), reported once it is back.
                 var a1 = h.Field<ALRENIA>("alreNia1");
                 h.Click("pause1_Click");
-                foreach (string mark in new[] { "Mark", "UpdatetMode", "UnMark" })
+                foreach (string mark in new[] { "Mark", "UpdateMode", "UnMark" })
                 {
                     h.Call(mark, a1);
                     Set(h, 1, "loose", "1");
