@@ -15,9 +15,9 @@ namespace ZALRANIX
         public memManager memMGRlink;
         public int pages;
         public Button _btn;
-        public string origian;
+        public string origin;
         public int StartPage;
-        public int savesFountInNote;
+        public int savesFoundInNote;
         public bool blankData;
 
         public byte[] data;
@@ -39,8 +39,7 @@ namespace ZALRANIX
                 // bytes per entry from offset 10 up to 256. The walk starts at the save's own entry
                 // (its start page) and follows the chain; the end marker 1 (or any entry outside the
                 // data pages) stops it.
-                int inodeLocation = (int)(memMGRlink.MemoryCard[1].data[j] << 8 | memMGRlink.MemoryCard[1].data[j + 1]);
-                block = inodeLocation;
+                block = memMGRlink.MemoryCard[1].data[j] << 8 | memMGRlink.MemoryCard[1].data[j + 1];
 
                 // Writing 0x0003 marks the entry as a free page; the duplicate table at offset
                 // 256 gets the same value so both copies stay equal.
@@ -155,8 +154,7 @@ namespace ZALRANIX
         }
         public GameSave getGameSaveClass()
         {
-            GameSave data = new GameSave();
-            return data;
+            return new GameSave();
         }
         private void CopyTo(object sender, EventArgs e)
         {
@@ -218,30 +216,30 @@ namespace ZALRANIX
                     // new chain, which starts at that entry's own page (entry j / 2).
                     if (memMGRlink.MemoryCard[1].blankData || indValue == 3)
                     {
-                        int decimalIndeValue = j / 2;
-                        copyPageNumber = decimalIndeValue;
-                        decimalIndeValue++; //Start on first save
+                        int page = j / 2;
+                        copyPageNumber = page;
+                        page++; //Start on first save
                         if (memMGRlink.MemoryCard[1].blankData)          //If the card is empty
                         {
                             // On a blank card the chain starts at page 6.
-                            copyPageNumber = decimalIndeValue = 6;
+                            copyPageNumber = page = 6;
                         }
 
                         // A save of N pages links each page to the next free one (0x0003) and
                         // ends with 0x0001; allocated counts the pages taken.
                         int h = j;
                         allocated = 1;
-                        while (allocated < this.pages && decimalIndeValue < 128)
+                        while (allocated < this.pages && page < 128)
                         {
-                            if ((memMGRlink.MemoryCard[1].data[decimalIndeValue * 2 + 1] | memMGRlink.MemoryCard[1].data[decimalIndeValue * 2] << 8) != 3) { decimalIndeValue++; continue; }
-                            memMGRlink.MemoryCard[1].data[h + 1] = (byte)(decimalIndeValue);
-                            memMGRlink.MemoryCard[1].data[h] = (byte)(decimalIndeValue >> 8);
+                            if ((memMGRlink.MemoryCard[1].data[page * 2 + 1] | memMGRlink.MemoryCard[1].data[page * 2] << 8) != 3) { page++; continue; }
+                            memMGRlink.MemoryCard[1].data[h + 1] = (byte)(page);
+                            memMGRlink.MemoryCard[1].data[h] = (byte)(page >> 8);
 
-                            memMGRlink.MemoryCard[1].data[duplicateInodePointer + (h) + 1] = (byte)(decimalIndeValue);       //dup
-                            memMGRlink.MemoryCard[1].data[duplicateInodePointer + (h)] = (byte)(decimalIndeValue >> 8);      //dup
+                            memMGRlink.MemoryCard[1].data[duplicateInodePointer + (h) + 1] = (byte)(page);       //dup
+                            memMGRlink.MemoryCard[1].data[duplicateInodePointer + (h)] = (byte)(page >> 8);      //dup
 
-                            h = decimalIndeValue * 2;
-                            decimalIndeValue++;
+                            h = page * 2;
+                            page++;
                             allocated++;
 
                         }
@@ -263,10 +261,10 @@ namespace ZALRANIX
                 error = 2;
             }
 
-            int locationOfFormListing = -1;
+            int locationOfSourceNote = -1;
             if (memMGRlink.MemoryCard[2].blankData)
             {
-                locationOfFormListing = 0;
+                locationOfSourceNote = 0;
                 copyPageNumber = 5;
                 memMGRlink.MemoryCard[2].blankData = false;
             }
@@ -277,12 +275,12 @@ namespace ZALRANIX
                 if (Convert.ToChar(copyDataTwo[i]) == this.code[0] && Convert.ToChar(copyDataTwo[i + 1]) == this.code[1] && Convert.ToChar(copyDataTwo[i + 2]) == this.code[2]
                 && Convert.ToChar(copyDataTwo[i + 3]) == this.code[3] && Convert.ToChar(copyDataTwo[i + 4]) == this.code[4] && Convert.ToChar(copyDataTwo[i + 5]) == this.code[5])
                 {
-                    locationOfFormListing = i;
+                    locationOfSourceNote = i;
                     break;
                 }
             }
 
-            if (locationOfFormListing == -1)
+            if (locationOfSourceNote == -1)
             {
                 error = 3;
             }
@@ -297,7 +295,7 @@ namespace ZALRANIX
                     {
                         for (int j2 = 0; j2 < 32; j2++)
                         {
-                            memMGRlink.MemoryCard[2].data[i + j2] = copyDataTwo[(locationOfFormListing) + j2];
+                            memMGRlink.MemoryCard[2].data[i + j2] = copyDataTwo[(locationOfSourceNote) + j2];
                         }
                         // Bytes 6–7 of the note hold the save's starting page, high byte first.
                         memMGRlink.MemoryCard[2].data[i + 7] = (byte)copyPageNumber;
@@ -380,7 +378,7 @@ namespace ZALRANIX
         private void Reload(object sender, EventArgs e)
         {
             memMGRlink.changeGroup(this.side);
-            n64ToolLink.getN64Data(this.origian, 0, this.pages, this._btn.Text, this.code, this, null);
+            n64ToolLink.getN64Data(this.origin, 0, this.pages, this._btn.Text, this.code, this, null);
         }
         }
 

@@ -233,7 +233,7 @@ namespace ZALRANIX
         private void Add(string text, string code, int start, int pages, byte[] data, string origin, bool crc)
         {
             GameSave save = new GameSave { code = code, side = manager.Side, n64ToolLink = this, memMGRlink = manager, pages = pages,
-                origian = origin, StartPage = start, data = data, CRC = crc, _btn = new Button { Text = text } };
+                origin = origin, StartPage = start, data = data, CRC = crc, _btn = new Button { Text = text } };
             // At 8.25 pt Mono draws no text on a button of _Block_height (20) pixels; 8 pt fits.
             save._btn.Font = new Font(save._btn.Font.FontFamily, 8f);
             manager.MemoryCard.Add(save);

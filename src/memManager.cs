@@ -186,7 +186,7 @@ namespace ZALRANIX
                 data[0] = 1; data[1] = 0; data[2] = 0;
                 _tmpDevice.sendData(data, 1);
                 data = _tmpDevice.getData(1);
-                if (data[4] != (int)1) //don't check n64 mic
+                if (data[4] != 1) //don't check n64 mic
                 {
                     MessageBox.Show("No card found!");
                     return false;
@@ -248,15 +248,15 @@ namespace ZALRANIX
         {
             // 141 byte request. Byte 5 carries ID, and the 128 bytes from index 11 are
             // zero-filled.
-            byte[] tmp = new byte[141];
-            tmp[0] = 140; tmp[1] = 129; tmp[2] = 0x52;
-            tmp[3] = 0; tmp[4] = 0; tmp[5] = (byte)ID;
-            tmp[6] = 0; tmp[7] = 0; tmp[8] = 0;
-            tmp[9] = 0; tmp[10] = 0;
-            for (int i = 0; i < 128; i++) tmp[11 + i] = 0;
-            tmp[138] = 0; tmp[139] = 0;
+            byte[] request = new byte[141];
+            request[0] = 140; request[1] = 129; request[2] = 0x52;
+            request[3] = 0; request[4] = 0; request[5] = (byte)ID;
+            request[6] = 0; request[7] = 0; request[8] = 0;
+            request[9] = 0; request[10] = 0;
+            for (int i = 0; i < 128; i++) request[11 + i] = 0;
+            request[138] = 0; request[139] = 0;
 
-            _groupLeftDevice.sendData(tmp, 1);
+            _groupLeftDevice.sendData(request, 1);
             return _groupLeftDevice.getData(1);
         }
 
@@ -746,10 +746,10 @@ namespace ZALRANIX
             if (data == null) return false;
 
             //Access the dialog in order to save on a directory - allow user to point
-            SaveFileDialog openSave = new SaveFileDialog { Filter = "N64 MPK Files|*.mpk" };
+            SaveFileDialog saveDialog = new SaveFileDialog { Filter = "N64 MPK Files|*.mpk" };
             string path = "";
-            if (openSave.ShowDialog() == DialogResult.OK)
-                path = openSave.FileName;
+            if (saveDialog.ShowDialog() == DialogResult.OK)
+                path = saveDialog.FileName;
 
             if (path == "")
                 return false;
