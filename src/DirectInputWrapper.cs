@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 
 
-using System.Text;
 
 using System.Windows.Forms;
 
@@ -74,7 +73,7 @@ namespace ZALRANIX{
 		/// This is the next free slot in fourPlayCheck. It is advanced once per API device set up,
 		/// and each Initialize starts it and a fresh fourPlayCheck over.
 		/// </summary>
-		private static int device = 0;
+		private static int nextSlot = 0;
 
 		static Form1 f;
 
@@ -106,12 +105,10 @@ namespace ZALRANIX{
 
 			//BlisSTer config
 
-			bool skipBlisSTerCheck = false;
+			bool runBlisSTerCheck = false;
 
 			// ReadAllLines throws if APITOOL.cfg is missing from the working directory.
 			string[] readText = System.IO.File.ReadAllLines("APITOOL.cfg");
-
-			readText=readText.Take(readText.Length).ToArray();	
 
 			for (int x=0; x<readText.Count();x++){
 
@@ -121,14 +118,12 @@ namespace ZALRANIX{
 
 				if(readText[x].IndexOf(",") < 0){continue;}
 
-				string position =  readText[x].Substring( readText[x].IndexOf(","));
-
 				// The SkipCheckForZalroViaTer line decides the flag and ends the reading: a value of
 				// "1" clears it, any other value sets it. Any other key line before it sets it (a line
 				// without a comma is skipped). The shared-ID prompt below runs only when the flag is true.
-				if(readText[x].Split(',')[0] == "SkipCheckForZalroViaTer"){if(readText[x].Split(',')[1] == "1"){skipBlisSTerCheck = false;}else{skipBlisSTerCheck = true;}break;}
+				if(readText[x].Split(',')[0] == "SkipCheckForZalroViaTer"){if(readText[x].Split(',')[1] == "1"){runBlisSTerCheck = false;}else{runBlisSTerCheck = true;}break;}
 
-				else{skipBlisSTerCheck=true;}
+				else{runBlisSTerCheck=true;}
 
 			}
 
@@ -170,7 +165,7 @@ namespace ZALRANIX{
 
 			f.Log("Device 4 ok");
 
-			device = 0; fourPlayCheck = new int[4];
+			nextSlot = 0; fourPlayCheck = new int[4];
 
 			
 
@@ -332,9 +327,7 @@ namespace ZALRANIX{
 					// port is usable.
 					fourPlayCheck[0]=-1; fourPlayCheck[1]=-1; fourPlayCheck[2]=-1;fourPlayCheck[3]=-1;
 
-					recoverMenu frm2 = new recoverMenu(devList, Parent);
-
-					frm2.Show();
+					new recoverMenu(devList, Parent).Show();
 
 					return fourPlayCheck;
 
@@ -350,7 +343,7 @@ namespace ZALRANIX{
 
 			//same ID. w need to prompt them for an option 
 
-			if(device1 != null && device1.Properties.ProductName.Contains(".") && skipBlisSTerCheck && DevicesFound == 2 && device1.Properties.ProductName.Split('.')[1] == "1" && device2 == null)
+			if(device1 != null && device1.Properties.ProductName.Contains(".") && runBlisSTerCheck && DevicesFound == 2 && device1.Properties.ProductName.Split('.')[1] == "1" && device2 == null)
 
 			{
 
@@ -400,45 +393,45 @@ namespace ZALRANIX{
 
 			if(Dev.Properties.TypeName == "VID_16D0&PID_0D04"){
 
-				// Slots are filled in detection order, so fourPlayCheck[device] holds the port
+				// Slots are filled in detection order, so fourPlayCheck[nextSlot] holds the port
 				// number (1..4) of the n-th API device found, not the port's own slot.
-				fourPlayCheck[device]=1;
+				fourPlayCheck[nextSlot]=1;
 
 				// The panel is found by name anywhere under Parent. FirstOrDefault returns null if
 				// no control with that name exists.
 				Parent.Controls.Find("fpgb1",true).FirstOrDefault().Enabled = true;//this was the line requred to enable the but at start up 
 
-				device++;
+				nextSlot++;
 
 			}
 
 			else if(Dev.Properties.TypeName == "VID_16D0&PID_0D05"){
 
-				fourPlayCheck[device]=2;
+				fourPlayCheck[nextSlot]=2;
 
 				Parent.Controls.Find("fpgb2",true).FirstOrDefault().Enabled = true;
 
-				device++;
+				nextSlot++;
 
 			}
 
 			else if(Dev.Properties.TypeName == "VID_16D0&PID_0D06"){
 
-				fourPlayCheck[device]=3;
+				fourPlayCheck[nextSlot]=3;
 
 				Parent.Controls.Find("fpgb3",true).FirstOrDefault().Enabled = true;
 
-				device++;
+				nextSlot++;
 
 			}
 
 			else if(Dev.Properties.TypeName == "VID_16D0&PID_0D07"){
 
-				fourPlayCheck[device]=4;
+				fourPlayCheck[nextSlot]=4;
 
 				Parent.Controls.Find("fpgb4",true).FirstOrDefault().Enabled = true;
 
-				device++;
+				nextSlot++;
 
 			}
 
@@ -548,7 +541,7 @@ namespace ZALRANIX{
 
 					}
 
-					catch (Exception e ){StringBuilder builder = new StringBuilder();builder.Append(e.ToString());Console.WriteLine(builder.ToString());}
+					catch (Exception e ){Console.WriteLine(e.ToString());}
 
 				}
 
@@ -592,7 +585,7 @@ namespace ZALRANIX{
 
 					}
 
-					catch (Exception ex){StringBuilder builder = new StringBuilder();builder.Append(ex.ToString());Console.WriteLine(builder.ToString());}
+					catch (Exception ex){Console.WriteLine(ex.ToString());}
 
 				}
 
@@ -724,19 +717,17 @@ namespace ZALRANIX{
 
 		//make effect type for the appropriate device
 
-		Device Dev =  null;
-
 		if(motor==1)
 
 			{
 
-			if(player == 1 && device1!=null){Dev =  device1;return InitializeForce(Dev,EffectType.ConstantForce, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
+			if(player == 1 && device1!=null){return InitializeForce(device1,EffectType.ConstantForce, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
 
-			if(player == 2 && device2!=null){Dev =  device2;return InitializeForce(Dev,EffectType.ConstantForce, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
+			if(player == 2 && device2!=null){return InitializeForce(device2,EffectType.ConstantForce, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
 
-			if(player == 3 && device3!=null){Dev =  device3;return InitializeForce(Dev,EffectType.ConstantForce, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
+			if(player == 3 && device3!=null){return InitializeForce(device3,EffectType.ConstantForce, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
 
-			if(player == 4 && device4!=null){Dev =  device4;return InitializeForce(Dev,EffectType.ConstantForce, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
+			if(player == 4 && device4!=null){return InitializeForce(device4,EffectType.ConstantForce, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
 
 			}
 
@@ -746,13 +737,13 @@ namespace ZALRANIX{
 
 			{
 
-			if(player == 1 && device1!=null){Dev =  device1;return InitializeForce(Dev,EffectType.Periodic, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
+			if(player == 1 && device1!=null){return InitializeForce(device1,EffectType.Periodic, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
 
-			if(player == 2 && device2!=null){Dev =  device2;return InitializeForce(Dev,EffectType.Periodic, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
+			if(player == 2 && device2!=null){return InitializeForce(device2,EffectType.Periodic, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
 
-			if(player == 3 && device3!=null){Dev =  device3;return InitializeForce(Dev,EffectType.Periodic, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
+			if(player == 3 && device3!=null){return InitializeForce(device3,EffectType.Periodic, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
 
-			if(player == 4 && device4!=null){Dev =  device4;return InitializeForce(Dev,EffectType.Periodic, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
+			if(player == 4 && device4!=null){return InitializeForce(device4,EffectType.Periodic, EffectFlags.Spherical | EffectFlags.ObjectOffsets);}
 
 
 
@@ -865,11 +856,7 @@ namespace ZALRANIX{
 
                     {
 
-                        StringBuilder builder = new StringBuilder();
-
-                        builder.Append(ex.ToString());
-
-						System.Console.WriteLine(builder.ToString());
+						System.Console.WriteLine(ex.ToString());
 
                     } // try to set
 

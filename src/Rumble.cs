@@ -15,7 +15,7 @@ namespace ZALRANIX
         ALRENIA player3;
         ALRENIA player4;
         Timer timer_strong = new Timer();
-        Timer timer_week = new Timer();
+        Timer timer_weak = new Timer();
         /// <summary>
         /// Static, so every open Rumble window shares the same two effect objects. The latest
         /// Effect1 or Effect2 change in any window replaces them.
@@ -26,13 +26,13 @@ namespace ZALRANIX
         /// <summary>
         /// The four arguments are ports 1 to 4 in order.
         /// </summary>
-        public Rumble(ALRENIA _a, ALRENIA _b, ALRENIA _c, ALRENIA _d)
+        public Rumble(ALRENIA port1, ALRENIA port2, ALRENIA port3, ALRENIA port4)
         {
             InitializeComponent();
-            player1 = _a;
-            player2 = _b;
-            player3 = _c;
-            player4 = _d;
+            player1 = port1;
+            player2 = port2;
+            player3 = port3;
+            player4 = port4;
             // One entry is always added per port, even an empty one, so a list index always equals
             // port number minus one. The handlers below rely on this.
             if (player1 != null)
@@ -65,8 +65,8 @@ namespace ZALRANIX
             // every 100 ms until stopped.
             timer_strong.Tick += new EventHandler(TimeLoop1);
             timer_strong.Interval = 100;
-            timer_week.Tick += new EventHandler(TimeLoop2);
-            timer_week.Interval = 100;
+            timer_weak.Tick += new EventHandler(TimeLoop2);
+            timer_weak.Interval = 100;
 
             Strength.Text = "255";
             Time.Text = "10";
@@ -460,12 +460,12 @@ namespace ZALRANIX
         {
             if (infL.Checked == true)
             {
-                if (timer_week.Enabled)
+                if (timer_weak.Enabled)
                 {
-                    timer_week.Stop();
+                    timer_weak.Stop();
                 }
                 else
-                    timer_week.Start();
+                    timer_weak.Start();
             }
             else
             {
@@ -520,7 +520,7 @@ namespace ZALRANIX
                 infL.Checked = false;
                 Time.Enabled = true;
                 timer_strong.Stop();
-                timer_week.Stop();
+                timer_weak.Stop();
 
             }
         }
@@ -528,7 +528,7 @@ namespace ZALRANIX
         private void Rumble_FormClosing(object sender, FormClosingEventArgs e)
         {
             timer_strong.Stop();
-            timer_week.Stop();
+            timer_weak.Stop();
             if (player1 != null) { player1.unPausePoll(); }
             if (player2 != null) { player2.unPausePoll(); }
             if (player3 != null) { player3.unPausePoll(); }
@@ -552,10 +552,10 @@ namespace ZALRANIX
         {
             try
             {
-                int tempVar = int.Parse(Strength.Text);
-                if (tempVar != 0)
+                int strength = int.Parse(Strength.Text);
+                if (strength != 0)
                 {
-                    if (tempVar <= 0 || tempVar >= (255 + 1))
+                    if (strength <= 0 || strength >= (255 + 1))
                     {
                         Strength.Text = "";
                         MessageBox.Show("Please enter a range from 0 to 255, where 255 is strongest");
@@ -639,10 +639,10 @@ namespace ZALRANIX
         {
             try
             {
-                int tempVar = int.Parse(Time.Text);
-                if (tempVar != 0)
+                int duration = int.Parse(Time.Text);
+                if (duration != 0)
                 {
-                    if (tempVar <= 0 || tempVar >= (4000 + 1))
+                    if (duration <= 0 || duration >= (4000 + 1))
                     {
                         Time.Text = "";
                         MessageBox.Show("Please enter a time in milliseconds (0 to 4000)");

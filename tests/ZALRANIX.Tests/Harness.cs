@@ -42,7 +42,7 @@ namespace ZALRANIX.Tests
             // DirectInputWrapper keeps its findings in statics, as for one start a process.
             foreach (string f in new[] { "device1", "device2", "device3", "device4" })
                 typeof(DirectInputWrapper).GetField(f, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            typeof(DirectInputWrapper).GetField("device", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+            typeof(DirectInputWrapper).GetField("nextSlot", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
             typeof(DirectInputWrapper).GetField("fourPlayCheck", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new int[4]);
             if (start) Start();
         }
