@@ -223,9 +223,7 @@ namespace ZALRANIX
 				return;
 			}
 
-			ComboBox presets1 = (ComboBox)map.Controls.Find ("presets", true).FirstOrDefault ();
-
-			presets1.SelectedIndexChanged += (_sender, _e) => {
+			((ComboBox)map.Controls.Find ("presets", true).FirstOrDefault ()).SelectedIndexChanged += (_sender, _e) => {
 			
 				ComboBox presets = (ComboBox)map.Controls.Find ("presets", true).FirstOrDefault ();
 			
@@ -242,20 +240,19 @@ namespace ZALRANIX
 					mapperPreset4 = presets.SelectedIndex;
 				}
 
-				int[] temp = new int[24];
+				int[] presetCodes = new int[24];
 
 				try {
 					info ("Populating presets");
 					string[] lines = File.ReadAllLines ("mappings.cfg");
-					ComboBox presets_temp = (ComboBox)map.Controls.Find ("presets", true).FirstOrDefault ();
 
 					foreach (string sLine in lines) {					
 						string[] dataSet=sLine.Split(',');
-						// Lines are matched on name. Values beyond the 24th would overflow temp,
+						// Lines are matched on name. Values beyond the 24th would overflow presetCodes,
 						// and missing ones stay 0.
 						if (dataSet [0] == presets.SelectedItem.ToString ()) {					
 							for (int i = 1; i < dataSet.Length; i++) {
-								temp [i - 1] = int.Parse (dataSet [i], System.Globalization.CultureInfo.InvariantCulture);
+								presetCodes [i - 1] = int.Parse (dataSet [i], System.Globalization.CultureInfo.InvariantCulture);
 							}
 						}
 					}
@@ -267,7 +264,7 @@ namespace ZALRANIX
 			
 				for (int i = 1; i < 25; i++) {
 					cb = (ComboBox)map.Controls.Find ("button" + i, true).FirstOrDefault ();
-					cb.SelectedIndex = temp [i - 1];
+					cb.SelectedIndex = presetCodes [i - 1];
 				}
 				return;
 			};
@@ -278,8 +275,7 @@ namespace ZALRANIX
 			#region savemapper
 
 
-			Control a= map.Controls.Find ("mapperSave", true).FirstOrDefault () ;
-			a.Click += (_sender, _e) => {
+			map.Controls.Find ("mapperSave", true).FirstOrDefault ().Click += (_sender, _e) => {
 				if (map.Controls.Find ("mapperName", true).FirstOrDefault ().Text == "") {
 					MessageBox.Show ("Please type in a save name");
 					return;
@@ -349,8 +345,7 @@ namespace ZALRANIX
 			
 			#region SAVE TO DEVICE
 
-			Control b= map.Controls.Find ("SaveMappings", true).FirstOrDefault () ;
-			b .Click += (_sender, _e) => {
+			map.Controls.Find ("SaveMappings", true).FirstOrDefault ().Click += (_sender, _e) => {
 				info ("Saving mappings to device :" + player);
 
 				// 25 bytes for 24 mappings, and the final byte is always 0.
@@ -552,7 +547,7 @@ namespace ZALRANIX
                 System.Threading.Thread.Sleep(500);
                 this.info("Re-assigning players ports");
 
-                info queue = setInfoBox(@"Configuring Ports, please wait...");
+                info pleaseWait = setInfoBox(@"Configuring Ports, please wait...");
 
 
             psPlayerSelection[1].setPlayer (1,1);
@@ -592,7 +587,7 @@ namespace ZALRANIX
                 p4Data=(byte[])alreNia4.getInfo().Clone();
                 populateInfo (4);
 
-                queue.Close();
+                pleaseWait.Close();
                 return;
             }
 
@@ -711,7 +706,7 @@ namespace ZALRANIX
 				return;
 			}
 
-			info queue = setInfoBox("Configuring Ports, please wait...");
+			info pleaseWait = setInfoBox("Configuring Ports, please wait...");
 
 			// All ports go to player 1 with a 2 s pause between each, then reset() waits for them
 			// to return.
@@ -731,7 +726,7 @@ namespace ZALRANIX
 			System.Threading.Thread.Sleep(2000);
 			this.Update ();
 
-			queue.Close();
+			pleaseWait.Close();
 
 			reset();
 		}

@@ -233,29 +233,28 @@ namespace ZALRANIX
             SolidBrush whiteBrush = new SolidBrush(Color.White);
             SolidBrush blackBrush = new SolidBrush(Color.Black);
 
-            Font arial8 = new Font("Arial", 7);
-            Font customFont = new Font("Birch STD Regular", 8);
+            Font arial7 = new Font("Arial", 7);
             Graphics G = null;
             // Each port owns its own backdrop bitmap and picture box, so the player number selects
             // both the drawing surface and the control that shows it.
             if (player == 1)
             {
-                G = Graphics.FromImage(backDrop = (Bitmap)backDrop1);
+                G = Graphics.FromImage(backDrop = backDrop1);
                 pb = pb1;
             }
             if (player == 2)
             {
-                G = Graphics.FromImage(backDrop=(Bitmap)backDrop2);
+                G = Graphics.FromImage(backDrop=backDrop2);
                 pb = pb2;
             }
             if (player == 3)
             {
-                G = Graphics.FromImage(backDrop = (Bitmap)backDrop3);
+                G = Graphics.FromImage(backDrop = backDrop3);
                 pb = pb3;
             }
             if (player == 4)
             {
-                G = Graphics.FromImage(backDrop = (Bitmap)backDrop4);
+                G = Graphics.FromImage(backDrop = backDrop4);
                pb = pb4;
             }
 
@@ -329,46 +328,46 @@ namespace ZALRANIX
             }
              // One intensity byte per button cell, 8 cells per row over 3 rows. A pressed cell is
              // filled in red at this intensity.
-             byte[] analogIndex = new byte[24];
+             byte[] cellIntensity = new byte[24];
             // With the port's _30 flag set, the first four pressure bytes come in a different
             // order, so the same cells are fed from swapped source indexes.
             if ((player == 1 && port1_30) || (player == 2 && port2_30) || (player == 3 && port3_30) || (player==4 && port4_30))
             {
                 // A pressure of zero is shown as 255, full red, so a pressed button whose pressure
                 // reads nothing still shows up clearly.
-                analogIndex[0] = analogPackage[6] == 0 ? (byte)255 : analogPackage[6];//X1R
-                analogIndex[1] = analogPackage[5] == 0 ? (byte)255 : analogPackage[5];//X1L
-                analogIndex[2] = analogPackage[7] == 0 ? (byte)255 : analogPackage[7];//Y1U
-                analogIndex[3] = analogPackage[4] == 0 ? (byte)255 : analogPackage[4];//Y1D
+                cellIntensity[0] = analogPackage[6] == 0 ? (byte)255 : analogPackage[6];//X1R
+                cellIntensity[1] = analogPackage[5] == 0 ? (byte)255 : analogPackage[5];//X1L
+                cellIntensity[2] = analogPackage[7] == 0 ? (byte)255 : analogPackage[7];//Y1U
+                cellIntensity[3] = analogPackage[4] == 0 ? (byte)255 : analogPackage[4];//Y1D
 
             }
             else
             {
-                analogIndex[0] = analogPackage[7] == 0 ? (byte)255 : analogPackage[7];//X1R
-                analogIndex[1] = analogPackage[6] == 0 ? (byte)255 : analogPackage[6];//X1L
-                analogIndex[2] = analogPackage[4] == 0 ? (byte)255 : analogPackage[4];//Y1U
-                analogIndex[3] = analogPackage[5] == 0 ? (byte)255 : analogPackage[5];//Y1D
+                cellIntensity[0] = analogPackage[7] == 0 ? (byte)255 : analogPackage[7];//X1R
+                cellIntensity[1] = analogPackage[6] == 0 ? (byte)255 : analogPackage[6];//X1L
+                cellIntensity[2] = analogPackage[4] == 0 ? (byte)255 : analogPackage[4];//Y1U
+                cellIntensity[3] = analogPackage[5] == 0 ? (byte)255 : analogPackage[5];//Y1D
             }
             // Cells without a pressure source get 0xFE, near-full red, so a press of those buttons
             // always shows up plainly.
-            analogIndex[4] = 0xFE;
-            analogIndex[5] = 0xFE;
+            cellIntensity[4] = 0xFE;
+            cellIntensity[5] = 0xFE;
 
-            analogIndex[6] = analogPackage[8] == 0 ? (byte)255 : analogPackage[8];//X2R
-            analogIndex[7] = analogPackage[9] == 0 ? (byte)255 : analogPackage[9];//X2L.
-            analogIndex[8] = analogPackage[10] == 0 ? (byte)255 : analogPackage[10];//Y2U
-            analogIndex[9] = analogPackage[11] == 0 ? (byte)255 : analogPackage[11];//Y2D
+            cellIntensity[6] = analogPackage[8] == 0 ? (byte)255 : analogPackage[8];//X2R
+            cellIntensity[7] = analogPackage[9] == 0 ? (byte)255 : analogPackage[9];//X2L.
+            cellIntensity[8] = analogPackage[10] == 0 ? (byte)255 : analogPackage[10];//Y2U
+            cellIntensity[9] = analogPackage[11] == 0 ? (byte)255 : analogPackage[11];//Y2D
 
             // Indexes 10..13 only hold 0xFE until the button rows are drawn. Further down they are
             // overwritten with the PSX stick values, so the rows must be painted first.
-            analogIndex[10] = 0xFE;//L Analog UD.
-            analogIndex[11] = 0xFE;//L Analog LR.
-            analogIndex[12] = 0xFE;//R Analog UD.
-            analogIndex[13] = 0xFE;//R Analog LR.
+            cellIntensity[10] = 0xFE;//L Analog UD.
+            cellIntensity[11] = 0xFE;//L Analog LR.
+            cellIntensity[12] = 0xFE;//R Analog UD.
+            cellIntensity[13] = 0xFE;//R Analog LR.
 
             // The whole third row has no pressure source and shows full red when pressed.
             for (int i = 14; i < 24; i++)
-                analogIndex[i] = 0xFF;
+                cellIntensity[i] = 0xFF;
 
 
 
@@ -382,7 +381,7 @@ namespace ZALRANIX
                 Brush pressedBrush;
                 // A pressed cell gets a brush of its own, disposed once the cell is filled.
                 if ((data[1] & j)>0)
-                            pressedBrush = new SolidBrush(Color.FromArgb(0xFF, analogIndex[i], 0,0));
+                            pressedBrush = new SolidBrush(Color.FromArgb(0xFF, cellIntensity[i], 0,0));
               
                 else
                     pressedBrush = whiteBrush;
@@ -394,12 +393,12 @@ namespace ZALRANIX
 
             // Row 2            
             j = 1;
-            // The second row reads data[2] and takes its intensities from analogIndex 8..15.
+            // The second row reads data[2] and takes its intensities from cellIntensity 8..15.
             for (int i = 0; i < 8; i++)
             {
                Brush pressedBrush;
                if ((data[2] & j)>0)
-                            pressedBrush = new SolidBrush(Color.FromArgb(0xFF,analogIndex[8 + i], 0,0));
+                            pressedBrush = new SolidBrush(Color.FromArgb(0xFF,cellIntensity[8 + i], 0,0));
             
                 else
                     pressedBrush = whiteBrush;
@@ -411,13 +410,13 @@ namespace ZALRANIX
 
             // Row 3            
             j = 1;
-            // The third row reads data[3] and takes its intensities from analogIndex 16..23, all
+            // The third row reads data[3] and takes its intensities from cellIntensity 16..23, all
             // of which are 0xFF.
             for (int i = 0; i < 8; i++)
             {
                 Brush pressedBrush;
                 if ((data[3] & j)>0)
-                       pressedBrush = new SolidBrush(Color.FromArgb(0xFF, analogIndex[16 + i], 0,0));
+                       pressedBrush = new SolidBrush(Color.FromArgb(0xFF, cellIntensity[16 + i], 0,0));
                                                               
                 else
                     pressedBrush = whiteBrush;
@@ -429,53 +428,53 @@ namespace ZALRANIX
 
             // Grid numbers
             // Row 1
-            G.DrawString("1", arial8, blackBrush, 5, 50);
-            G.DrawString("2", arial8, blackBrush, 20, 50);
-            G.DrawString("3", arial8, blackBrush, 35, 50);
-            G.DrawString("4", arial8, blackBrush, 50, 50);
-            G.DrawString("5", arial8, blackBrush, 65, 50);
-            G.DrawString("6", arial8, blackBrush, 80, 50);
-            G.DrawString("7", arial8, blackBrush, 95, 50);
-            G.DrawString("8", arial8, blackBrush, 110, 50);
+            G.DrawString("1", arial7, blackBrush, 5, 50);
+            G.DrawString("2", arial7, blackBrush, 20, 50);
+            G.DrawString("3", arial7, blackBrush, 35, 50);
+            G.DrawString("4", arial7, blackBrush, 50, 50);
+            G.DrawString("5", arial7, blackBrush, 65, 50);
+            G.DrawString("6", arial7, blackBrush, 80, 50);
+            G.DrawString("7", arial7, blackBrush, 95, 50);
+            G.DrawString("8", arial7, blackBrush, 110, 50);
             // Row 2
-            G.DrawString("9", arial8, blackBrush, 5, 65);
-            G.DrawString("10", arial8, blackBrush, 19, 65);
-            G.DrawString("11", arial8, blackBrush, 33, 65);
-            G.DrawString("12", arial8, blackBrush, 48, 65);
-            G.DrawString("13", arial8, blackBrush, 63, 65);
-            G.DrawString("14", arial8, blackBrush, 78, 65);
-            G.DrawString("15", arial8, blackBrush, 93, 65);
-            G.DrawString("16", arial8, blackBrush, 108, 65);
+            G.DrawString("9", arial7, blackBrush, 5, 65);
+            G.DrawString("10", arial7, blackBrush, 19, 65);
+            G.DrawString("11", arial7, blackBrush, 33, 65);
+            G.DrawString("12", arial7, blackBrush, 48, 65);
+            G.DrawString("13", arial7, blackBrush, 63, 65);
+            G.DrawString("14", arial7, blackBrush, 78, 65);
+            G.DrawString("15", arial7, blackBrush, 93, 65);
+            G.DrawString("16", arial7, blackBrush, 108, 65);
             // Row 3
-            G.DrawString("17", arial8, blackBrush, 3, 80);
-            G.DrawString("18", arial8, blackBrush, 19, 80);
-            G.DrawString("19", arial8, blackBrush, 33, 80);
-            G.DrawString("20", arial8, blackBrush, 48, 80);
-            G.DrawString("21", arial8, blackBrush, 63, 80);
-            G.DrawString("22", arial8, blackBrush, 78, 80);
-            G.DrawString("23", arial8, blackBrush, 93, 80);
-            G.DrawString("24", arial8, blackBrush, 108, 80);
+            G.DrawString("17", arial7, blackBrush, 3, 80);
+            G.DrawString("18", arial7, blackBrush, 19, 80);
+            G.DrawString("19", arial7, blackBrush, 33, 80);
+            G.DrawString("20", arial7, blackBrush, 48, 80);
+            G.DrawString("21", arial7, blackBrush, 63, 80);
+            G.DrawString("22", arial7, blackBrush, 78, 80);
+            G.DrawString("23", arial7, blackBrush, 93, 80);
+            G.DrawString("24", arial7, blackBrush, 108, 80);
 
             // (X,Y) axis shoults
             int xout = (data[4] >> 3) - 13;
             // The Y offset is 15 instead of 13, so 128 gives 16 - 15 = 1, and the cross lands at y
             // = 19.
             int yout = (data[5] >> 3) - 15;
-            G.DrawString("+", arial8, redBrush, 18 + xout, 18 + yout);
+            G.DrawString("+", arial7, redBrush, 18 + xout, 18 + yout);
 
             // The second stick uses the same mapping, but its box starts 45 pixels further right.
             xout = (data[7] >> 3) - 13;
             yout = (data[8] >> 3) - 15;
-            G.DrawString("+", arial8, redBrush, 63 + xout, 18 + yout);
+            G.DrawString("+", arial7, redBrush, 63 + xout, 18 + yout);
             // X,Y values
-            G.DrawString(data[4].ToString() + "/" + data[5].ToString(), arial8, blackBrush, 6, 32);
-            G.DrawString(data[7].ToString() + "/" + data[8].ToString(), arial8, blackBrush, 51, 32);
+            G.DrawString(data[4].ToString() + "/" + data[5].ToString(), arial7, blackBrush, 6, 32);
+            G.DrawString(data[7].ToString() + "/" + data[8].ToString(), arial7, blackBrush, 51, 32);
 
             // Analogs L2, R2 and L and R
-            G.DrawString(" Zaxs1 " + data[6].ToString(), arial8, blackBrush, 157, 2);
-            G.DrawString(" Zaxs2 " + data[9].ToString(), arial8, blackBrush, 157, 12);
-            G.DrawString(" Slider  " + data[10].ToString(), arial8, blackBrush, 157, 22);
-            G.DrawString(" Dial    " + data[11].ToString(), arial8, blackBrush, 157, 32);
+            G.DrawString(" Zaxs1 " + data[6].ToString(), arial7, blackBrush, 157, 2);
+            G.DrawString(" Zaxs2 " + data[9].ToString(), arial7, blackBrush, 157, 12);
+            G.DrawString(" Slider  " + data[10].ToString(), arial7, blackBrush, 157, 22);
+            G.DrawString(" Dial    " + data[11].ToString(), arial7, blackBrush, 157, 32);
             // Shifting right by 2 maps 0..255 onto 0..63, so a full value just fills the 64-pixel
             // bar. For example, 200 gives a 50-pixel bar.
             G.FillRectangle(redBrush, 96, 8, data[6] >> 2, 5);
@@ -484,10 +483,10 @@ namespace ZALRANIX
             G.FillRectangle(redBrush, 96, 38, data[11] >> 2, 5);
 
             // PSX Analog shoults
-            analogIndex[10] = analogPackage[2];//L Analog UD
-            analogIndex[11] = analogPackage[3];//L Analog LR
-            analogIndex[12] = analogPackage[1];//R Analog UD
-            analogIndex[13] = analogPackage[0];//R Analog LR
+            cellIntensity[10] = analogPackage[2];//L Analog UD
+            cellIntensity[11] = analogPackage[3];//L Analog LR
+            cellIntensity[12] = analogPackage[1];//R Analog UD
+            cellIntensity[13] = analogPackage[0];//R Analog LR
 
             // Only a controller identified as PSX_DS2 draws its stick as a moving cross in the
             // dial circle. Every other type shows the 8-way dial position from data[12].
@@ -498,17 +497,17 @@ namespace ZALRANIX
                 // Each byte moves the cross by up to 15 pixels from (135, 63). Opposing bytes are
                 // subtracted and added. For example, UD = 160 and LR = 32 give y = 63 - 10 + 2 =
                 // 55.
-                if (analogIndex[10] > 0)
-                    ybeg = ybeg - analogIndex[10] / 16;
-                if (analogIndex[11] > 0)
-                    ybeg = ybeg + analogIndex[11] / 16;
-                if (analogIndex[12] > 0)
-                    xbeg = xbeg - analogIndex[12] / 16;
-                if (analogIndex[13] > 0)
-                    xbeg = xbeg + analogIndex[13] / 16;
+                if (cellIntensity[10] > 0)
+                    ybeg = ybeg - cellIntensity[10] / 16;
+                if (cellIntensity[11] > 0)
+                    ybeg = ybeg + cellIntensity[11] / 16;
+                if (cellIntensity[12] > 0)
+                    xbeg = xbeg - cellIntensity[12] / 16;
+                if (cellIntensity[13] > 0)
+                    xbeg = xbeg + cellIntensity[13] / 16;
 
 
-                G.DrawString("+", arial8, redBrush, xbeg, ybeg);
+                G.DrawString("+", arial7, redBrush, xbeg, ybeg);
                     
 
             }
@@ -517,28 +516,27 @@ namespace ZALRANIX
                 // Dial values 0..7 map to eight fixed spots around the circle. Any other value
                 // draws no cross.
                 if (data[12] == 7)
-                    G.DrawString("+", arial8, redBrush, 135-8, 56);
+                    G.DrawString("+", arial7, redBrush, 135-8, 56);
                 else if (data[12] == 3)
-                    G.DrawString("+", arial8, redBrush, 145, 73);
+                    G.DrawString("+", arial7, redBrush, 145, 73);
                 else if (data[12] == 5)
-                    G.DrawString("+", arial8, redBrush, 125, 73);
+                    G.DrawString("+", arial7, redBrush, 125, 73);
                 else if (data[12] == 1)
-                    G.DrawString("+", arial8, redBrush, 143, 56);
+                    G.DrawString("+", arial7, redBrush, 143, 56);
                 else if (data[12] == 0)
-                    G.DrawString("+", arial8, redBrush, 135, 53);
+                    G.DrawString("+", arial7, redBrush, 135, 53);
                 else if (data[12] == 4)
-                    G.DrawString("+", arial8, redBrush, 135, 73);
+                    G.DrawString("+", arial7, redBrush, 135, 73);
                 else if (data[12] == 6)
-                    G.DrawString("+", arial8, redBrush, 125, 63);
+                    G.DrawString("+", arial7, redBrush, 125, 63);
                 else if (data[12] == 2)
-                    G.DrawString("+", arial8, redBrush, 145, 63);
+                    G.DrawString("+", arial7, redBrush, 145, 63);
        
             }
             // Controller LCD            
             drawLCD(G,player);
 
-            arial8.Dispose();
-            customFont.Dispose();
+            arial7.Dispose();
             redBrush.Dispose();
             whiteBrush.Dispose();
             blackBrush.Dispose();
