@@ -30,7 +30,7 @@ namespace ZALRANIX
       
             try
             {
-    Console.WriteLine(url.ToString());
+    Console.WriteLine(url);
                 stream = ((HttpWebResponse)request.GetResponse()).GetResponseStream();
             }
             catch (Exception ex)
@@ -42,11 +42,10 @@ namespace ZALRANIX
             string srcString = new StreamReader(stream).ReadToEnd();
             stream.Close();
 
-            List<int> versions = new List<int>();
             Regex regex = new Regex("href\\s*=\\s*(?:\"(?<1>[^\"]*)\"|(?<1>\\S+))", RegexOptions.IgnoreCase);
             Match match;
 
-            int i = 0;
+            int highestVersion = 0;
 
             for (match = regex.Match(srcString); match.Success; match = match.NextMatch())
             {
@@ -66,15 +65,15 @@ namespace ZALRANIX
                         if (group.ToString().IndexOf("GPA") > 0)
                         {
 
-                          int i_ = 0;
+                          int version = 0;
                             // Takes the second dot-separated piece of the link value. For
                             // href="x.12.y" that is "12". TryParse leaves 0 for non-numeric
                             // pieces, and 0 never beats the running maximum, so such links are
                             // ignored.
-                            int.TryParse(group.ToString().Split('=')[1].Split('.')[1], out i_);
-                            if (i_ > i)
+                            int.TryParse(group.ToString().Split('=')[1].Split('.')[1], out version);
+                            if (version > highestVersion)
                             {
-                                i = i_;
+                                highestVersion = version;
                               
                             }
 
@@ -85,7 +84,7 @@ namespace ZALRANIX
             }
 
             // This is the largest number seen, or 0 if none was found.
-            return i;
+            return highestVersion;
 
         
  }
@@ -118,7 +117,6 @@ namespace ZALRANIX
             string srcString = new StreamReader(stream).ReadToEnd();
             stream.Close();
 
-            List<int> versions = new List<int>();
             Regex regex = new Regex("href\\s*=\\s*(?:\"(?<1>[^\"]*)\"|(?<1>\\S+))", RegexOptions.IgnoreCase);
             Match match;
 
@@ -137,15 +135,15 @@ namespace ZALRANIX
                             // compares as one number. For example, "1.2.3" becomes "123", which
                             // parses to 123. The invariant culture keeps the parse the same
                             // whatever the Windows locale is.
-                            float ff = float.Parse(group.ToString().Split('-')[3].Substring(18, 5).Replace(".", ""), CultureInfo.InvariantCulture);
+                            float listedVersion = float.Parse(group.ToString().Split('-')[3].Substring(18, 5).Replace(".", ""), CultureInfo.InvariantCulture);
 
                             // The installed version comes from five characters at offset 31 of the
                             // About box text. It is reduced the same way, so both sides compare as
                             // dot-free numbers. If the About text or the link layout changes,
                             // these offsets must change with it, or Substring will throw.
-                            float ff2 = float.Parse(myVERSION.Substring(0, 5).Replace(".", ""), CultureInfo.InvariantCulture);
+                            float installedVersion = float.Parse(myVERSION.Substring(0, 5).Replace(".", ""), CultureInfo.InvariantCulture);
 
-                            if (ff > ff2)
+                            if (listedVersion > installedVersion)
                             {
                                 // Returns the newer version as a float from the first three
                                 // characters, so "1.2" becomes 1.2. It returns on the first newer
@@ -714,8 +712,6 @@ namespace ZALRANIX
             {
 
                 string[] lines = System.IO.File.ReadAllLines("APITOOL.cfg");
-                // Take(Length) keeps every line, so the array passes through unchanged.
-                lines = lines.Take(lines.Length).ToArray();
 
                 StreamWriter of = new StreamWriter("APITOOL.cfg");
                 StringBuilder sb = new StringBuilder();
@@ -770,7 +766,6 @@ namespace ZALRANIX
             {
 
                 string[] lines = System.IO.File.ReadAllLines("APITOOL.cfg");
-                lines = lines.Take(lines.Length).ToArray();
 
                 // Opened only after all lines are read, because creating the writer empties the
                 // file.

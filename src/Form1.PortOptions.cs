@@ -535,7 +535,7 @@ namespace ZALRANIX
         /// </summary>
         private void HK1_Click(object sender, EventArgs e)
         {
-            if (((byte[])alreNia1.getButtonData().Clone())[1] == 0)
+            if (alreNia1.getButtonData()[1] == 0)
             {
                 MessageBox.Show("Hot Key is now removed! You must press at least two buttons (from button 1 to button 8). to set a hot key.");
             }
@@ -544,7 +544,7 @@ namespace ZALRANIX
 
         private void HK2_Click(object sender, EventArgs e)
         {
-            if (((byte[])alreNia2.getButtonData().Clone())[1] == 0)
+            if (alreNia2.getButtonData()[1] == 0)
             {
                 MessageBox.Show("Hot Key is now removed! You must press at least two buttons (from button 1 to button 8).");
             }
@@ -553,7 +553,7 @@ namespace ZALRANIX
 
         private void HK3_Click(object sender, EventArgs e)
         {
-            if (((byte[])alreNia3.getButtonData().Clone())[1] == 0)
+            if (alreNia3.getButtonData()[1] == 0)
             {
                 MessageBox.Show("Hot Key is now removed! You must press at least two buttons (from button 1 to button 8).");
             }
@@ -562,7 +562,7 @@ namespace ZALRANIX
 
         private void HK4_Click(object sender, EventArgs e)
         {
-            if (((byte[])alreNia4.getButtonData().Clone())[1] == 0)
+            if (alreNia4.getButtonData()[1] == 0)
             {
                 MessageBox.Show("Hot Key is now removed! You must press at least two buttons (from button 1 to button 8).");
             }
@@ -715,7 +715,7 @@ namespace ZALRANIX
         {
             Log("Checking for updates - If the application halts here, the servers are slow (disable checking for updates for today) or set autoCheckForUpdates to 0 in the APITOOL.cfg.");
             string url = "http://downloads.example/Downloads/";
-            int latest3P = 0, latestGP = 0;
+            int latest3P = 0, latestGPA = 0;
             float latestAPIT = 0;
 
             // This check ends the method before any of the folder scans run, so a down server
@@ -734,7 +734,7 @@ namespace ZALRANIX
             }
             if (getGPAfilesFromFolderL(url + "GPA") > 0)
             {
-                latestGP = getGPAfilesFromFolderL(url + "GPA");
+                latestGPA = getGPAfilesFromFolderL(url + "GPA");
             }
             if (getAPIfilesFromFolderL(url + "API-Tool") > 0) 
             {
@@ -750,13 +750,13 @@ namespace ZALRANIX
                 // compared with the GPA listing and major 3 with the GP listing, and any other
                 // major falls through to "(Latest)". The major is parsed with the current culture,
                 // but the minor uses the invariant culture.
-                if (int.Parse(FMinput1.Text.Split('.')[0]) == 4 && int.Parse(FMinput1.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latestGP)
+                if (int.Parse(FMinput1.Text.Split('.')[0]) == 4 && int.Parse(FMinput1.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latestGPA)
                 {
                     // The text was just built from a major of 4, so "found 3" cannot appear here
                     // and this Replace changes nothing.
                     p1 = p1.Replace("found 3", "found 4");
                     count++;
-                    p1 = p1 + "( 4. " + latestGP + " Available )";
+                    p1 = p1 + "( 4. " + latestGPA + " Available )";
                 }
                 else if (int.Parse(FMinput1.Text.Split('.')[0]) == 3 && int.Parse(FMinput1.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latest3P)
                 {
@@ -772,11 +772,11 @@ namespace ZALRANIX
             {
                 p2 = " Version found " + FMinput2.Text.Split('.')[0] + "." + FMinput2.Text.Split('.')[1];
 
-                if (int.Parse(FMinput2.Text.Split('.')[0]) == 4 && int.Parse(FMinput2.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latestGP)
+                if (int.Parse(FMinput2.Text.Split('.')[0]) == 4 && int.Parse(FMinput2.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latestGPA)
                 {
                     p2 = p2.Replace("found 3", "found 4");
                     count++;
-                    p2 = p2 + "( 4. " + latestGP + " Available )";
+                    p2 = p2 + "( 4. " + latestGPA + " Available )";
                 }
                 else if (int.Parse(FMinput2.Text.Split('.')[0]) == 3 && int.Parse(FMinput2.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latest3P)
                 {
@@ -792,11 +792,11 @@ namespace ZALRANIX
             {
                 p3 = " Version found " + FMinput3.Text.Split('.')[0] + "." + FMinput3.Text.Split('.')[1];
 
-                if (int.Parse(FMinput3.Text.Split('.')[0]) == 4 && int.Parse(FMinput3.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latestGP)
+                if (int.Parse(FMinput3.Text.Split('.')[0]) == 4 && int.Parse(FMinput3.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latestGPA)
                 {
                     p3 = p3.Replace("found 3", "found 4");
                     count++;
-                    p3 = p3 + "( 4. " + latestGP + " Available )";
+                    p3 = p3 + "( 4. " + latestGPA + " Available )";
                 }
                 else if (int.Parse(FMinput3.Text.Split('.')[0]) == 3 && int.Parse(FMinput3.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latest3P)
                 {
@@ -812,11 +812,11 @@ namespace ZALRANIX
             {
                 p4 = " Version found " + FMinput4.Text.Split('.')[0] + "." + FMinput4.Text.Split('.')[1];
 
-                if (int.Parse(FMinput4.Text.Split('.')[0]) == 4 && int.Parse(FMinput4.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latestGP)
+                if (int.Parse(FMinput4.Text.Split('.')[0]) == 4 && int.Parse(FMinput4.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latestGPA)
                 {
                     p4 = p4.Replace("found 3", "found 4");
                     count ++;
-                    p4 = p4 + "( 4. " + latestGP + " Available )";
+                    p4 = p4 + "( 4. " + latestGPA + " Available )";
                 }
                 else if (int.Parse(FMinput4.Text.Split('.')[0]) == 3 && int.Parse(FMinput4.Text.Split('.')[1], System.Globalization.CultureInfo.InvariantCulture) < latest3P)
                 {
@@ -973,10 +973,10 @@ namespace ZALRANIX
             string html = sr.ReadToEnd();
             sr.Close();
              
-            Regex agentregex = new Regex
+            Regex hrefRegex = new Regex
              (@"href\s*=\s*(?:""(?<1>[^""]*)""|(?<1>\S+))", RegexOptions.IgnoreCase);
 
-            for (Match match = agentregex.Match(html); match.Success; match = match.NextMatch())
+            for (Match match = hrefRegex.Match(html); match.Success; match = match.NextMatch())
             {
                 foreach (Group group in match.Groups)
                 {
@@ -1026,11 +1026,10 @@ namespace ZALRANIX
             string html = sr.ReadToEnd();
             sr.Close();
 
-            List<int> files = new List<int>();
-            Regex agentregex = new Regex
+            Regex hrefRegex = new Regex
              (@"href\s*=\s*(?:""(?<1>[^""]*)""|(?<1>\S+))", RegexOptions.IgnoreCase);
-            int test = 0;
-            for (Match match = agentregex.Match(html); match.Success; match = match.NextMatch())
+            int highestVersion = 0;
+            for (Match match = hrefRegex.Match(html); match.Success; match = match.NextMatch())
             {
                 foreach (Group group in match.Groups)
                 {
@@ -1048,14 +1047,14 @@ namespace ZALRANIX
                             string h = group.ToString().Split('=')[1].Split('.')[1];
                             
                             int version = 0;
-                            // A failed parse leaves version at 0, so it never beats test. If the
+                            // A failed parse leaves version at 0, so it never beats highestVersion. If the
                             // piece has no '_', indexing [1] throws and the exception is not
                             // caught here.
                             Int32.TryParse(h.Split('_')[1], out version); //<-- sloppy but works
 
-                            if(version > test)
+                            if(version > highestVersion)
                             {
-                                test = version;
+                                highestVersion = version;
                             }
 
                         }
@@ -1066,7 +1065,7 @@ namespace ZALRANIX
             }
 
            
-            return test;
+            return highestVersion;
 
         }
         
